@@ -21,7 +21,7 @@ public class AsyncResLoader
         // Layout of batchParams: slot 0 holds the Lua callback, then one entry per resList item in
         // order. Cached items carry an "incache:" prefix. For example, 3 names with 1 cached gives
         // 4 params and 2 dependent loaders.
-        WWWLoaderBatch loadBatch = BatchManager.instance.CreateBatchLoader(AssetLoadingCommTexComplete, false);
+        WWWLoaderBatch loadBatch = BatchManager.instance.CreateBatchLoader(AssetLoadingCommTexComplete, null, false);
 
         loadBatch.SetBatchName("AsyncLoadResFromLua");
         loadBatch.batchParams.Clear();

@@ -280,7 +280,7 @@ public class AttachedFX : IPooledObjSupporter, IDisposable
 	{
 		if (FX != null)
 		{
-			FX.Play(mPlayForwardTime, ownedByLua: false);
+			FX.Play(mPlayForwardTime, false);
 		}
 		CalcTimeOut();
 		mIsPlaying = true;

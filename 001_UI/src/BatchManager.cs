@@ -275,7 +275,7 @@ class BatchManager : MonoBehaviour
         return batch;
     }
 
-    public DependentWWWAssetLoader AddDependentLoaderToBatch(WWWLoaderBatch batch, string assetUrl, List<string> dependes, WWWLoader.LoadCompleteCallBack_UpLayer WWWLoaderCmpCBFun = null, AssetPRI assetPRIType = AssetPRI.DownloadPRI_Common, bool loadAllAfterSelfComplete = false)
+    public DependentWWWAssetLoader AddDependentLoaderToBatch(WWWLoaderBatch batch, string assetUrl, List<string> dependes = null, WWWLoader.LoadCompleteCallBack_UpLayer WWWLoaderCmpCBFun = null, AssetPRI downloadpri = AssetPRI.DownloadPRI_Common, bool loadAllAfterSelfComplete = false)
     {
         if (batch == null || string.IsNullOrEmpty(assetUrl) || dependes != null)
         {
@@ -290,7 +290,7 @@ class BatchManager : MonoBehaviour
             DependentWWWAssetLoader depend = null;
             if (batch.FindDependentLoaderInQueue(assetUrl) == null)
             {
-                loader = LoadResources(batch, assetUrl, WWWLoaderCmpCBFun, WWWLoader.AssetType.AssetType_AssetBundle, batch.BatchNotFoundHandle, assetPRIType, loadAllAfterSelfComplete);
+                loader = LoadResources(batch, assetUrl, WWWLoaderCmpCBFun, WWWLoader.AssetType.AssetType_AssetBundle, batch.BatchNotFoundHandle, downloadpri, loadAllAfterSelfComplete);
                 depend = batch.AddLoaderToDependQueue(loader);
 
                 // Add throws on a duplicate key, so this line is reached only when the TryGetValue

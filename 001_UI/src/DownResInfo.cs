@@ -11,6 +11,7 @@ public class DownResInfo : DataInfo
     public byte[] Buffer;
     public string OutputPath;
     public FileType FileType;
+    public static class LocalFileType { public const FileType ResList = FileType.NormalFile; } // downloaded single files go into the version DB
 
 
 }

@@ -683,10 +683,10 @@ public class FxManager : Singleton<FxManager>
                        BatchManager.instance.AddDependentLoaderToBatch(
                        loader,
                        MainAssetUrl
-                       , fail: null
-                       , prologue: null
-                       , pri: AssetPRI.DownloadPRI_Common
-                       , forceCache: false
+                       , null
+                       , null
+                       , AssetPRI.DownloadPRI_Common
+                       , false
                        );
         }
 
@@ -700,10 +700,10 @@ public class FxManager : Singleton<FxManager>
                                     BatchManager.instance.AddDependentLoaderToBatch(
                                     loader,
                                     dependes[i]
-                                    , fail: null
-                                    , prologue: null
-                                    , pri: AssetPRI.DownloadPRI_Common
-                                    , forceCache: false
+                                    , null
+                                    , null
+                                    , AssetPRI.DownloadPRI_Common
+                                    , false
                                     );
                     depend_item.MainLoader.assetParams.Add(Path.GetFileNameWithoutExtension(dependes[i]));
                 }

@@ -126,7 +126,7 @@ public class GrassManager : Singleton<GrassManager>
         // Material and texture are created once and shared by every flower.
         if (mMat == null || mTex == null)
         {
-            mMat = new Material(ShaderManager.GetInstance().FindShader("T1/Scene/Flower", isSceneShader: true));
+            mMat = new Material(ShaderManager.GetInstance().FindShader("T1/Scene/Flower", true));
             mTex = SyncResLoader.LoadTexture("textures/flowers.png");
             mMat.mainTexture = mTex;
         }

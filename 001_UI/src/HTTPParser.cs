@@ -38,14 +38,14 @@ public class HTTPParser
     /// <summary>
     /// If either marker is missing, IndexOf gives -1 and the computed bounds make Substring throw.
     /// </summary>
-    public static string ParseXzgLua(string data)
+    public static string ParseVelnoliaLua(string data)
     {
         int startIndex = data.IndexOf("xzg_lua_start:") + "xzg_lua_start:".Length;
         int endIndex = data.IndexOf("xzg_lua_end");
         return data.Substring(startIndex, endIndex - startIndex);
     }
 
-    public static string ParseXzgJson(string data)
+    public static string ParseVelnoliaJson(string data)
     {
         int startIndex = data.IndexOf("xzg_json_start:") + "xzg_json_start:".Length;
         int endIndex = data.IndexOf("xzg_json_end");

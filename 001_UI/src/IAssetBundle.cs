@@ -13,7 +13,8 @@ public enum AssetPRI
 	DownloadPRI_Low,
 	DownloadPRI_VeryLow,
 	DownloadPRI_Bottom,
-	DownloadPRI_Max
+	DownloadPRI_Max,
+	DownloadPRI_Invalid = DownloadPRI_Max
 }
 
 public enum AssetResult
@@ -46,6 +47,7 @@ public enum LocalResourceStatus
     READ_STREAMINGASSETS,   // 查到streamingAsset目录下资源
     READ_PERSISTENTDATA,    // 查到可读写目录下的资源
     RESOURCE_NOT_FOUND,     // 本地资源不可用
+    RESOURCE_IN_STREAMINGASSET = READ_STREAMINGASSETS,
 }
 
 public enum RemoteResourceStatus
@@ -183,6 +185,8 @@ public enum FWMoveType
 	JUMP = 1,
 	CONTINUESJUMP = 2,
 	SPECIALJUMP = 3,
+	DOOR = 4,
+	DOOR_SPECIAL = 5,
 }
 
 
@@ -195,6 +199,7 @@ public enum EAnimCrossFadeType
     False			= 0,
 }
 
+#if UNUSED_DUPLICATE // XDevice.cs declares the Platform that is used
 public enum Platform
 {
     WINDOWS         = 0,
@@ -205,6 +210,7 @@ public enum Platform
 
     UNKNOW          = 6,
 }
+#endif
 
 
 public enum EntityType

@@ -339,7 +339,7 @@ public class Instance : System.IDisposable, IPooledObjSupporter
         mTransform.localRotation = Quaternion.identity;
     }
 
-    public void ParentReserveRotation(Transform transform, Vector3 offset)
+    public void ParentReserveRotation(Transform transform, Vector3 offset = default(Vector3))
     {
         if (mTransform == null)
         {

@@ -826,6 +826,6 @@ public static partial class LuaBinder
 		L.EndModule();
 		// Logs the elapsed seconds as a float. For example, a start at 2.50 and an end at 2.73
 		// logs about 0.23.
-		Debugger.Log("Register lua type cost time: {0}", new object[] { UnityEngine.Time.realtimeSinceStartup - beginTime });
+		LuaInterface.Debugger.Log("Register lua type cost time: {0}", new object[] { UnityEngine.Time.realtimeSinceStartup - beginTime });
 	}
 }

@@ -534,7 +534,7 @@ public class ParticleInstance : Instance, IPooledObjSupporter
 
     private void HandleHideEffectStrategy()
     {
-        if (mHideEffectStrategy == FxHideStrategy.HighLevel)
+        if (mHideEffectStrategy == FxHideStrategy.HideHighLevel)
         {
             // Any strategy value that does not match here falls through to ShowAllLevelEffect.
             // Hiding works on every descendant by name suffix.

@@ -554,14 +554,14 @@ public class Protocal {
 
 	public static Int32 WriteChar(SByte i)
 	{
-		Array.Copy(BitConverter.GetBytes(i), 0, g_write_msg, g_cur_write_length, 1);
+		Array.Copy(BitConverter.GetBytes((short)i), 0, g_write_msg, g_cur_write_length, 1);
 		g_cur_write_length += 1;
 		return 1;
 	}
 
 	public static Int32 WriteUchar(byte i)
 	{
-		Array.Copy(BitConverter.GetBytes(i), 0, g_write_msg, g_cur_write_length, 1);
+		Array.Copy(BitConverter.GetBytes((short)i), 0, g_write_msg, g_cur_write_length, 1);
 		g_cur_write_length += 1;
 		return 1;
 	}
@@ -662,7 +662,7 @@ public class Protocal {
 	public static Int32 WriteChar(IntPtr L)
 	{
 		SByte i = (SByte)LuaScriptMgr.GetNumber(L, m_write_index + 2);
-		Array.Copy(BitConverter.GetBytes(i), 0, g_write_msg, g_cur_write_length, 1);
+		Array.Copy(BitConverter.GetBytes((short)i), 0, g_write_msg, g_cur_write_length, 1);
 		g_cur_write_length += 1;
 		return 1;
 	}
@@ -670,7 +670,7 @@ public class Protocal {
 	public static Int32 WriteUchar(IntPtr L)
 	{
 		byte i = (byte)LuaScriptMgr.GetNumber(L, m_write_index + 2);
-		Array.Copy(BitConverter.GetBytes(i), 0, g_write_msg, g_cur_write_length, 1);
+		Array.Copy(BitConverter.GetBytes((short)i), 0, g_write_msg, g_cur_write_length, 1);
 		g_cur_write_length += 1;
 		return 1;
 	}

@@ -495,7 +495,7 @@ public class soundManager : Singleton<soundManager> {
         string assetName = Util.GetAssetPath(CommonConst.StringBuffer.ToString());
 
         WWWLoaderBatch.BatchComplete batchComplete = SoundCompleted;
-        WWWLoaderBatch batch = BatchManager.instance.CreateBatchLoader(batchComplete, assetName);
+        WWWLoaderBatch batch = BatchManager.instance.CreateBatchLoader(batchComplete, assetName, null);
         DependentWWWAssetLoader loader = BatchManager.instance.AddDependentLoaderToBatch(batch, assetName, null, null, AssetPRI.DownloadPRI_Common);
         // The order of these parameters is a contract with SoundCompleted, which reads them back
         // by index: 0 name, 1 type, 2 loop, 3 source.

@@ -187,7 +187,7 @@ public class UIRichLine
                             scale.from = from;
                             scale.to = to;
                             scale.duration = 0.1f;
-                            scale.method = TweenType.Linear;
+                            scale.method = TweenType.linear;
                             scale.PlayForward();
                         }
                         else
@@ -209,7 +209,7 @@ public class UIRichLine
                             }
                             pressed = false;
                             scale.duration = 0.2f;
-                            scale.method = TweenType.None;
+                            scale.method = TweenType.linear;
                             scale.animationCurve = animationCurve;
                             scale.PlayReverse();
                         }

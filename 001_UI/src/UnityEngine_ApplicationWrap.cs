@@ -1,0 +1,12 @@
+// Lua binding for UnityEngine.Application (ToLua-style wrap).
+using System;
+using LuaInterface;
+
+public class UnityEngine_ApplicationWrap
+{
+	public static void Register(LuaState L)
+	{
+		L.BeginStaticLibs("Application");
+		L.EndStaticLibs();
+	}
+}

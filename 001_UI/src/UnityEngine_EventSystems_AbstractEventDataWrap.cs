@@ -1,0 +1,13 @@
+// Lua binding for UnityEngine.EventSystems.AbstractEventData (ToLua-style wrap).
+using System;
+using LuaInterface;
+
+public class UnityEngine_EventSystems_AbstractEventDataWrap
+{
+	public static void Register(LuaState L)
+	{
+		L.BeginClass(typeof(UnityEngine.EventSystems.AbstractEventData), typeof(object));
+		L.RegFunction("__tostring", ToLua.op_ToString);
+		L.EndClass();
+	}
+}

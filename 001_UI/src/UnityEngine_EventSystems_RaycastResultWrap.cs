@@ -1,0 +1,13 @@
+// Lua binding for UnityEngine.EventSystems.RaycastResult (ToLua-style wrap).
+using System;
+using LuaInterface;
+
+public class UnityEngine_EventSystems_RaycastResultWrap
+{
+	public static void Register(LuaState L)
+	{
+		L.BeginClass(typeof(UnityEngine.EventSystems.RaycastResult), typeof(System.ValueType));
+		L.RegFunction("__tostring", ToLua.op_ToString);
+		L.EndClass();
+	}
+}

@@ -1,0 +1,12 @@
+// Lua binding for UnityEngine.Physics (ToLua-style wrap).
+using System;
+using LuaInterface;
+
+public class UnityEngine_PhysicsWrap
+{
+	public static void Register(LuaState L)
+	{
+		L.BeginStaticLibs("Physics");
+		L.EndStaticLibs();
+	}
+}

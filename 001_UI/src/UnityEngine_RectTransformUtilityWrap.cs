@@ -1,0 +1,12 @@
+// Lua binding for UnityEngine.RectTransformUtility (ToLua-style wrap).
+using System;
+using LuaInterface;
+
+public class UnityEngine_RectTransformUtilityWrap
+{
+	public static void Register(LuaState L)
+	{
+		L.BeginStaticLibs("RectTransformUtility");
+		L.EndStaticLibs();
+	}
+}

@@ -1,0 +1,12 @@
+// Lua binding for UnityEngine.RenderSettings (ToLua-style wrap).
+using System;
+using LuaInterface;
+
+public class UnityEngine_RenderSettingsWrap
+{
+	public static void Register(LuaState L)
+	{
+		L.BeginStaticLibs("RenderSettings");
+		L.EndStaticLibs();
+	}
+}

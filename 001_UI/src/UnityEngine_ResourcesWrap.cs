@@ -1,0 +1,12 @@
+// Lua binding for UnityEngine.Resources (ToLua-style wrap).
+using System;
+using LuaInterface;
+
+public class UnityEngine_ResourcesWrap
+{
+	public static void Register(LuaState L)
+	{
+		L.BeginStaticLibs("Resources");
+		L.EndStaticLibs();
+	}
+}

@@ -1,0 +1,13 @@
+// Lua binding for UnityEngine.UI.Dropdown.OptionData (ToLua-style wrap).
+using System;
+using LuaInterface;
+
+public class UnityEngine_UI_Dropdown_OptionDataWrap
+{
+	public static void Register(LuaState L)
+	{
+		L.BeginClass(typeof(UnityEngine.UI.Dropdown.OptionData), typeof(object));
+		L.RegFunction("__tostring", ToLua.op_ToString);
+		L.EndClass();
+	}
+}

@@ -1,0 +1,74 @@
+// The host's part: builds the first scene of a start, as the engine would load it, and runs the
+// stand-in's frame loop. Usage: Player MainStart [frames] | Player UITestMain [script.lua] [frames]
+using System;
+using System.IO;
+using UnityEngine;
+
+public static class Program
+{
+	public static int Main(string[] args)
+	{
+		string start = args.Length > 0 ? args[0] : "MainStart";
+		int frames = 10;
+		string script = null;
+		for (int i = 1; i < args.Length; i++)
+		{
+			int n;
+			if (int.TryParse(args[i], out n))
+				frames = n;
+			else
+				script = File.ReadAllText(args[i]);
+		}
+
+		if (start == "MainStart")
+			BuildMainStart();
+		else if (start == "UITestMain")
+			BuildUITestMain();
+		else
+		{
+			Console.Error.WriteLine("unknown start: " + start + " (MainStart or UITestMain)");
+			return 2;
+		}
+
+		if (script != null)
+		{
+			// The panel opens during the first frames; the script is typed in once it is there.
+			EngineLoop.Run(3);
+			if (!RunScript(script))
+				Console.Error.WriteLine("LuaTestPanel is not open: DoLuaBtn or lb_lua not found");
+		}
+		EngineLoop.Run(frames);
+		EngineLoop.Quit();
+		return 0;
+	}
+
+	// Start A: the first scene's Main Camera carries MainStart.
+	public static GameObject BuildMainStart()
+	{
+		GameObject camera = new GameObject("Main Camera");
+		camera.tag = "MainCamera";
+		camera.AddComponent<Camera>();
+		camera.AddComponent<MainStart>();
+		return camera;
+	}
+
+	// Start B: the UI test scene's object carries UITestMain.
+	public static GameObject BuildUITestMain()
+	{
+		GameObject go = new GameObject("UITestMain");
+		go.AddComponent<UITestMain>();
+		return go;
+	}
+
+	// Types the script into the panel's label and presses its button, as a player's touch would.
+	public static bool RunScript(string script)
+	{
+		GameObject label = GameObject.Find("lb_lua");
+		GameObject button = GameObject.Find("DoLuaBtn");
+		if (label == null || button == null)
+			return false;
+		label.GetComponent<UILabel>().text = script;
+		button.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
+		return true;
+	}
+}
