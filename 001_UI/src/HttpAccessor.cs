@@ -48,6 +48,7 @@ public class HttpAccessor : Singleton<HttpAccessor>
             // only when _threadStartFlag goes false and their current wait or request ends.
             var thread1 = new Thread(HandleHttpRequest, ClientInfo.threadStackSize);
             thread1.Start(i);
+            _threads.Add(thread1);
         }
 
         QLog.Log("key-path>>>>HttpRequest Start With {0} Thread", thread);
@@ -327,7 +328,7 @@ public class HttpAccessor : Singleton<HttpAccessor>
 
         foreach (var thread in _threads.Where(t => t != null))
         {
-            thread.Abort();
+            thread.Join(1000);
         }
     }
 

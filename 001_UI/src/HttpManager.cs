@@ -267,7 +267,7 @@ public class HttpManager
         {
             if (uploadFileThread.IsAlive)
             {
-                uploadFileThread.Abort();
+                uploadFileThread.Join(3000);
             }
             uploadFileThread = null;
         }

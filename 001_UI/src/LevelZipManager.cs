@@ -57,7 +57,7 @@ public class LevelZipManager : Singleton<LevelZipManager>
         else
         {
             var http = new Uri(ClientInfo.ConfigUrl);
-            string url = string.Format("http://" + http.Host + "/control/level_pack.php?os_type={0}",
+            string url = string.Format("http://" + http.Authority + "/control/level_pack.php?os_type={0}",
                 ClientInfo.GetOsType());
             Singleton<HttpAccessor>.Instance.StartRequestGetEx(url, (result) =>
                 {
@@ -87,6 +87,7 @@ public class LevelZipManager : Singleton<LevelZipManager>
                     else
                     {
                         QLog.Log("LevelZipManager Download MD5 not match: {0}", url);
+                        callback.Call(result.Id, url, 0, false);
                     }
                 }
                 else

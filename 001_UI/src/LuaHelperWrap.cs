@@ -17,6 +17,7 @@ public class LuaHelperWrap
 		L.RegFunction("GetComponent", GetComponent);
 		L.RegFunction("GetComponentsInChildren", GetComponentsInChildren);
 		L.RegFunction("GetAllChild", GetAllChild);
+		L.RegFunction("Action", Action);
 		L.RegFunction("VoidDelegate", VoidDelegate);
 		L.RegFunction("BoolDelegate", BoolDelegate);
 		L.RegFunction("BachDelegate", BachDelegate);
@@ -143,6 +144,23 @@ public class LuaHelperWrap
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int Action(IntPtr L)
+	{
+		try
+		{
+			ToLua.CheckArgsCount(L, 1);
+			LuaFunction arg0 = ToLua.CheckLuaFunction(L, 1);
+			Action o = LuaHelper.Action(arg0);
+			ToLua.Push(L, o);
+			return 1;
+		}
+		catch (Exception e)
+		{
+			return LuaDLL.toluaL_exception(L, e);
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	static int VoidDelegate(IntPtr L)
 	{
 		try
@@ -150,7 +168,7 @@ public class LuaHelperWrap
 			ToLua.CheckArgsCount(L, 1);
 			LuaFunction arg0 = ToLua.CheckLuaFunction(L, 1);
 			UIEventListener.VoidDelegate o = LuaHelper.VoidDelegate(arg0);
-			ToLua.PushObject(L, o);
+			ToLua.Push(L, o);
 			return 1;
 		}
 		catch (Exception e)
@@ -167,7 +185,7 @@ public class LuaHelperWrap
 			ToLua.CheckArgsCount(L, 1);
 			LuaFunction arg0 = ToLua.CheckLuaFunction(L, 1);
 			UIEventListener.BoolDelegate o = LuaHelper.BoolDelegate(arg0);
-			ToLua.PushObject(L, o);
+			ToLua.Push(L, o);
 			return 1;
 		}
 		catch (Exception e)
@@ -184,7 +202,7 @@ public class LuaHelperWrap
 			ToLua.CheckArgsCount(L, 1);
 			LuaFunction arg0 = ToLua.CheckLuaFunction(L, 1);
 			WWWLoaderBatch.BatchComplete o = LuaHelper.BachDelegate(arg0);
-			ToLua.PushObject(L, o);
+			ToLua.Push(L, o);
 			return 1;
 		}
 		catch (Exception e)
@@ -201,7 +219,7 @@ public class LuaHelperWrap
 			ToLua.CheckArgsCount(L, 1);
 			LuaFunction arg0 = ToLua.CheckLuaFunction(L, 1);
 			EventDelegate.Callback o = LuaHelper.EventVoidDelegate(arg0);
-			ToLua.PushObject(L, o);
+			ToLua.Push(L, o);
 			return 1;
 		}
 		catch (Exception e)
@@ -218,7 +236,7 @@ public class LuaHelperWrap
 			ToLua.CheckArgsCount(L, 1);
 			LuaFunction arg0 = ToLua.CheckLuaFunction(L, 1);
 			voidDelegate o = LuaHelper.VoidDelegateFromLuaFunction(arg0);
-			ToLua.PushObject(L, o);
+			ToLua.Push(L, o);
 			return 1;
 		}
 		catch (Exception e)

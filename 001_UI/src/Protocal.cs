@@ -309,8 +309,7 @@ public class Protocal {
 
         // write file
         FileHelperEx.WriteFile(file_data, path);
-	    // skip file length
-	    g_read_msg_length += file_size;
+	    // the file length was skipped above
         return file_name;
 	}
 
@@ -434,8 +433,7 @@ public class Protocal {
 
         // write file
         FileHelperEx.WriteFile(file_data, path);
-	    // skip file length
-	    g_read_msg_length += file_size;
+	    // the file length was skipped above
 
 	    LuaScriptMgr.Push(L, file_name);
         return 1;			

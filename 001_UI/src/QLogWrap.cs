@@ -13,7 +13,12 @@ public class QLogWrap
 		L.RegFunction("New", _CreateQLog);
 		L.RegFunction("OpenLog", OpenLog);
 		L.RegFunction("CloseLog", CloseLog);
+		L.RegFunction("Log", Log);
+		L.RegFunction("LogDebug", LogDebug);
+		L.RegFunction("LogWarning", LogWarning);
+		L.RegFunction("LogError", LogError);
 		L.RegFunction("LuaLog", LuaLog);
+		L.RegFunction("PerformanceLog", PerformanceLog);
 		L.RegVar("m_out_to_console", get_m_out_to_console, set_m_out_to_console);
 		L.RegVar("m_out_to_file", get_m_out_to_file, set_m_out_to_file);
 		L.RegVar("m_out_to_log_server", get_m_out_to_log_server, set_m_out_to_log_server);
@@ -81,6 +86,74 @@ public class QLogWrap
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int Log(IntPtr L)
+	{
+		try
+		{
+			int count = LuaDLL.lua_gettop(L);
+			string arg0 = ToLua.CheckString(L, 1);
+			object[] arg1 = ToLua.ToParamsObject(L, 2, count - 1);
+			QLog.Log(arg0, arg1);
+			return 0;
+		}
+		catch (Exception e)
+		{
+			return LuaDLL.toluaL_exception(L, e);
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int LogDebug(IntPtr L)
+	{
+		try
+		{
+			int count = LuaDLL.lua_gettop(L);
+			string arg0 = ToLua.CheckString(L, 1);
+			object[] arg1 = ToLua.ToParamsObject(L, 2, count - 1);
+			QLog.LogDebug(arg0, arg1);
+			return 0;
+		}
+		catch (Exception e)
+		{
+			return LuaDLL.toluaL_exception(L, e);
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int LogWarning(IntPtr L)
+	{
+		try
+		{
+			int count = LuaDLL.lua_gettop(L);
+			string arg0 = ToLua.CheckString(L, 1);
+			object[] arg1 = ToLua.ToParamsObject(L, 2, count - 1);
+			QLog.LogWarning(arg0, arg1);
+			return 0;
+		}
+		catch (Exception e)
+		{
+			return LuaDLL.toluaL_exception(L, e);
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int LogError(IntPtr L)
+	{
+		try
+		{
+			int count = LuaDLL.lua_gettop(L);
+			string arg0 = ToLua.CheckString(L, 1);
+			object[] arg1 = ToLua.ToParamsObject(L, 2, count - 1);
+			QLog.LogError(arg0, arg1);
+			return 0;
+		}
+		catch (Exception e)
+		{
+			return LuaDLL.toluaL_exception(L, e);
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	static int LuaLog(IntPtr L)
 	{
 		try
@@ -89,6 +162,23 @@ public class QLogWrap
 			int arg0 = (int)LuaDLL.luaL_checknumber(L, 1);
 			string arg1 = ToLua.CheckString(L, 2);
 			QLog.LuaLog(arg0, arg1);
+			return 0;
+		}
+		catch (Exception e)
+		{
+			return LuaDLL.toluaL_exception(L, e);
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int PerformanceLog(IntPtr L)
+	{
+		try
+		{
+			int count = LuaDLL.lua_gettop(L);
+			string arg0 = ToLua.CheckString(L, 1);
+			object[] arg1 = ToLua.ToParamsObject(L, 2, count - 1);
+			QLog.PerformanceLog(arg0, arg1);
 			return 0;
 		}
 		catch (Exception e)

@@ -438,7 +438,7 @@ public class SceneFxBuildInfoWrap
 			o = ToLua.ToObject(L, 1);
 			SceneFxBuildInfo obj = (SceneFxBuildInfo)o;
 			SceneFx.mSuccessCallBack ret = obj.mSuccessCallBack;
-			ToLua.PushObject(L, ret);
+			ToLua.Push(L, ret);
 			return 1;
 		}
 		catch (Exception e)

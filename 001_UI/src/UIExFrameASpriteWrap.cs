@@ -279,7 +279,7 @@ public class UIExFrameASpriteWrap
 	{
 		try
 		{
-			ToLua.PushObject(L, UIExFrameASprite.ReduceAtlasCountHandler);
+			ToLua.Push(L, UIExFrameASprite.ReduceAtlasCountHandler);
 			return 1;
 		}
 		catch (Exception e)
@@ -298,7 +298,7 @@ public class UIExFrameASpriteWrap
 			o = ToLua.ToObject(L, 1);
 			UIExFrameASprite obj = (UIExFrameASprite)o;
 			voidDelegate ret = obj.ResLoadCallback;
-			ToLua.PushObject(L, ret);
+			ToLua.Push(L, ret);
 			return 1;
 		}
 		catch (Exception e)

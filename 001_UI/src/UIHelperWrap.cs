@@ -9,6 +9,12 @@ public class UIHelperWrap
 	{
 		L.BeginClass(typeof(UIHelper), typeof(object));
 		L.RegFunction("New", _CreateUIHelper);
+		L.RegFunction("Log", Log);
+		L.RegFunction("IfLog", IfLog);
+		L.RegFunction("LogWarning", LogWarning);
+		L.RegFunction("LogError", LogError);
+		L.RegFunction("LogDebug", LogDebug);
+		L.RegFunction("LogMaintain", LogMaintain);
 		L.RegFunction("GetLastTouchPosition", GetLastTouchPosition);
 		L.RegFunction("GetStackTraceModelName", GetStackTraceModelName);
 		L.RegFunction("PrintLuaStack", PrintLuaStack);
@@ -56,6 +62,108 @@ public class UIHelperWrap
 			{
 				return LuaDLL.luaL_throw(L, "invalid arguments to ctor method: UIHelper.New");
 			}
+		}
+		catch (Exception e)
+		{
+			return LuaDLL.toluaL_exception(L, e);
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int Log(IntPtr L)
+	{
+		try
+		{
+			int count = LuaDLL.lua_gettop(L);
+			string arg0 = ToLua.CheckString(L, 1);
+			object[] arg1 = ToLua.ToParamsObject(L, 2, count - 1);
+			UIHelper.Log(arg0, arg1);
+			return 0;
+		}
+		catch (Exception e)
+		{
+			return LuaDLL.toluaL_exception(L, e);
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int IfLog(IntPtr L)
+	{
+		try
+		{
+			int count = LuaDLL.lua_gettop(L);
+			string arg0 = ToLua.CheckString(L, 1);
+			object[] arg1 = ToLua.ToParamsObject(L, 2, count - 1);
+			UIHelper.IfLog(arg0, arg1);
+			return 0;
+		}
+		catch (Exception e)
+		{
+			return LuaDLL.toluaL_exception(L, e);
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int LogWarning(IntPtr L)
+	{
+		try
+		{
+			int count = LuaDLL.lua_gettop(L);
+			string arg0 = ToLua.CheckString(L, 1);
+			object[] arg1 = ToLua.ToParamsObject(L, 2, count - 1);
+			UIHelper.LogWarning(arg0, arg1);
+			return 0;
+		}
+		catch (Exception e)
+		{
+			return LuaDLL.toluaL_exception(L, e);
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int LogError(IntPtr L)
+	{
+		try
+		{
+			int count = LuaDLL.lua_gettop(L);
+			string arg0 = ToLua.CheckString(L, 1);
+			object[] arg1 = ToLua.ToParamsObject(L, 2, count - 1);
+			UIHelper.LogError(arg0, arg1);
+			return 0;
+		}
+		catch (Exception e)
+		{
+			return LuaDLL.toluaL_exception(L, e);
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int LogDebug(IntPtr L)
+	{
+		try
+		{
+			int count = LuaDLL.lua_gettop(L);
+			string arg0 = ToLua.CheckString(L, 1);
+			object[] arg1 = ToLua.ToParamsObject(L, 2, count - 1);
+			UIHelper.LogDebug(arg0, arg1);
+			return 0;
+		}
+		catch (Exception e)
+		{
+			return LuaDLL.toluaL_exception(L, e);
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int LogMaintain(IntPtr L)
+	{
+		try
+		{
+			int count = LuaDLL.lua_gettop(L);
+			string arg0 = ToLua.CheckString(L, 1);
+			object[] arg1 = ToLua.ToParamsObject(L, 2, count - 1);
+			UIHelper.LogMaintain(arg0, arg1);
+			return 0;
 		}
 		catch (Exception e)
 		{
@@ -239,7 +347,7 @@ public class UIHelperWrap
 	{
 		try
 		{
-			ToLua.PushObject(L, UIHelper.doLuaString);
+			ToLua.Push(L, UIHelper.doLuaString);
 			return 1;
 		}
 		catch (Exception e)
@@ -253,7 +361,7 @@ public class UIHelperWrap
 	{
 		try
 		{
-			ToLua.PushObject(L, UIHelper.callLuaFunction);
+			ToLua.Push(L, UIHelper.callLuaFunction);
 			return 1;
 		}
 		catch (Exception e)
@@ -296,7 +404,7 @@ public class UIHelperWrap
 	{
 		try
 		{
-			ToLua.PushObject(L, UIHelper.log);
+			ToLua.Push(L, UIHelper.log);
 			return 1;
 		}
 		catch (Exception e)
@@ -310,7 +418,7 @@ public class UIHelperWrap
 	{
 		try
 		{
-			ToLua.PushObject(L, UIHelper.logError);
+			ToLua.Push(L, UIHelper.logError);
 			return 1;
 		}
 		catch (Exception e)
@@ -324,7 +432,7 @@ public class UIHelperWrap
 	{
 		try
 		{
-			ToLua.PushObject(L, UIHelper.logWarning);
+			ToLua.Push(L, UIHelper.logWarning);
 			return 1;
 		}
 		catch (Exception e)
@@ -338,7 +446,7 @@ public class UIHelperWrap
 	{
 		try
 		{
-			ToLua.PushObject(L, UIHelper.logDebug);
+			ToLua.Push(L, UIHelper.logDebug);
 			return 1;
 		}
 		catch (Exception e)
@@ -381,7 +489,7 @@ public class UIHelperWrap
 	{
 		try
 		{
-			ToLua.PushObject(L, UIHelper.ifLog);
+			ToLua.Push(L, UIHelper.ifLog);
 			return 1;
 		}
 		catch (Exception e)

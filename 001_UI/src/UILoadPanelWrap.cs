@@ -27,6 +27,9 @@ public class UILoadPanelWrap
 		L.RegFunction("ShowSimpleTipsPanel", ShowSimpleTipsPanel);
 		L.RegFunction("CloseSimpletipsPanel", CloseSimpletipsPanel);
 		L.RegFunction("popUpdateAlertView", popUpdateAlertView);
+		L.RegFunction("ShowConfirmUpdateButton", ShowConfirmUpdateButton);
+		L.RegFunction("ShowConfirmRestartButton", ShowConfirmRestartButton);
+		L.RegFunction("ShowConfirmClearCacheButton", ShowConfirmClearCacheButton);
 		L.RegVar("confirmBtnTxt", get_confirmBtnTxt, set_confirmBtnTxt);
 		L.RegVar("cancelBtnTxt", get_cancelBtnTxt, set_cancelBtnTxt);
 		L.RegVar("clearCacheTxt", get_clearCacheTxt, set_clearCacheTxt);
@@ -261,6 +264,61 @@ public class UILoadPanelWrap
 			UILoadPanel obj = (UILoadPanel)ToLua.CheckObject(L, 1, typeof(UILoadPanel));
 			bool arg0 = LuaDLL.luaL_checkboolean(L, 2);
 			obj.popUpdateAlertView(arg0);
+			return 0;
+		}
+		catch (Exception e)
+		{
+			return LuaDLL.toluaL_exception(L, e);
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int ShowConfirmUpdateButton(IntPtr L)
+	{
+		try
+		{
+			ToLua.CheckArgsCount(L, 4);
+			UILoadPanel obj = (UILoadPanel)ToLua.CheckObject(L, 1, typeof(UILoadPanel));
+			bool arg0 = LuaDLL.luaL_checkboolean(L, 2);
+			int arg1 = (int)LuaDLL.luaL_checknumber(L, 3);
+			System.Action<bool> arg2 = (System.Action<bool>)ToLua.CheckDelegate<System.Action<bool>>(L, 4);
+			obj.ShowConfirmUpdateButton(arg0, arg1, arg2);
+			return 0;
+		}
+		catch (Exception e)
+		{
+			return LuaDLL.toluaL_exception(L, e);
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int ShowConfirmRestartButton(IntPtr L)
+	{
+		try
+		{
+			ToLua.CheckArgsCount(L, 3);
+			UILoadPanel obj = (UILoadPanel)ToLua.CheckObject(L, 1, typeof(UILoadPanel));
+			bool arg0 = LuaDLL.luaL_checkboolean(L, 2);
+			System.Action<bool> arg1 = (System.Action<bool>)ToLua.CheckDelegate<System.Action<bool>>(L, 3);
+			obj.ShowConfirmRestartButton(arg0, arg1);
+			return 0;
+		}
+		catch (Exception e)
+		{
+			return LuaDLL.toluaL_exception(L, e);
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int ShowConfirmClearCacheButton(IntPtr L)
+	{
+		try
+		{
+			ToLua.CheckArgsCount(L, 3);
+			UILoadPanel obj = (UILoadPanel)ToLua.CheckObject(L, 1, typeof(UILoadPanel));
+			bool arg0 = LuaDLL.luaL_checkboolean(L, 2);
+			System.Action<bool> arg1 = (System.Action<bool>)ToLua.CheckDelegate<System.Action<bool>>(L, 3);
+			obj.ShowConfirmClearCacheButton(arg0, arg1);
 			return 0;
 		}
 		catch (Exception e)

@@ -30,6 +30,7 @@ public class UtilWrap
 		L.RegFunction("SetUICameraDebug", SetUICameraDebug);
 		L.RegFunction("ClearLuaPak", ClearLuaPak);
 		L.RegFunction("GetDeviceScreenSize", GetDeviceScreenSize);
+		L.RegFunction("Iflog", Iflog);
 		L.RegFunction("StopCoroutineFunc", StopCoroutineFunc);
 		L.RegFunction("MD5Buffer", MD5Buffer);
 		L.RegFunction("MD5BufferThreadSafe", MD5BufferThreadSafe);
@@ -372,6 +373,24 @@ public class UtilWrap
 			float o = Util.GetDeviceScreenSize();
 			LuaDLL.lua_pushnumber(L, o);
 			return 1;
+		}
+		catch (Exception e)
+		{
+			return LuaDLL.toluaL_exception(L, e);
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int Iflog(IntPtr L)
+	{
+		try
+		{
+			int count = LuaDLL.lua_gettop(L);
+			bool arg0 = LuaDLL.luaL_checkboolean(L, 1);
+			string arg1 = ToLua.CheckString(L, 2);
+			object[] arg2 = ToLua.ToParamsObject(L, 3, count - 2);
+			Util.Iflog(arg0, arg1, arg2);
+			return 0;
 		}
 		catch (Exception e)
 		{

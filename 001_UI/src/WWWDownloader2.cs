@@ -365,7 +365,7 @@ public class WWWDownloader2
 
         foreach (Thread t in this._threads.Where(t => t != null))
         {
-            t.Abort();
+            t.Join(800);
         }
     }
 

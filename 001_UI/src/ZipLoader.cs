@@ -60,10 +60,11 @@ public class ZipLoader : Singleton<ZipLoader>
     {
         if (_zipThread == null)
         {
+            this._threadStartFlag = true;
             _zipThread = new Thread(HandleZipRequest, ClientInfo.threadStackSize);
+            _zipThread.IsBackground = true;
             _zipThread.Start();
         }
-        this._threadStartFlag = true;
         _stopUnzipFlag = false;
         var id = GetTaskId();
         var request = new UnzipRequest {Id = id, FileList = fileList, UnzipCallbackList = callback, Result = UnzipResult.Waiting};
@@ -127,7 +128,7 @@ public class ZipLoader : Singleton<ZipLoader>
                         var entryFilename = Util.NormalizePath(entry.Name);
                         // Rejects entries that would resolve outside the writable folder, such as
                         // rooted paths, drive letters or "..".
-                        if (!IsRelativeEntryPath(entryFilename))
+                        if (!IsRelativeEntryPath(entry.Name))
                         {
                             QLog.Log("[keypath]\tZipLoader res_path_error\tres[{0}]", entryFilename);
                             request.Result = UnzipResult.UnzipError;

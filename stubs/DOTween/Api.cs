@@ -128,11 +128,6 @@ namespace DG.Tweening
         {
             return Make<float>(() => getter().a, a => { Color c = getter(); c.a = a; setter(c); }, endValue, duration, (s, c, t) => s + c * t, (a, b) => a + b, (a, b) => a - b);
         }
-        public static Tweener ToAxis(DOGetter<Vector3> getter, DOSetter<Vector3> setter, float endValue, float duration, AxisConstraint axisConstraint = AxisConstraint.X)
-        {
-            int axis = axisConstraint == AxisConstraint.Y ? 1 : axisConstraint == AxisConstraint.Z ? 2 : 0;
-            return Make<float>(() => getter()[axis], v => { Vector3 p = getter(); p[axis] = v; setter(p); }, endValue, duration, (s, c, t) => s + c * t, (a, b) => a + b, (a, b) => a - b);
-        }
         public static Tweener To(DOSetter<float> setter, float startValue, float endValue, float duration)
         {
             float v = startValue;
@@ -170,45 +165,15 @@ namespace DG.Tweening
 
         public static int Kill(object targetOrId, bool complete = false) { return ForEach(targetOrId, t => t.Kill(complete)); }
         public static int KillAll(bool complete = false) { return ForEach(null, t => t.Kill(complete)); }
-        public static int KillAll(bool complete, params object[] idsOrTargetsToExclude)
-        {
-            return ForEach(null, t => { foreach (object o in idsOrTargetsToExclude) if (Matches(t, o)) return; t.Kill(complete); });
-        }
         public static int Complete(object targetOrId, bool withCallbacks = false) { return ForEach(targetOrId, t => t.Complete(withCallbacks)); }
-        public static int CompleteAll(bool withCallbacks = false) { return ForEach(null, t => t.Complete(withCallbacks)); }
         public static int Pause(object targetOrId) { return ForEach(targetOrId, t => t.Pause()); }
-        public static int PauseAll() { return ForEach(null, t => t.Pause()); }
         public static int Play(object targetOrId) { return ForEach(targetOrId, t => t.Play()); }
-        public static int PlayAll() { return ForEach(null, t => t.Play()); }
-        public static int Restart(object targetOrId, bool includeDelay = true, float changeDelayTo = -1) { return ForEach(targetOrId, t => t.Restart(includeDelay, changeDelayTo)); }
-        public static int RestartAll(bool includeDelay = true) { return ForEach(null, t => t.Restart(includeDelay)); }
-        public static int Rewind(object targetOrId, bool includeDelay = true) { return ForEach(targetOrId, t => t.Rewind(includeDelay)); }
-        public static int RewindAll(bool includeDelay = true) { return ForEach(null, t => t.Rewind(includeDelay)); }
-        public static int TogglePause(object targetOrId) { return ForEach(targetOrId, t => t.TogglePause()); }
-        public static int Goto(object targetOrId, float to, bool andPlay = false) { return ForEach(targetOrId, t => t.Goto(to, andPlay)); }
-        public static int Flip(object targetOrId) { return ForEach(targetOrId, t => t.Flip()); }
-        public static int PlayForward(object targetOrId) { return ForEach(targetOrId, t => t.PlayForward()); }
-        public static int PlayBackwards(object targetOrId) { return ForEach(targetOrId, t => t.PlayBackwards()); }
         public static bool IsTweening(object targetOrId, bool alsoCheckIfIsPlaying = false)
         {
             foreach (Tween t in TweenManager.tweens) if (Matches(t, targetOrId) && (!alsoCheckIfIsPlaying || t.isPlaying)) return true;
             return false;
         }
         public static int TotalPlayingTweens() { int n = 0; foreach (Tween t in TweenManager.tweens) if (t.isPlaying) n++; return n; }
-        public static int TotalActiveTweens() { return TweenManager.tweens.Count; }
-        public static System.Collections.Generic.List<Tween> PlayingTweens()
-        {
-            var l = new System.Collections.Generic.List<Tween>();
-            foreach (Tween t in TweenManager.tweens) if (t.isPlaying) l.Add(t);
-            return l;
-        }
-        public static System.Collections.Generic.List<Tween> TweensById(object id, bool playingOnly = false)
-        {
-            var l = new System.Collections.Generic.List<Tween>();
-            foreach (Tween t in TweenManager.tweens) if (Matches(t, id) && (!playingOnly || t.isPlaying)) l.Add(t);
-            return l;
-        }
-        public static System.Collections.Generic.List<Tween> TweensByTarget(object target, bool playingOnly = false) { return TweensById(target, playingOnly); }
     }
 
     public static class DOVirtual
@@ -218,36 +183,9 @@ namespace DG.Tweening
             float v = from;
             return DOTween.To(() => v, x => { v = x; onVirtualUpdate(v); }, to, duration);
         }
-        public static Tweener Int(int from, int to, float duration, TweenCallback<int> onVirtualUpdate)
-        {
-            int v = from;
-            return DOTween.To(() => v, x => { v = x; onVirtualUpdate(v); }, to, duration);
-        }
-        public static Tweener Vector3(Vector3 from, Vector3 to, float duration, TweenCallback<Vector3> onVirtualUpdate)
-        {
-            Vector3 v = from;
-            return DOTween.To(() => v, x => { v = x; onVirtualUpdate(v); }, to, duration);
-        }
-        public static Tweener Color(Color from, Color to, float duration, TweenCallback<Color> onVirtualUpdate)
-        {
-            Color v = from;
-            return DOTween.To(() => v, x => { v = x; onVirtualUpdate(v); }, to, duration);
-        }
         public static float EasedValue(float from, float to, float lifetimePercentage, Ease easeType)
         {
             return from + (to - from) * EaseManager.Evaluate(easeType, null, lifetimePercentage, 1f, DOTween.defaultEaseOvershootOrAmplitude, DOTween.defaultEasePeriod);
-        }
-        public static float EasedValue(float from, float to, float lifetimePercentage, Ease easeType, float overshoot)
-        {
-            return from + (to - from) * EaseManager.Evaluate(easeType, null, lifetimePercentage, 1f, overshoot, DOTween.defaultEasePeriod);
-        }
-        public static float EasedValue(float from, float to, float lifetimePercentage, Ease easeType, float amplitude, float period)
-        {
-            return from + (to - from) * EaseManager.Evaluate(easeType, null, lifetimePercentage, 1f, amplitude, period);
-        }
-        public static float EasedValue(float from, float to, float lifetimePercentage, AnimationCurve easeCurve)
-        {
-            return from + (to - from) * easeCurve.Evaluate(lifetimePercentage);
         }
         public static Tween DelayedCall(float delay, TweenCallback callback, bool ignoreTimeScale = true)
         {
@@ -537,20 +475,8 @@ namespace DG.Tweening
 
         public static Tweener DOMove(this Transform target, Vector3 endValue, float duration, bool snapping = false)
         { return On(Snap(DOTween.To(() => target.position, x => target.position = x, endValue, duration), snapping), target); }
-        public static Tweener DOMoveX(this Transform target, float endValue, float duration, bool snapping = false)
-        { return On(DOTween.ToAxis(() => target.position, x => target.position = x, endValue, duration, AxisConstraint.X), target).SetOptions(snapping); }
-        public static Tweener DOMoveY(this Transform target, float endValue, float duration, bool snapping = false)
-        { return On(DOTween.ToAxis(() => target.position, x => target.position = x, endValue, duration, AxisConstraint.Y), target).SetOptions(snapping); }
-        public static Tweener DOMoveZ(this Transform target, float endValue, float duration, bool snapping = false)
-        { return On(DOTween.ToAxis(() => target.position, x => target.position = x, endValue, duration, AxisConstraint.Z), target).SetOptions(snapping); }
         public static Tweener DOLocalMove(this Transform target, Vector3 endValue, float duration, bool snapping = false)
         { return On(Snap(DOTween.To(() => target.localPosition, x => target.localPosition = x, endValue, duration), snapping), target); }
-        public static Tweener DOLocalMoveX(this Transform target, float endValue, float duration, bool snapping = false)
-        { return On(DOTween.ToAxis(() => target.localPosition, x => target.localPosition = x, endValue, duration, AxisConstraint.X), target).SetOptions(snapping); }
-        public static Tweener DOLocalMoveY(this Transform target, float endValue, float duration, bool snapping = false)
-        { return On(DOTween.ToAxis(() => target.localPosition, x => target.localPosition = x, endValue, duration, AxisConstraint.Y), target).SetOptions(snapping); }
-        public static Tweener DOLocalMoveZ(this Transform target, float endValue, float duration, bool snapping = false)
-        { return On(DOTween.ToAxis(() => target.localPosition, x => target.localPosition = x, endValue, duration, AxisConstraint.Z), target).SetOptions(snapping); }
         public static Tweener DORotate(this Transform target, Vector3 endValue, float duration, RotateMode mode = RotateMode.Fast)
         { return On(DOTween.To(() => target.rotation, x => target.rotation = x, endValue, duration), target); }
         public static Tweener DOLocalRotate(this Transform target, Vector3 endValue, float duration, RotateMode mode = RotateMode.Fast)
@@ -559,50 +485,8 @@ namespace DG.Tweening
         { return On(DOTween.To(() => target.localScale, x => target.localScale = x, endValue, duration), target); }
         public static Tweener DOScale(this Transform target, float endValue, float duration)
         { return target.DOScale(new Vector3(endValue, endValue, endValue), duration); }
-        public static Tweener DOScaleX(this Transform target, float endValue, float duration)
-        { return On(DOTween.ToAxis(() => target.localScale, x => target.localScale = x, endValue, duration, AxisConstraint.X), target); }
-        public static Tweener DOScaleY(this Transform target, float endValue, float duration)
-        { return On(DOTween.ToAxis(() => target.localScale, x => target.localScale = x, endValue, duration, AxisConstraint.Y), target); }
-        public static Tweener DOScaleZ(this Transform target, float endValue, float duration)
-        { return On(DOTween.ToAxis(() => target.localScale, x => target.localScale = x, endValue, duration, AxisConstraint.Z), target); }
-        public static Tweener DOPunchScale(this Transform target, Vector3 punch, float duration, int vibrato = 10, float elasticity = 1f)
-        {
-            Vector3 start = target.localScale;
-            return On(DOVirtualPunch(v => target.localScale = start + punch * v, duration, vibrato, elasticity), target);
-        }
-        public static Tweener DOPunchPosition(this Transform target, Vector3 punch, float duration, int vibrato = 10, float elasticity = 1f, bool snapping = false)
-        {
-            Vector3 start = target.localPosition;
-            return On(DOVirtualPunch(v => target.localPosition = start + punch * v, duration, vibrato, elasticity), target);
-        }
-        // A damped oscillation 0 -> 1 -> ... -> 0 over the duration.
-        private static TweenerCore<float> DOVirtualPunch(Action<float> apply, float duration, int vibrato, float elasticity)
-        {
-            float v = 0f;
-            var t = DOTween.To(() => v, x => { v = x; float k = Mathf.Clamp01(x); apply(Mathf.Sin(k * Mathf.PI * Math.Max(1, vibrato)) * (1f - k) * Math.Max(0.01f, elasticity)); }, 1f, duration);
-            t.easeType = Ease.Linear;
-            return t;
-        }
-
-        public static Tweener DOColor(this Material target, Color endValue, float duration)
-        { return On(DOTween.To(() => target.color, x => target.color = x, endValue, duration), target); }
-        public static Tweener DOFade(this Material target, float endValue, float duration)
-        { return On(DOTween.ToAlpha(() => target.color, x => target.color = x, endValue, duration), target); }
-        public static Tweener DOColor(this Light target, Color endValue, float duration)
-        { return On(DOTween.To(() => target.color, x => target.color = x, endValue, duration), target); }
-        public static Tweener DOFieldOfView(this Camera target, float endValue, float duration)
-        { return On(DOTween.To(() => target.fieldOfView, x => target.fieldOfView = x, endValue, duration), target); }
-        public static Tweener DOOrthoSize(this Camera target, float endValue, float duration)
-        { return On(DOTween.To(() => target.orthographicSize, x => target.orthographicSize = x, endValue, duration), target); }
-
         public static int DOKill(this Component target, bool complete = false) { return DOTween.Kill(target, complete); }
-        public static int DOKill(this Material target, bool complete = false) { return DOTween.Kill(target, complete); }
         public static int DOComplete(this Component target, bool withCallbacks = false) { return DOTween.Complete(target, withCallbacks); }
-        public static int DOPause(this Component target) { return DOTween.Pause(target); }
-        public static int DOPlay(this Component target) { return DOTween.Play(target); }
-        public static int DORestart(this Component target, bool includeDelay = true) { return DOTween.Restart(target, includeDelay); }
-        public static int DORewind(this Component target, bool includeDelay = true) { return DOTween.Rewind(target, includeDelay); }
-        public static int DOTogglePause(this Component target) { return DOTween.TogglePause(target); }
     }
 
     // DOTween's UI module: shortcuts on uGUI types.
@@ -614,38 +498,12 @@ namespace DG.Tweening
         { var t = DOTween.To(() => target.color, x => target.color = x, endValue, duration); t.target = target; return t; }
         public static Tweener DOFade(this Graphic target, float endValue, float duration)
         { var t = DOTween.ToAlpha(() => target.color, x => target.color = x, endValue, duration); t.target = target; return t; }
-        public static Tweener DOColor(this Image target, Color endValue, float duration) { return DOColor((Graphic)target, endValue, duration); }
-        public static Tweener DOFade(this Image target, float endValue, float duration) { return DOFade((Graphic)target, endValue, duration); }
         public static Tweener DOFillAmount(this Image target, float endValue, float duration)
         { var t = DOTween.To(() => target.fillAmount, x => target.fillAmount = x, Mathf.Clamp01(endValue), duration); t.target = target; return t; }
-        public static Tweener DOColor(this Text target, Color endValue, float duration) { return DOColor((Graphic)target, endValue, duration); }
-        public static Tweener DOFade(this Text target, float endValue, float duration) { return DOFade((Graphic)target, endValue, duration); }
-        public static Tweener DOText(this Text target, string endValue, float duration, bool richTextEnabled = true, ScrambleMode scrambleMode = ScrambleMode.None, string scrambleChars = null)
-        { var t = DOTween.To(() => target.text, x => target.text = x, endValue, duration); t.target = target; return t; }
-        public static Tweener DOColor(this Outline target, Color endValue, float duration)
-        { var t = DOTween.To(() => target.effectColor, x => target.effectColor = x, endValue, duration); t.target = target; return t; }
-        public static Tweener DOFade(this Outline target, float endValue, float duration)
-        { var t = DOTween.ToAlpha(() => target.effectColor, x => target.effectColor = x, endValue, duration); t.target = target; return t; }
-        public static Tweener DOScale(this Outline target, Vector2 endValue, float duration)
-        { var t = DOTween.To(() => target.effectDistance, x => target.effectDistance = x, endValue, duration); t.target = target; return t; }
         public static Tweener DOAnchorPos(this RectTransform target, Vector2 endValue, float duration, bool snapping = false)
         { var t = DOTween.To(() => target.anchoredPosition, x => target.anchoredPosition = x, endValue, duration); t.target = target; t.snapping = snapping; t.snap = v => new Vector2(Mathf.Round(v.x), Mathf.Round(v.y)); return t; }
-        public static Tweener DOAnchorPosX(this RectTransform target, float endValue, float duration, bool snapping = false)
-        { return DOAnchorPos(target, new Vector2(endValue, target.anchoredPosition.y), duration, snapping); }
-        public static Tweener DOAnchorPosY(this RectTransform target, float endValue, float duration, bool snapping = false)
-        { return DOAnchorPos(target, new Vector2(target.anchoredPosition.x, endValue), duration, snapping); }
-        public static Tweener DOAnchorPos3D(this RectTransform target, Vector3 endValue, float duration, bool snapping = false)
-        { var t = DOTween.To(() => target.anchoredPosition3D, x => target.anchoredPosition3D = x, endValue, duration); t.target = target; return t.SetOptions(snapping); }
         public static Tweener DOSizeDelta(this RectTransform target, Vector2 endValue, float duration, bool snapping = false)
         { var t = DOTween.To(() => target.sizeDelta, x => target.sizeDelta = x, endValue, duration); t.target = target; return t.SetOptions(snapping); }
-        public static Tweener DOPivot(this RectTransform target, Vector2 endValue, float duration)
-        { var t = DOTween.To(() => target.pivot, x => target.pivot = x, endValue, duration); t.target = target; return t; }
-        public static Tweener DONormalizedPos(this ScrollRect target, Vector2 endValue, float duration, bool snapping = false)
-        { var t = DOTween.To(() => target.normalizedPosition, x => target.normalizedPosition = x, endValue, duration); t.target = target; return t; }
-        public static Tweener DOHorizontalNormalizedPos(this ScrollRect target, float endValue, float duration, bool snapping = false)
-        { var t = DOTween.To(() => target.horizontalNormalizedPosition, x => target.horizontalNormalizedPosition = x, endValue, duration); t.target = target; return t; }
-        public static Tweener DOVerticalNormalizedPos(this ScrollRect target, float endValue, float duration, bool snapping = false)
-        { var t = DOTween.To(() => target.verticalNormalizedPosition, x => target.verticalNormalizedPosition = x, endValue, duration); t.target = target; return t; }
         public static Tweener DOValue(this Slider target, float endValue, float duration, bool snapping = false)
         { var t = DOTween.To(() => target.value, x => target.value = x, endValue, duration); t.target = target; return t; }
 

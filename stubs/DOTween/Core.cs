@@ -468,6 +468,9 @@ namespace DG.Tweening
             foreach (Tween t in tweens.ToArray())
             {
                 if (t.updateType != type || !t.active) continue;
+                // Safe mode: a tween whose target object was destroyed is killed.
+                UnityEngine.Object o = t.target as UnityEngine.Object;
+                if ((object)o != null && o == null) { TweenExtensions.Kill(t); continue; }
                 bool done = t.Step(t.isIndependentUpdate ? independentDeltaTime : deltaTime);
                 if (done && t.autoKill) TweenExtensions.Kill(t);
             }

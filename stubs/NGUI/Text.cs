@@ -365,8 +365,6 @@ public static class NGUIText
 		baseline = 0f;
 	}
 
-	public static void Prepare(string text) { }
-
 	public static BMSymbol GetSymbol(string text, int index, int textLength)
 	{
 		return (bitmapFont != null) ? bitmapFont.MatchSymbol(text, index, textLength) : null;
@@ -393,29 +391,6 @@ public static class NGUIText
 		return fontScale * fontSize * 0.5f;
 	}
 
-	public static GlyphInfo GetGlyph(int ch, int prev)
-	{
-		float w = GetGlyphWidth(ch, prev);
-		glyph.advance = w;
-		glyph.v0 = new Vector2(0f, -fontSize * fontScale);
-		glyph.v1 = new Vector2(w, 0f);
-		glyph.u0 = new Vector2(0f, 0f);
-		glyph.u1 = new Vector2(0f, 1f);
-		glyph.u2 = new Vector2(1f, 1f);
-		glyph.u3 = new Vector2(1f, 0f);
-		glyph.channel = 0;
-		glyph.fontChannel = 0;
-		return glyph;
-	}
-
-	public static float ParseAlpha(string text, int index)
-	{
-		int a = (NGUIMath.HexToDecimal(text[index + 1]) << 4) | NGUIMath.HexToDecimal(text[index + 2]);
-		return Mathf.Clamp01(a / 255f);
-	}
-
-	public static Color ParseColor(string text, int offset) { return ParseColor24(text, offset); }
-
 	public static Color ParseColor24(string text, int offset)
 	{
 		int r = (NGUIMath.HexToDecimal(text[offset]) << 4) | NGUIMath.HexToDecimal(text[offset + 1]);
@@ -433,25 +408,6 @@ public static class NGUIText
 		return c;
 	}
 
-	public static string EncodeColor(Color c) { return EncodeColor24(c); }
-
-	public static string EncodeColor24(Color c)
-	{
-		int i = 0xFFFFFF & (NGUIMath.ColorToInt(c) >> 8);
-		return NGUIMath.DecimalToHex24(i);
-	}
-
-	public static string EncodeColor32(Color c)
-	{
-		int i = NGUIMath.ColorToInt(c);
-		return NGUIMath.DecimalToHex32(i);
-	}
-
-	public static string EncodeColor(string text, Color c)
-	{
-		return "[c][" + EncodeColor24(c) + "]" + text + "[-][/c]";
-	}
-
 	static bool IsHex(char ch)
 	{
 		return (ch >= '0' && ch <= '9') || (ch >= 'a' && ch <= 'f') || (ch >= 'A' && ch <= 'F');
@@ -462,12 +418,6 @@ public static class NGUIText
 		int n = 1;
 		bool bold = false, italic = false, underline = false, strike = false, ignoreColor = false;
 		return ParseSymbol(text, ref index, null, false, ref n, ref bold, ref italic, ref underline, ref strike, ref ignoreColor);
-	}
-
-	public static bool IsModifier(string text, int index)
-	{
-		int i = index;
-		return ParseSymbol(text, ref i);
 	}
 
 	/// <summary>Recognises an encoded tag at index and moves index past it.</summary>
@@ -581,29 +531,6 @@ public static class NGUIText
 		return false;
 	}
 
-	public static string StripSymbols(string text)
-	{
-		if (text != null)
-		{
-			for (int i = 0, imax = text.Length; i < imax;)
-			{
-				char c = text[i];
-				if (c == '[')
-				{
-					int retVal = i;
-					if (ParseSymbol(text, ref retVal))
-					{
-						text = text.Remove(i, retVal - i);
-						imax = text.Length;
-						continue;
-					}
-				}
-				++i;
-			}
-		}
-		return text;
-	}
-
 	/// <summary>Width of the visible characters of text[start..end), encoded tags skipped.</summary>
 	static float MeasureRun(string text, int start, int end)
 	{
@@ -658,26 +585,6 @@ public static class NGUIText
 		v.y = lines * finalLineHeight - spacingY * fontScale;
 		if (v.y < 0f) v.y = 0f;
 		return v;
-	}
-
-	public static int CalculateOffsetToFit(string text)
-	{
-		if (string.IsNullOrEmpty(text) || regionWidth < 1) return 0;
-		float remaining = regionWidth;
-		int i = text.Length;
-		while (i > 0 && remaining > 0f)
-		{
-			--i;
-			remaining -= GetGlyphWidth(text[i], i > 0 ? text[i - 1] : 0) + finalSpacingX;
-		}
-		if (remaining < 0f) ++i;
-		return i;
-	}
-
-	public static string GetEndOfLineThatFits(string text)
-	{
-		int offset = CalculateOffsetToFit(text);
-		return text.Substring(offset, text.Length - offset);
 	}
 
 	public static bool WrapText(string text, out string finalText) { return WrapText(text, out finalText, false); }
@@ -794,9 +701,6 @@ public static class NGUIText
 		return fits;
 	}
 
-	public static int GetApproximateCharacterIndex(BetterList<Vector3> verts, BetterList<int> indices, Vector2 pos) { return 0; }
-
-	public static void Print(string text, BetterList<Vector3> verts, BetterList<Vector2> uvs, BetterList<Color32> cols) { }
 }
 
 /// <summary>A text widget. Its printed size comes from NGUIText with its font and settings.</summary>
@@ -808,8 +712,6 @@ public class UILabel : UIWidget
 
 	// Project extension: the dynamic font labels fall back to.
 	public static Font defaultFont;
-
-	public Crispness keepCrispWhenShrunk = Crispness.OnDesktop;
 
 	[SerializeField] Font mTrueTypeFont;
 	[SerializeField] UIFont mFont;
@@ -906,17 +808,6 @@ public class UILabel : UIWidget
 		}
 	}
 
-	public UnityEngine.Object ambigiousFont
-	{
-		get { return (mFont != null) ? (UnityEngine.Object)mFont : (UnityEngine.Object)mTrueTypeFont; }
-		set
-		{
-			UIFont bf = value as UIFont;
-			if (bf != null) bitmapFont = bf;
-			else trueTypeFont = value as Font;
-		}
-	}
-
 	/// <summary>Project extension: the font by name, a bitmap font found through UILoader, else the dynamic default.</summary>
 	public string FontName
 	{
@@ -999,42 +890,18 @@ public class UILabel : UIWidget
 
 	public int spacingX { get { return mSpacingX; } set { if (mSpacingX != value) { mSpacingX = value; MarkAsChanged(); } } }
 	public int spacingY { get { return mSpacingY; } set { if (mSpacingY != value) { mSpacingY = value; MarkAsChanged(); } } }
-	public bool useFloatSpacing { get { return mUseFloatSpacing; } set { if (mUseFloatSpacing != value) { mUseFloatSpacing = value; shouldBeProcessed = true; } } }
-	public float floatSpacingX { get { return mFloatSpacingX; } set { if (mFloatSpacingX != value) { mFloatSpacingX = value; MarkAsChanged(); } } }
-	public float floatSpacingY { get { return mFloatSpacingY; } set { if (mFloatSpacingY != value) { mFloatSpacingY = value; MarkAsChanged(); } } }
 	public float effectiveSpacingY { get { return mUseFloatSpacing ? mFloatSpacingY : mSpacingY; } }
 	public float effectiveSpacingX { get { return mUseFloatSpacing ? mFloatSpacingX : mSpacingX; } }
 
 	// Project extension: bold drawn by the shader for bitmap fonts.
 	public bool useShaderBold { get { return mUseShaderBold; } set { if (mUseShaderBold != value) { mUseShaderBold = value; MarkAsChanged(); } } }
 
-	public bool supportEncoding { get { return mEncoding; } set { if (mEncoding != value) { mEncoding = value; shouldBeProcessed = true; } } }
 	public NGUIText.SymbolStyle symbolStyle { get { return mSymbols; } set { if (mSymbols != value) { mSymbols = value; shouldBeProcessed = true; } } }
 
 	public Overflow overflowMethod
 	{
 		get { return mOverflow; }
 		set { if (mOverflow != value) { mOverflow = value; shouldBeProcessed = true; } }
-	}
-
-	public bool multiLine
-	{
-		get { return mMaxLineCount != 1; }
-		set { if ((mMaxLineCount != 1) != value) { mMaxLineCount = (value ? 0 : 1); shouldBeProcessed = true; } }
-	}
-
-	public int maxLineCount
-	{
-		get { return mMaxLineCount; }
-		set
-		{
-			if (mMaxLineCount != value)
-			{
-				mMaxLineCount = Mathf.Max(value, 0);
-				shouldBeProcessed = true;
-				if (overflowMethod == Overflow.ShrinkContent) MakePixelPerfect();
-			}
-		}
 	}
 
 	public Effect effectStyle { get { return mEffectStyle; } set { if (mEffectStyle != value) { mEffectStyle = value; shouldBeProcessed = true; } } }
@@ -1226,7 +1093,7 @@ public class UILabel : UIWidget
 
 	void ProcessAndRequest()
 	{
-		if (ambigiousFont != null || mFontSize > 0) ProcessText();
+		if (mFont != null || mTrueTypeFont != null || mFontSize > 0) ProcessText();
 	}
 
 	/// <summary>A ResizeFreely label takes its printed size; others get at least the size of one line.</summary>
@@ -1254,33 +1121,6 @@ public class UILabel : UIWidget
 		MarkAsChanged();
 		base.MakePixelPerfect();
 	}
-
-	public void AssumeNaturalSize()
-	{
-		if (ambigiousFont != null || mFontSize > 0)
-		{
-			mWidth = 100000;
-			mHeight = 100000;
-			ProcessText(false, true);
-			mWidth = Mathf.Max(minWidth, Mathf.RoundToInt(mCalculatedSize.x));
-			mHeight = Mathf.Max(minHeight, Mathf.RoundToInt(mCalculatedSize.y));
-			MarkAsChanged();
-		}
-	}
-
-	public bool Wrap(string text, out string final) { return Wrap(text, out final, 1000000); }
-
-	public bool Wrap(string text, out string final, int height)
-	{
-		UpdateNGUIText();
-		NGUIText.rectHeight = height;
-		NGUIText.regionHeight = height;
-		return NGUIText.WrapText(text, out final);
-	}
-
-	public void SetCurrentProgress() { }
-	public void SetCurrentPercent() { }
-	public void SetCurrentSelection() { }
 
 	protected override void OnUpdate()
 	{

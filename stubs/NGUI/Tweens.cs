@@ -515,10 +515,33 @@ public class TweenColor : UITweener
 	protected override void OnUpdate(float factor, bool isFinished) { }
 }
 
-/// <summary>Tweens the local position (no caller: a shell with its real base).</summary>
+/// <summary>Tweens the local (or world) position.</summary>
 public class TweenPosition : UITweener
 {
-	protected override void OnUpdate(float factor, bool isFinished) { }
+	public Vector3 from;
+	public Vector3 to;
+	public bool worldSpace = false;
+
+	public Vector3 value
+	{
+		get { return worldSpace ? transform.position : transform.localPosition; }
+		set
+		{
+			if (worldSpace) transform.position = value;
+			else transform.localPosition = value;
+		}
+	}
+
+	protected override void OnUpdate(float factor, bool isFinished) { value = from * (1f - factor) + to * factor; }
+
+	public static TweenPosition Begin(GameObject go, float duration, Vector3 pos)
+	{
+		TweenPosition comp = UITweener.Begin<TweenPosition>(go, duration);
+		comp.from = comp.value;
+		comp.to = pos;
+		if (duration <= 0f) { comp.Sample(1f, true); comp.enabled = false; }
+		return comp;
+	}
 }
 
 /// <summary>Tweens the local rotation (no caller: a shell with its real base).</summary>

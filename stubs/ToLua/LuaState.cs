@@ -19,11 +19,10 @@ namespace LuaInterface
 		// The dispatcher: every C# function reaches Lua as a C closure of Dispatch (upvalue = index
 		// in functions) wrapped by a Lua closure that turns the error marker into error(msg, 2).
 		static readonly List<LuaCSFunction> functions = new List<LuaCSFunction>();
-		static readonly Dictionary<LuaCSFunction, int> functionIds = new Dictionary<LuaCSFunction, int>();
 		static readonly KeraLua.LuaFunction dispatch = Dispatch;
 		internal static readonly IntPtr Sentinel = new IntPtr(0x70A1CE);
 
-		int makeRef, setupRef, uboxRef, objMetaRef, objStaticRef, eventMetaRef, classMapRef, getRef, setRef;
+		int makeRef, setupRef, uboxRef, objMetaRef, eventMetaRef, getRef, setRef;
 		readonly Dictionary<Type, int> classRefs = new Dictionary<Type, int>();   // type -> class table ref
 		readonly Dictionary<Type, int> metaCache = new Dictionary<Type, int>();   // pushed type -> metatable ref
 		readonly Dictionary<Type, Type> classBase = new Dictionary<Type, Type>();
@@ -86,7 +85,7 @@ local function setup(cls, meta, isclass, fallback)
 		end)
 		rawset(cls, '__newindex', function(o, k, v)
 			local f = findset(cls, k)
-			if f then f(o, v, v) return end
+			if f then return f(o, v, v) end
 			error('field or property ' .. tostring(k) .. ' does not exist', 2)
 		end)
 	end
@@ -97,7 +96,8 @@ local function setup(cls, meta, isclass, fallback)
 	end)
 	rawset(meta, '__newindex', function(t, k, v)
 		local f = findset(cls, k)
-		if f then f(t, v, v) else rawset(t, k, v) end
+		if f then return f(t, v, v) end
+		rawset(t, k, v)
 	end)
 	setmetatable(cls, meta)
 end
@@ -111,8 +111,12 @@ return make, setup, get, set
 			lua = new Lua(true);
 			lua.Encoding = Encoding.UTF8;
 			L = lua.Handle;
-			LuaDLL.SetMain(lua);
-			mainState = this;
+			if (mainState == null)
+			{
+				LuaDLL.SetMain(lua);
+				mainState = this;
+			}
+			states[L] = this;
 			translator = new ObjectTranslator(this);
 
 			// Bootstrap helpers.
@@ -133,15 +137,15 @@ return make, setup, get, set
 			lua.SetMetaTable(-2);
 			uboxRef = LuaDLL.luaL_ref(L, LuaDLL.LUA_REGISTRYINDEX);
 
-			lua.NewTable();
-			classMapRef = LuaDLL.luaL_ref(L, LuaDLL.LUA_REGISTRYINDEX);
-
-			objMetaRef = MakeFallbackMeta(out objStaticRef);
+			objMetaRef = MakeFallbackMeta();
 			eventMetaRef = MakeEventMeta();
 
 			// print -> Debugger.Log; require through the project's loader.
 			PushCSFunction(Print);
 			lua.SetGlobal("print");
+			// Lua 5.1 names the ToLua-era (LuaJIT) scripts use.
+			DoString("unpack = unpack or table.unpack; loadstring = loadstring or load; " +
+				"table.getn = table.getn or function(t) return #t end; math.pow = math.pow or function(a, b) return a ^ b end", "=tolua_compat");
 			lua.GetGlobal("package");
 			lua.GetField(-1, "searchers");
 			PushCSFunction(Searcher);
@@ -149,7 +153,18 @@ return make, setup, get, set
 			lua.Pop(2);
 		}
 
-		public static LuaState Get(IntPtr L) { return mainState; }
+		static readonly Dictionary<IntPtr, LuaState> states = new Dictionary<IntPtr, LuaState>();
+
+		/// <summary>The state a Lua thread pointer belongs to (the main state in practice).</summary>
+		public static LuaState Get(IntPtr L)
+		{
+			if (mainState != null && L == mainState.L) return mainState;
+			LuaState s;
+			if (states.TryGetValue(L, out s)) return s;
+			Lua t = LuaDLL.S(L);
+			if (t != null && t.MainThread != null && states.TryGetValue(t.MainThread.Handle, out s)) return s;
+			return mainState;
+		}
 
 		public void Start() { }
 		public void OpenLibs(LuaCSFunction open) { }
@@ -160,10 +175,14 @@ return make, setup, get, set
 		{
 			if (lua != null)
 			{
-				LuaDLL.SetMain(null);
+				states.Remove(L);
+				if (mainState == this)
+				{
+					LuaDLL.SetMain(null);
+					mainState = null;
+				}
 				lua.Close();
 				lua = null;
-				if (mainState == this) mainState = null;
 			}
 		}
 
@@ -467,13 +486,9 @@ return make, setup, get, set
 
 		void PushRawCSFunction(LuaCSFunction fn)
 		{
-			int id;
-			if (!functionIds.TryGetValue(fn, out id))
-			{
-				id = functions.Count;
-				functions.Add(fn);
-				functionIds[fn] = id;
-			}
+			// No de-duplication: delegates of static methods all share one hash code.
+			int id = functions.Count;
+			functions.Add(fn);
 			lua.PushInteger(id);
 			lua.PushCClosure(dispatch, 1);
 		}
@@ -734,7 +749,7 @@ return make, setup, get, set
 			return t;
 		}
 
-		int MakeFallbackMeta(out int staticRef)
+		int MakeFallbackMeta()
 		{
 			lua.NewTable();
 			int t = lua.GetTop();
@@ -750,7 +765,6 @@ return make, setup, get, set
 			PushCSFunction(ObjectTranslator.FallbackNewIndex); LuaDLL.lua_rawsetfield(L, t, "__newindex");
 			PushCSFunction(ObjectTranslator.ToTable); LuaDLL.lua_rawsetfield(L, t, "ToTable");
 			PushCSFunction(ObjectTranslator.Len); LuaDLL.lua_rawsetfield(L, t, "__len");
-			staticRef = 0;
 			return LuaDLL.luaL_ref(L, LuaDLL.LUA_REGISTRYINDEX);
 		}
 
@@ -819,7 +833,11 @@ return make, setup, get, set
 
 		public ObjectTranslator(LuaState s) { state = s; }
 
-		public static ObjectTranslator Get(IntPtr L) { return LuaState.mainState == null ? null : LuaState.mainState.translator; }
+		public static ObjectTranslator Get(IntPtr L)
+		{
+			LuaState s = LuaState.Get(L);
+			return s == null ? null : s.translator;
+		}
 
 		public static void OpenLuaObjectStatistic() { }
 

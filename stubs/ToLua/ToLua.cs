@@ -716,9 +716,6 @@ namespace LuaInterface
 	{
 		static Func<LuaFunction, LuaTable, bool, Delegate> create;
 
-		public static void Init(DelegateFactory.DelegateCreate func) { create = func == null ? null : new Func<LuaFunction, LuaTable, bool, Delegate>(func); }
-
-		/// <summary>Also takes the project's own DelegateFactory.DelegateCreate (same shape).</summary>
 		public static void Init(global::DelegateFactory.DelegateCreate func) { create = func == null ? null : new Func<LuaFunction, LuaTable, bool, Delegate>(func); }
 
 		public static Delegate Create(LuaFunction func) { return Create(func, null); }
@@ -730,11 +727,10 @@ namespace LuaInterface
 		}
 	}
 
-	/// <summary>Holder of the delegate-factory signature as DelegateFactory.2.cs names it
-	/// (LuaInterface.DelegateFactory.DelegateCreate): func, self, flag = self given.</summary>
-	public class DelegateFactory
+	/// <summary>The project's DelegateFactory as DelegateFactory.2.cs names it
+	/// (LuaInterface.DelegateFactory.DelegateCreate).</summary>
+	public class DelegateFactory : global::DelegateFactory
 	{
-		public delegate Delegate DelegateCreate(LuaFunction func, LuaTable self, bool flag);
 	}
 
 	internal static class DelegateTraitsHelper

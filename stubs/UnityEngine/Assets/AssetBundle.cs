@@ -308,26 +308,10 @@ namespace UnityEngine
             return go;
         }
 
-        static readonly HashSet<GameObject> s_TemplateObjects = new HashSet<GameObject>();
-        static FieldInfo s_AllField;
-
-        /// <summary>True for the objects of a template tree (not part of the running scene).</summary>
-        internal static bool IsTemplate(GameObject go)
-        {
-            lock (s_TemplateObjects) return (object)go != null && s_TemplateObjects.Contains(go);
-        }
-
-        // Takes a finished template tree out of the list of scene objects, so scene searches do not see it.
+        // Takes a finished template tree out of the running scene: no messages, not seen by scene searches.
         static void MarkTemplate(GameObject root)
         {
-            if (s_AllField == null) s_AllField = typeof(GameObject).GetField("s_All", BindingFlags.Static | BindingFlags.NonPublic);
-            var all = s_AllField != null ? s_AllField.GetValue(null) as List<GameObject> : null;
-            var tree = root.GetComponentsInChildren<Transform>(true);
-            lock (s_TemplateObjects)
-                foreach (var t in tree) s_TemplateObjects.Add(t.gameObject);
-            if (all != null)
-                lock (all)
-                    foreach (var t in tree) all.Remove(t.gameObject);
+            GameObject.MarkAsTemplate(root);
         }
 
         GameObject BuildTree(JsonElement node, Transform parent, List<Action> fills, GameObject root, string rootName)

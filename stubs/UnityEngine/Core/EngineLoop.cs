@@ -59,6 +59,7 @@ namespace UnityEngine
                     Time.EndFixedStep();
                 }
                 CallAll("Update");
+                RunPolls();
                 RunInvokes();
                 ResumeCoroutines(Coroutine.WaitKind.Frame);
                 CallAll("LateUpdate");
@@ -111,7 +112,7 @@ namespace UnityEngine
             foreach (MonoBehaviour mb in queue)
             {
                 if (mb.m_Destroyed || mb.m_Started) continue;
-                if (!mb.isActiveAndEnabled) { s_StartQueue.Add(mb); continue; }
+                if (!mb.m_EnableDelivered) { s_StartQueue.Add(mb); continue; }
                 mb.m_Started = true;
                 mb.m_StartQueued = false;
                 Messages.CallLifecycle(mb, "Start");
@@ -125,6 +126,25 @@ namespace UnityEngine
             {
                 if (!mb.m_Started || !mb.m_EnableDelivered || mb.m_Destroyed) continue;
                 Messages.CallLifecycle(mb, message);
+            }
+        }
+
+        // ---- engine-side work checked once a frame (e.g. async operations finishing) ----
+        static readonly List<Func<bool>> s_Polls = new List<Func<bool>>();
+
+        /// <summary>Calls poll once a frame (after Update) until it answers true.</summary>
+        internal static void AddFramePoll(Func<bool> poll) { lock (s_Polls) s_Polls.Add(poll); }
+
+        static void RunPolls()
+        {
+            Func<bool>[] polls;
+            lock (s_Polls) { if (s_Polls.Count == 0) return; polls = s_Polls.ToArray(); }
+            foreach (Func<bool> p in polls)
+            {
+                bool done;
+                try { done = p(); }
+                catch (Exception e) { Debug.LogException(e); done = true; }
+                if (done) lock (s_Polls) s_Polls.Remove(p);
             }
         }
 
@@ -362,6 +382,7 @@ namespace UnityEngine
     public static class Time
     {
         static readonly Stopwatch s_Clock = Stopwatch.StartNew();
+        static readonly double s_StartOffset = ProcessAge();
         static float s_DeltaTime = 1f / 30f;
         static float s_UnscaledDeltaTime = 1f / 30f;
         static float s_Time, s_UnscaledTime, s_FixedTime, s_LevelLoadTime;
@@ -386,8 +407,15 @@ namespace UnityEngine
         public static bool inFixedTimeStep { get { return s_InFixed; } }
         public static int frameCount { get { return s_FrameCount; } }
         public static int renderedFrameCount { get { return s_FrameCount; } }
-        public static float realtimeSinceStartup { get { return (float)s_Clock.Elapsed.TotalSeconds; } }
-        public static double realtimeSinceStartupAsDouble { get { return s_Clock.Elapsed.TotalSeconds; } }
+        public static float realtimeSinceStartup { get { return (float)realtimeSinceStartupAsDouble; } }
+        public static double realtimeSinceStartupAsDouble { get { return s_StartOffset + s_Clock.Elapsed.TotalSeconds; } }
+
+        // Seconds since the process started (the engine's clock starts with the player).
+        static double ProcessAge()
+        {
+            try { return Math.Max(0.0, (DateTime.Now - Process.GetCurrentProcess().StartTime).TotalSeconds); }
+            catch (Exception) { return 0.0; }
+        }
         public static float timeSinceLevelLoad { get { return s_Time - s_LevelLoadTime; } }
 
         internal static void BeginFrame(float dt)

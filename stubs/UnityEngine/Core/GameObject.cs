@@ -473,7 +473,10 @@ namespace UnityEngine
                 if (!m_Destroyed) Lifecycle.Refresh(this);
             }
         }
-        public bool isActiveAndEnabled { get { return m_EnableDelivered && !m_Destroyed; } }
+        public bool isActiveAndEnabled
+        {
+            get { return !m_Destroyed && m_Enabled && (object)m_GameObject != null && !m_GameObject.m_IsTemplate && m_GameObject.activeInHierarchy; }
+        }
     }
 
     public class MonoBehaviour : Behaviour

@@ -283,19 +283,35 @@ namespace UnityEngine
             }
         }
 
+        // Engine types keep all their state; script types copy what Unity serializes
+        // (public or [SerializeField], not [NonSerialized]); the rest keeps the constructor's value.
         static void CopyDeclaredFields(Type t, object src, object dst, Dictionary<Object, Object> map, int depth)
         {
+            bool engine = t.Assembly == typeof(Object).Assembly;
             foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
             {
-                if (f.IsInitOnly || f.IsLiteral) continue;
-                object v = CloneValue(f.GetValue(src), map, depth);
+                if (f.IsLiteral || f.IsDefined(typeof(NonSerializedAttribute), false)) continue;
+                if (!engine && (f.IsInitOnly || (!f.IsPublic && !f.IsDefined(typeof(SerializeField), false)))) continue;
+                object v = CloneValue(f.GetValue(src), map, depth, engine);
                 if (ReferenceEquals(v, KeepFresh)) continue;
                 f.SetValue(dst, v);
             }
         }
 
+        static bool IsSerializableClass(Type t)
+        {
+            return t.IsClass && !typeof(Delegate).IsAssignableFrom(t) && !t.IsAbstract && Attribute.IsDefined(t, typeof(SerializableAttribute), false)
+                && (t.Namespace == null || !t.Namespace.StartsWith("System"));
+        }
+
+        // Element types Unity serializes in arrays and lists.
+        static bool IsSerializableElement(Type e)
+        {
+            return e.IsValueType || e == typeof(string) || typeof(Object).IsAssignableFrom(e) || IsSerializableClass(e);
+        }
+
         // Value for the clone's field: KeepFresh leaves what the clone's constructor set.
-        static object CloneValue(object v, Dictionary<Object, Object> map, int depth)
+        static object CloneValue(object v, Dictionary<Object, Object> map, int depth, bool engine)
         {
             if (v == null) return null;
             Object uo = v as Object;
@@ -306,39 +322,50 @@ namespace UnityEngine
             }
             Type vt = v.GetType();
             if (vt.IsValueType || v is string || v is Type) return v;
-            if (v is Delegate) return KeepFresh;
-            if (depth > 8) return KeepFresh;
+            if (v is Delegate || depth > 8) return KeepFresh;
             Array arr = v as Array;
-            if (arr != null)
+            Type elem = arr != null ? vt.GetElementType()
+                : vt.IsGenericType && vt.GetGenericTypeDefinition() == typeof(List<>) ? vt.GetGenericArguments()[0] : null;
+            if (elem != null)
             {
-                Array copy = (Array)arr.Clone();
-                if (!vt.GetElementType().IsValueType && arr.Rank == 1)
-                    for (int i = 0; i < copy.Length; i++)
-                    {
-                        object e = CloneValue(arr.GetValue(i), map, depth + 1);
-                        copy.SetValue(ReferenceEquals(e, KeepFresh) ? arr.GetValue(i) : e, i);
-                    }
-                return copy;
-            }
-            if (vt.IsGenericType && vt.GetGenericTypeDefinition() == typeof(List<>))
-            {
+                if (typeof(Delegate).IsAssignableFrom(elem)) return KeepFresh;
+                if (!engine && !IsSerializableElement(elem)) return KeepFresh;
+                if (arr != null)
+                {
+                    Array copy = (Array)arr.Clone();
+                    if (!elem.IsValueType && arr.Rank == 1)
+                        for (int i = 0; i < copy.Length; i++)
+                        {
+                            object e = CloneValue(arr.GetValue(i), map, depth + 1, engine);
+                            copy.SetValue(ReferenceEquals(e, KeepFresh) ? arr.GetValue(i) : e, i);
+                        }
+                    return copy;
+                }
                 IList src = (IList)v;
-                IList copy = (IList)Activator.CreateInstance(vt, src.Count);
+                IList list = (IList)Activator.CreateInstance(vt, src.Count);
                 foreach (object o in src)
                 {
-                    object e = CloneValue(o, map, depth + 1);
-                    copy.Add(ReferenceEquals(e, KeepFresh) ? o : e);
+                    object e = CloneValue(o, map, depth + 1, engine);
+                    list.Add(ReferenceEquals(e, KeepFresh) ? o : e);
                 }
-                return copy;
+                return list;
             }
-            if (vt.IsSerializable && !(v is IEnumerable) && vt.Namespace != null && vt.Namespace.StartsWith("System")) return KeepFresh;
-            if (Attribute.IsDefined(vt, typeof(SerializableAttribute)) && !(v is IEnumerable))
+            if (IsSerializableClass(vt))
             {
                 object copy = RuntimeHelpers.GetUninitializedObject(vt);
                 ConstructorInfo ctor = vt.GetConstructor(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null);
                 if (ctor != null) { try { ctor.Invoke(copy, null); } catch (Exception) { } }
                 for (Type t = vt; t != null && t != typeof(object); t = t.BaseType) CopyDeclaredFields(t, v, copy, map, depth + 1);
                 return copy;
+            }
+            if (engine)
+            {
+                // Engine-side collections (dictionaries, sets, ...) are copied shallowly when they can be.
+                if (v is IEnumerable)
+                {
+                    try { return Activator.CreateInstance(vt, v); } catch (Exception) { }
+                }
+                return v;
             }
             return KeepFresh;
         }

@@ -186,13 +186,7 @@ namespace UnityEngine
                 if (type.IsInstanceOfType(go)) { yield return go; continue; }
                 foreach (Component c in go.ComponentsSnapshot())
                 {
-                    if (!type.IsInstanceOfType(c)) continue;
-                    if (!includeInactive)
-                    {
-                        Behaviour b = c as Behaviour;
-                        if ((object)b != null && !b.enabled) continue;
-                    }
-                    yield return c;
+                    if (!c.m_Destroyed && type.IsInstanceOfType(c)) yield return c;
                 }
             }
         }

@@ -199,7 +199,9 @@ namespace UnityEngine.UI
                     ICanvasRaycastFilter filter = c as ICanvasRaycastFilter;
                     if (filter != null && !filter.IsRaycastLocationValid(sp, eventCamera)) return false;
                 }
-                if (t.GetComponent<Canvas>() != null && t.GetComponent<Canvas>().overrideSorting) { }
+                // A canvas that overrides sorting ends the walk, as in Unity.
+                Canvas own = t.GetComponent<Canvas>();
+                if (own != null && own.overrideSorting) break;
             }
             return true;
         }

@@ -1,0 +1,20 @@
+-- The game's entry script: xClientProxy.Reload runs it after the update flow, then calls start,
+-- OnCreateUiManager, and update every frame; OnNetRecv gets the game server's packets.
+print("[main.lua] loaded")
+
+function start()
+	print("[main.lua] start")
+end
+
+function update(dt)
+end
+
+function OnCreateUiManager()
+end
+
+function OnNetRecv(msgType, ...)
+	print("[main.lua] OnNetRecv " .. tostring(msgType))
+end
+
+function Stop()
+end

@@ -1,0 +1,122 @@
+// Test helpers for start A and the network jobs: the stand-in server (stubs/Server) on a free loopback
+// port with its own copy of the update data, and start A run as a subprocess of the built Player.
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using System.Threading;
+
+public sealed class StandInServer : IDisposable
+{
+	public readonly int Port;
+	public readonly int SocketPort;
+	public readonly string Data;
+	public readonly string Posted;
+	public string Url { get { return "http://127.0.0.1:" + Port; } }
+	readonly Process m_Process;
+	readonly StringBuilder m_Out = new StringBuilder();
+
+	public static string Root
+	{
+		get
+		{
+			for (var d = new DirectoryInfo(AppContext.BaseDirectory); d != null; d = d.Parent)
+				if (File.Exists(Path.Combine(d.FullName, "Client.csproj"))) return d.FullName;
+			throw new InvalidOperationException("repository root not found");
+		}
+	}
+
+	public static int FreePort()
+	{
+		var l = new TcpListener(IPAddress.Loopback, 0);
+		l.Start();
+		int port = ((IPEndPoint)l.LocalEndpoint).Port;
+		l.Stop();
+		return port;
+	}
+
+	public static string TempDir(string name)
+	{
+		string d = Path.Combine(Path.GetTempPath(), "startA_" + name + "_" + Guid.NewGuid().ToString("N").Substring(0, 8));
+		Directory.CreateDirectory(d);
+		return d;
+	}
+
+	static void Copy(string from, string to)
+	{
+		Directory.CreateDirectory(to);
+		foreach (string f in Directory.GetFiles(from)) File.Copy(f, Path.Combine(to, Path.GetFileName(f)));
+		foreach (string d in Directory.GetDirectories(from)) Copy(d, Path.Combine(to, Path.GetFileName(d)));
+	}
+
+	// Starts the server on a copy of stubs/Server/data; change (data) lets a test alter its copy first.
+	public StandInServer(Action<string> change = null)
+	{
+		Port = FreePort();
+		SocketPort = FreePort();
+		Data = TempDir("data");
+		Copy(Path.Combine(Root, "stubs", "Server", "data"), Data);
+		if (change != null) change(Data);
+		Posted = TempDir("posted");
+		var psi = new ProcessStartInfo("dotnet")
+		{
+			RedirectStandardOutput = true,
+			RedirectStandardError = true,
+			UseShellExecute = false,
+			WorkingDirectory = Data,
+		};
+		foreach (string a in new[] { "run", "--project", Path.Combine(Root, "stubs", "Server", "Server.csproj"), "--",
+			"--port", Port.ToString(), "--socket-port", SocketPort.ToString(), "--data", Data, "--posted", Posted })
+			psi.ArgumentList.Add(a);
+		var ready = new ManualResetEventSlim();
+		m_Process = new Process { StartInfo = psi };
+		m_Process.OutputDataReceived += (s, e) => { if (e.Data == null) return; lock (m_Out) m_Out.AppendLine(e.Data); if (e.Data.Contains("[server] ready")) ready.Set(); };
+		m_Process.ErrorDataReceived += (s, e) => { if (e.Data != null) lock (m_Out) m_Out.AppendLine(e.Data); };
+		m_Process.Start();
+		m_Process.BeginOutputReadLine();
+		m_Process.BeginErrorReadLine();
+		if (!ready.Wait(TimeSpan.FromSeconds(120)))
+			throw new InvalidOperationException("stand-in server did not start:\n" + Output);
+	}
+
+	public string Output { get { lock (m_Out) return m_Out.ToString(); } }
+
+	public string Get(string path)
+	{
+		using (var c = new System.Net.Http.HttpClient())
+			return c.GetStringAsync(Url + path).Result;
+	}
+
+	public void Dispose()
+	{
+		try { m_Process.Kill(true); } catch (Exception) { }
+		m_Process.Dispose();
+	}
+
+	// Start A (Player MainStart) as a subprocess with its own writable folder; returns its output.
+	public static string RunStartA(int port, string persistent, int frames)
+	{
+		var psi = new ProcessStartInfo("dotnet")
+		{
+			RedirectStandardOutput = true,
+			RedirectStandardError = true,
+			UseShellExecute = false,
+			WorkingDirectory = persistent,
+		};
+		psi.ArgumentList.Add(Path.Combine(AppContext.BaseDirectory, "Player.dll"));
+		psi.ArgumentList.Add("MainStart");
+		psi.ArgumentList.Add(frames.ToString());
+		psi.Environment["STANDIN_SERVER_PORT"] = port.ToString();
+		psi.Environment["UNITY_PERSISTENT_PATH"] = persistent;
+		psi.Environment["UNITY_STREAMING_ASSETS"] = Path.Combine(Root, "StreamingAssets");
+		using (var p = Process.Start(psi))
+		{
+			var err = p.StandardError.ReadToEndAsync();
+			string output = p.StandardOutput.ReadToEnd();
+			if (!p.WaitForExit(180000)) { p.Kill(true); output += "\n(killed: still running after 180 s)"; }
+			return output + err.Result;
+		}
+	}
+}

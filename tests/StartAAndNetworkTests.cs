@@ -1,0 +1,326 @@
+// Jobs 1-8 (start A, update flow, downloads, HTTP queue, level packs, packets, config, logs) against
+// the stand-in server, plus the rules they rest on (config reply parsing, MD5 mismatch, field packing).
+using System;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using LuaInterface;
+using UnityEngine;
+using Xunit;
+
+public sealed class ServerFixture : IDisposable
+{
+	public readonly StandInServer Server = new StandInServer();
+	public void Dispose() { Server.Dispose(); }
+}
+
+[Collection("Engine")]
+public class StartAAndNetworkTests : IClassFixture<ServerFixture>
+{
+	readonly StandInServer m_Server;
+
+	public StartAAndNetworkTests(ServerFixture f) { m_Server = f.Server; }
+
+	// ---------------- start A as the program (subprocess) ----------------
+
+	[Fact]
+	public void Job1_StartABootsAndTicksWithoutException()
+	{
+		string output = StandInServer.RunStartA(StandInServer.FreePort(), StandInServer.TempDir("boot"), 60);
+		Assert.Contains("[keypath] xClientProxy_FirstInit_end", output);
+		Assert.Contains("[keypath] xClientProxy_Init_end", output);
+		Assert.Contains("Enter State: ConfigRequest", output);
+		Assert.DoesNotContain("[Exception]", output);
+	}
+
+	[Fact]
+	public void Job2_UpdateFlowDownloadsChangedFileAndRunsMainLua()
+	{
+		string persistent = StandInServer.TempDir("update");
+		string output = StandInServer.RunStartA(m_Server.Port, persistent, 3000);
+		Assert.Contains("Enter State: FileDownload", output);
+		Assert.Contains("Enter State: UpdateFinish", output);
+		Assert.Contains("[KeyPath] Loading Process 100% Finish!", output);
+		Assert.Contains("[main.lua] start", output);
+		Assert.DoesNotContain("[Exception]", output);
+		// The changed file is written under the writable path with the server's bytes, and recorded.
+		byte[] served = File.ReadAllBytes(Path.Combine(m_Server.Data, "res", "misc", "notice.txt"));
+		Assert.Equal(served, File.ReadAllBytes(Path.Combine(persistent, "misc", "notice.txt")));
+		string db = File.ReadAllText(Path.Combine(persistent, "version", "res_db.json"));
+		Assert.Contains(Util.MD5Buffer(served), db);
+		Assert.Contains("\"local_version\":2", db);
+		Assert.False(File.Exists(Path.Combine(persistent, "pack", "rawpack", "tmp_download.json")));
+	}
+
+	[Fact]
+	public void Job2_ServerDownReachesErrorState()
+	{
+		string output = StandInServer.RunStartA(StandInServer.FreePort(), StandInServer.TempDir("down"), 1500);
+		Assert.Contains("Enter State: UpdateError", output);
+		Assert.DoesNotContain("Enter State: UpdateFinish", output);
+		Assert.DoesNotContain("[main.lua] start", output);
+	}
+
+	[Fact]
+	public void Job2_Md5MismatchStopsTheUpdateAndWritesNothing()
+	{
+		using (var bad = new StandInServer(d => File.WriteAllText(Path.Combine(d, "update.json"),
+			"{\"remote_version\":3,\"diff\":[\"/misc/notice.txt\"],\"md5_override\":{\"/misc/notice.txt\":\"00000000000000000000000000000000\"}}")))
+		{
+			string persistent = StandInServer.TempDir("md5");
+			string output = StandInServer.RunStartA(bad.Port, persistent, 3000);
+			Assert.Contains("Enter State: UpdateError", output);
+			Assert.False(File.Exists(Path.Combine(persistent, "misc", "notice.txt")));
+		}
+	}
+
+	// ---------------- in-process, through the classes as the program joins them ----------------
+
+	static LuaState Lua
+	{
+		get
+		{
+			LuaScriptMgr mgr = Singleton<LuaScriptMgr>.Instance;
+			mgr.Bind();
+			return mgr.lua;
+		}
+	}
+
+	static bool s_HttpStarted;
+
+	void Prepare()
+	{
+		Util.Initpath();
+		LuaScriptMgr.Instance.DoString("ConfigTable = ConfigTable or {}");
+		ClientInfo.resRoot = m_Server.Url + "/res";
+		ClientInfo.resRootBak = ClientInfo.resRoot;
+		ClientInfo.ConfigUrl = m_Server.Url + "/control/mobile_config.php";
+		ClientInfo.error_url = m_Server.Url + "/report/error";
+		ClientInfo.remoteResVersion = 2;
+		Util.ClearUrlCache();
+		if (!s_HttpStarted)
+		{
+			s_HttpStarted = true;
+			Singleton<HttpAccessor>.Instance.Start();
+		}
+	}
+
+	// The per-frame calls xClientProxy.Update makes for these managers, until done() or 20 s.
+	static bool Pump(Func<bool> done)
+	{
+		DateTime end = DateTime.Now.AddSeconds(20);
+		while (DateTime.Now < end)
+		{
+			Singleton<HttpAccessor>.Instance.OnUpdate();
+			Singleton<DownloadManager>.Instance.Update();
+			Singleton<ResService>.Instance.Update();
+			Singleton<ZipLoader>.Instance.Update();
+			if (done()) return true;
+			Thread.Sleep(5);
+		}
+		return false;
+	}
+
+	string Posted(string part)
+	{
+		return Directory.GetFiles(m_Server.Posted).Where(f => f.Contains(part)).Select(File.ReadAllText).FirstOrDefault();
+	}
+
+	[Fact]
+	public void Job3_DownloadManagerChecksMd5AndWritesFile()
+	{
+		Prepare();
+		byte[] served = File.ReadAllBytes(Path.Combine(m_Server.Data, "res", "pack", "level_2.zip"));
+		File.Delete(Util.GetWritablePath("/pack/level_2.zip"));
+
+		DiffFileList Single(string md5)
+		{
+			var l = new DiffFileList();
+			l.list["/pack/level_2.zip"] = new DataInfo { md5 = md5, version = 2, size = served.Length, priority = 1 };
+			l.size = served.Length;
+			return l;
+		}
+
+		// A wrong MD5: the batch fails with MD5_NOT_MATCH and nothing is written.
+		DownloadResult bad = DownloadResult.UNHANDLE;
+		Singleton<DownloadManager>.Instance.AddBatchDownload(Single("0123456789abcdef0123456789abcdef"), (r, f) => bad = r);
+		Assert.True(Pump(() => bad != DownloadResult.UNHANDLE));
+		Assert.Equal(DownloadResult.MD5_NOT_MATCH, bad);
+		Assert.False(File.Exists(Util.GetWritablePath("/pack/level_2.zip")));
+
+		DownloadResult good = DownloadResult.UNHANDLE;
+		Singleton<DownloadManager>.Instance.AddBatchDownload(Single(Util.MD5Buffer(served)), (r, f) => good = r);
+		Assert.True(Pump(() => good != DownloadResult.UNHANDLE));
+		Assert.Equal(DownloadResult.SUCCESS, good);
+		Assert.Equal(served, File.ReadAllBytes(Util.GetWritablePath("/pack/level_2.zip")));
+	}
+
+	[Fact]
+	public void Job4_HttpManagerFromLuaGetsGzipPostsAndUploads()
+	{
+		Prepare();
+		string upload = Util.GetWritablePath("upload_test.txt");
+		File.WriteAllText(upload, "uploaded by HttpManager");
+		Lua["SERVER"] = m_Server.Url;
+		Lua["UPLOAD_FILE"] = upload;
+		Lua.DoString(@"
+			http_get, http_post, http_upload = nil, nil, nil
+			local g = HttpManager.New()
+			g:SetUrl(SERVER .. '/echo')
+			g:SetParams('gzip', '1')
+			g:SetParams('a', 'b')
+			g:SetCallBackFunc(function(code, text) http_get = code .. ':' .. text end)
+			g:AsyncHttpRequest()
+			local p = HttpManager.New()
+			p:SetUrl(SERVER .. '/report/lua')
+			p:SetIsPost(true)
+			p:SetParams('msg', 'posted from lua')
+			p:SetCallBackFunc(function(code, text) http_post = code .. ':' .. text end)
+			p:AsyncHttpRequest()
+			local u = HttpManager.New()
+			u:SetUrl(SERVER .. '/upload')
+			u:SetUpLoadPath('file', UPLOAD_FILE)
+			u:SetContentType('text/plain')
+			u:SetCallBackFunc(function(code) http_upload = code end)
+			u:StartToUploadFile()
+		", "job4");
+		Assert.True(Pump(() => Lua["http_get"] != null && Lua["http_post"] != null && Lua["http_upload"] != null));
+		Assert.StartsWith("1:echo:", (string)Lua["http_get"]);
+		Assert.Contains("a=b", (string)Lua["http_get"]);
+		Assert.Equal("1:ok", (string)Lua["http_post"]);
+		Assert.Contains("posted+from+lua", Posted("report_lua"));
+		Assert.Contains("uploaded by HttpManager", Posted("upload"));
+	}
+
+	[Fact]
+	public void Job4_HttpAccessorRetriesThenReportsTheError()
+	{
+		Prepare();
+		HttpRequestResult got = null;
+		Singleton<HttpAccessor>.Instance.StartRequestGetEx(m_Server.Url + "/status/500", r => got = r, 3000, 2, null);
+		Assert.True(Pump(() => got != null));
+		Assert.Equal(500, (int)got.Status);
+		Assert.False(string.IsNullOrEmpty(got.Error));
+		Assert.Equal(2, m_Server.Output.Split('\n').Count(l => l.Contains("GET /status/500")));
+	}
+
+	[Fact]
+	public void Job5_LevelPackFromLuaIsListedDownloadedCheckedAndUnzipped()
+	{
+		Prepare();
+		// The remote file list (MD5 of every file inside the packs), as the update flow leaves it.
+		File.Delete(Util.GetWritablePath("pack/remote_pack_info.json"));
+		File.Delete(Util.GetWritablePath("/level2/readme.txt"));
+		FileHelperEx.Instance.WriteAllText(ResService.RemoteFileKey, m_Server.Get("/res" + ResService.RemoteFileKey));
+		Singleton<ResService>.Instance.ReloadRemoteVersionJson();
+
+		Lua.DoString(@"
+			pack_done, pack_error = nil, nil
+			local mgr = LevelZipManager.GetInstance()
+			mgr:GetAvailableZip(function(content, ok)
+				local url, md5 = content:match('""url"":""([^""]+)"",""md5"":""(%x+)""')
+				if not ok or not url then pack_error = 'list: ' .. tostring(content) return end
+				mgr:DownloadLevelZip(url, md5, function(id, path, size, success)
+					if not success then pack_error = 'download ' .. path return end
+					mgr:ExtractZip({ path }, function(unzipped) pack_done = unzipped end)
+				end)
+			end)
+		", "job5");
+		Assert.True(Pump(() => Lua["pack_done"] != null || Lua["pack_error"] != null), "no callback");
+		Assert.Null(Lua["pack_error"]);
+		Assert.Equal(true, Lua["pack_done"]);
+		Assert.Equal("Level 2 pack: unzipped by ZipLoader.\n", File.ReadAllText(Util.GetWritablePath("/level2/readme.txt")));
+	}
+
+	[Fact]
+	public void Job6_ProtocalPacketsGoOverTheSocketAndBackToLua()
+	{
+		Prepare();
+		Lua["SOCKET_PORT"] = m_Server.SocketPort;
+		Lua.DoString(@"
+			net_fields = nil
+			function OnNetRecv(msgType, netId)
+				local fields, n = Protocal.ReadFmt('iIhHcClLfds8')
+				net_fields = { msgType, n, fields[0], fields[1], fields[2], fields[3], fields[4], fields[5],
+					tostring(fields[6]), tostring(fields[7]), fields[8], fields[9], fields[10] }
+			end
+			local net = NetManager.GetInstance()
+			net:OnInit()
+			net:Start()
+			net_id = net:Connect(16777343, SOCKET_PORT, 3000)   -- 127.0.0.1
+			Protocal.WriteBegin(4242)
+			Protocal.WriteFmt('iIhHcClLfds8', -5, 7, -300, 60000, -3, 200, -123456789012, 123456789012, 1.5, 2.25, 'hello')
+			Protocal.Send(net_id)
+		", "job6");
+		ProtocalAnalyze.RegisterRecvCallback();
+		Assert.True((double)Convert.ToDouble(Lua["net_id"]) > 0);
+		Assert.True(Pump(() => { Singleton<NetManager>.Instance.Update(); return Lua["net_fields"] != null; }));
+		LuaTable t = (LuaTable)Lua["net_fields"];
+		object[] f = t.ToArray();
+		Assert.Equal(new object[] { 4242.0, 11.0, -5.0, 7.0, -300.0, 60000.0, -3.0, 200.0, "-123456789012", "123456789012", 1.5, 2.25, "hello" },
+			f.Select(o => o is long l ? (object)(double)l : o is int i ? (double)i : o).ToArray());
+		Singleton<NetManager>.Instance.Disconnect((uint)Convert.ToInt64(Lua["net_id"]));
+	}
+
+	[Fact]
+	public void Job6_ProtocalFieldsRoundTripIncludingAFile()
+	{
+		Prepare();
+		string attach = "protocal_attach.bin";
+		File.WriteAllBytes(Path.Combine(Application.persistentDataPath, attach), new byte[] { 1, 2, 3, 4, 5 });
+		Protocal.SetFileSavePath(Util.GetWritablePath("recv"));
+		Protocal.WriteBegin(77);
+		Protocal.WriteFmt("iFs4H", 9, attach, "abc", 65535);
+		Array.Copy(Protocal.g_write_msg, Protocal.g_read_msg, Protocal.g_cur_write_length);
+		Protocal.g_read_msg_length = 4;
+		object[] r = Protocal.ReadFmt("iFs4H");
+		Assert.Equal(9, r[0]);
+		Assert.Equal(new byte[] { 1, 2, 3, 4, 5 }, File.ReadAllBytes(Path.Combine(Util.GetWritablePath("recv"), (string)r[1])));
+		Assert.Equal("abc", r[2]);
+		Assert.Equal((ushort)65535, r[3]);
+	}
+
+	[Fact]
+	public void Job7_ClientInfoReadsPlatformAndEngineConfigAndCommonProxyIsFilled()
+	{
+		Prepare();
+		ClientInfo.ReadAllConfig();
+		Assert.StartsWith("http://127.0.0.1:", ClientInfo.ConfigUrl);
+		Assert.EndsWith("/control/mobile_config.php", ClientInfo.ConfigUrl);
+		Assert.Equal("dev", ClientInfo.DitchName);
+		Assert.True(Singleton<ResService>.Instance.BCheckMd5);
+		Assert.Equal(30, Singleton<ResService>.Instance.ResDownloadTimeoutSecond);
+		xClientProxy.SetDelegate();
+		Assert.Equal(Util.GetWritablePath("a/b.txt"), CommonProxy.GetWritablePath("a/b.txt"));
+		Assert.Equal("/assetbundle/android/ui/x.unity3d", CommonProxy.GetAssetPath("ui/x.unity3d"));
+	}
+
+	[Fact]
+	public void Job8_QLogWritesItsFileAndStatHelperPostsErrorReports()
+	{
+		Prepare();
+		QLog.m_out_to_file = true;
+		QLog.Log("job8 marker {0}", 42);
+		QLog.LogError("job8 error line");
+		StatHelper.m_upload_lua_error = true;
+		StatHelper.Instance().upLoadError("lua", "job8 reported error");
+		Assert.True(Pump(() => Posted("report_error") != null));
+		Assert.Contains("job8", Posted("report_error"));
+		string log = Directory.GetFiles(Application.persistentDataPath, "*.log").Select(f => { using (var s = new FileStream(f, FileMode.Open, FileAccess.Read, FileShare.ReadWrite)) return new StreamReader(s).ReadToEnd(); }).FirstOrDefault(t => t.Contains("job8 marker 42"));
+		Assert.NotNull(log);
+	}
+
+	[Fact]
+	public void ConfigReplyIsSplitIntoItsJsonAndLuaParts()
+	{
+		string reply = m_Server.Get("/control/mobile_config.php");
+		string json = HTTPParser.ParseVelnoliaJson(reply);
+		string lua = HTTPParser.ParseVelnoliaLua(reply);
+		LitJson.JsonData jd = LitJson.JsonMapper.ToObject(json);
+		Assert.Equal(0, (int)jd["status"]);
+		DiffFileList diff = LitJson.JsonMapper.ToObject<DiffFileList>(jd["diff_file_list"].ToJson());
+		Assert.True(diff.list.ContainsKey("/misc/notice.txt"));
+		Assert.StartsWith("MobileTable = {", lua.Trim());
+		Assert.Throws<ArgumentOutOfRangeException>(() => HTTPParser.ParseVelnoliaJson("no markers"));
+	}
+}
