@@ -2,6 +2,9 @@
 -- OnCreateUiManager, and update every frame; OnNetRecv gets the game server's packets.
 print("[main.lua] loaded")
 
+-- Skin quality per model kind (ModelDataManager.ReadModelDataSkinQuality); none set.
+SkinQualityConfig = {}
+
 function start()
 	print("[main.lua] start")
 end

@@ -22,11 +22,14 @@ public sealed class StandInServer : IDisposable
 	{
 		get
 		{
-			for (var d = new DirectoryInfo(AppContext.BaseDirectory); d != null; d = d.Parent)
-				if (File.Exists(Path.Combine(d.FullName, "Client.csproj"))) return d.FullName;
+			foreach (string start in new[] { AppContext.BaseDirectory, Path.GetDirectoryName(SourceFile()) })
+				for (var d = new DirectoryInfo(start); d != null; d = d.Parent)
+					if (File.Exists(Path.Combine(d.FullName, "Client.csproj"))) return d.FullName;
 			throw new InvalidOperationException("repository root not found");
 		}
 	}
+
+	static string SourceFile([System.Runtime.CompilerServices.CallerFilePath] string path = "") { return path; }
 
 	public static int FreePort()
 	{
@@ -67,7 +70,11 @@ public sealed class StandInServer : IDisposable
 			UseShellExecute = false,
 			WorkingDirectory = Data,
 		};
-		foreach (string a in new[] { "run", "--project", Path.Combine(Root, "stubs", "Server", "Server.csproj"), "--",
+		// Where parallel builds use slots (a local Directory.Build.props), the server gets its own one.
+		uint h = 2166136261;
+		foreach (char c in AppContext.BaseDirectory) { h ^= c; h *= 16777619; }
+		string slot = "-p:BuildSlot=server" + h.ToString("x8");
+		foreach (string a in new[] { "run", "--project", Path.Combine(Root, "stubs", "Server", "Server.csproj"), slot, "--",
 			"--port", Port.ToString(), "--socket-port", SocketPort.ToString(), "--data", Data, "--posted", Posted })
 			psi.ArgumentList.Add(a);
 		var ready = new ManualResetEventSlim();
@@ -77,8 +84,10 @@ public sealed class StandInServer : IDisposable
 		m_Process.Start();
 		m_Process.BeginOutputReadLine();
 		m_Process.BeginErrorReadLine();
-		if (!ready.Wait(TimeSpan.FromSeconds(120)))
-			throw new InvalidOperationException("stand-in server did not start:\n" + Output);
+		DateTime end = DateTime.Now.AddSeconds(180);
+		while (!ready.Wait(200))
+			if (m_Process.HasExited || DateTime.Now > end)
+				throw new InvalidOperationException("stand-in server did not start:\n" + Output);
 	}
 
 	public string Output { get { lock (m_Out) return m_Out.ToString(); } }

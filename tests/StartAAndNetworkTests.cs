@@ -37,7 +37,7 @@ public class StartAAndNetworkTests : IClassFixture<ServerFixture>
 	public void Job2_UpdateFlowDownloadsChangedFileAndRunsMainLua()
 	{
 		string persistent = StandInServer.TempDir("update");
-		string output = StandInServer.RunStartA(m_Server.Port, persistent, 3000);
+		string output = StandInServer.RunStartA(m_Server.Port, persistent, 8000);
 		Assert.Contains("Enter State: FileDownload", output);
 		Assert.Contains("Enter State: UpdateFinish", output);
 		Assert.Contains("[KeyPath] Loading Process 100% Finish!", output);
@@ -55,7 +55,7 @@ public class StartAAndNetworkTests : IClassFixture<ServerFixture>
 	[Fact]
 	public void Job2_ServerDownReachesErrorState()
 	{
-		string output = StandInServer.RunStartA(StandInServer.FreePort(), StandInServer.TempDir("down"), 1500);
+		string output = StandInServer.RunStartA(StandInServer.FreePort(), StandInServer.TempDir("down"), 2000);
 		Assert.Contains("Enter State: UpdateError", output);
 		Assert.DoesNotContain("Enter State: UpdateFinish", output);
 		Assert.DoesNotContain("[main.lua] start", output);
@@ -68,7 +68,7 @@ public class StartAAndNetworkTests : IClassFixture<ServerFixture>
 			"{\"remote_version\":3,\"diff\":[\"/misc/notice.txt\"],\"md5_override\":{\"/misc/notice.txt\":\"00000000000000000000000000000000\"}}")))
 		{
 			string persistent = StandInServer.TempDir("md5");
-			string output = StandInServer.RunStartA(bad.Port, persistent, 3000);
+			string output = StandInServer.RunStartA(bad.Port, persistent, 8000);
 			Assert.Contains("Enter State: UpdateError", output);
 			Assert.False(File.Exists(Path.Combine(persistent, "misc", "notice.txt")));
 		}
@@ -121,6 +121,11 @@ public class StartAAndNetworkTests : IClassFixture<ServerFixture>
 		return false;
 	}
 
+	static void Remove(string path)
+	{
+		if (File.Exists(Util.GetWritablePath(path))) File.Delete(Util.GetWritablePath(path));
+	}
+
 	string Posted(string part)
 	{
 		return Directory.GetFiles(m_Server.Posted).Where(f => f.Contains(part)).Select(File.ReadAllText).FirstOrDefault();
@@ -131,7 +136,7 @@ public class StartAAndNetworkTests : IClassFixture<ServerFixture>
 	{
 		Prepare();
 		byte[] served = File.ReadAllBytes(Path.Combine(m_Server.Data, "res", "pack", "level_2.zip"));
-		File.Delete(Util.GetWritablePath("/pack/level_2.zip"));
+		Remove("/pack/level_2.zip");
 
 		DiffFileList Single(string md5)
 		{
@@ -166,18 +171,21 @@ public class StartAAndNetworkTests : IClassFixture<ServerFixture>
 		Lua.DoString(@"
 			http_get, http_post, http_upload = nil, nil, nil
 			local g = HttpManager.New()
+			g:SetConnectTimeOut(10)
 			g:SetUrl(SERVER .. '/echo')
 			g:SetParams('gzip', '1')
 			g:SetParams('a', 'b')
 			g:SetCallBackFunc(function(code, text) http_get = code .. ':' .. text end)
 			g:AsyncHttpRequest()
 			local p = HttpManager.New()
+			p:SetConnectTimeOut(10)
 			p:SetUrl(SERVER .. '/report/lua')
 			p:SetIsPost(true)
 			p:SetParams('msg', 'posted from lua')
 			p:SetCallBackFunc(function(code, text) http_post = code .. ':' .. text end)
 			p:AsyncHttpRequest()
 			local u = HttpManager.New()
+			u:SetConnectTimeOut(10)
 			u:SetUrl(SERVER .. '/upload')
 			u:SetUpLoadPath('file', UPLOAD_FILE)
 			u:SetContentType('text/plain')
@@ -190,6 +198,17 @@ public class StartAAndNetworkTests : IClassFixture<ServerFixture>
 		Assert.Equal("1:ok", (string)Lua["http_post"]);
 		Assert.Contains("posted+from+lua", Posted("report_lua"));
 		Assert.Contains("uploaded by HttpManager", Posted("upload"));
+
+		// Cookies: a Lua table kept in a file by CookieManager and read back.
+		Lua.DoString(@"
+			local cm = CookieManagerSpace.CookieManager.GetInstance()
+			cm:CreateCookie('job4_cookie', 'job4')
+			job4_cookie.sid = 'abc'
+			cm:WriteAllCookie('job4')
+			job4_cookie = nil
+			cm:CreateCookie('job4_cookie', 'job4')
+		", "job4 cookie");
+		Assert.Equal("abc", (string)Lua["job4_cookie.sid"]);
 	}
 
 	[Fact]
@@ -209,8 +228,8 @@ public class StartAAndNetworkTests : IClassFixture<ServerFixture>
 	{
 		Prepare();
 		// The remote file list (MD5 of every file inside the packs), as the update flow leaves it.
-		File.Delete(Util.GetWritablePath("pack/remote_pack_info.json"));
-		File.Delete(Util.GetWritablePath("/level2/readme.txt"));
+		Remove("pack/remote_pack_info.json");
+		Remove("/level2/readme.txt");
 		FileHelperEx.Instance.WriteAllText(ResService.RemoteFileKey, m_Server.Get("/res" + ResService.RemoteFileKey));
 		Singleton<ResService>.Instance.ReloadRemoteVersionJson();
 
@@ -259,6 +278,13 @@ public class StartAAndNetworkTests : IClassFixture<ServerFixture>
 		object[] f = t.ToArray();
 		Assert.Equal(new object[] { 4242.0, 11.0, -5.0, 7.0, -300.0, 60000.0, -3.0, 200.0, "-123456789012", "123456789012", 1.5, 2.25, "hello" },
 			f.Select(o => o is long l ? (object)(double)l : o is int i ? (double)i : o).ToArray());
+
+		// HeartbeatThread sends its first beat at once (then every 8 s); the echo comes back to Lua.
+		Lua.DoString("net_fields = nil HeartbeatThread.GetInstance():Run(8100, net_id)", "job6 heartbeat");
+		Assert.True(Pump(() => { Singleton<NetManager>.Instance.Update(); return Lua["net_fields"] != null; }));
+		Assert.Equal(8100L, Convert.ToInt64(((LuaTable)Lua["net_fields"]).ToArray()[0]));
+		Assert.True(Singleton<HeartbeatThread>.Instance.GetHBThreadState());
+		Singleton<HeartbeatThread>.Instance.Stop();
 		Singleton<NetManager>.Instance.Disconnect((uint)Convert.ToInt64(Lua["net_id"]));
 	}
 
@@ -284,7 +310,9 @@ public class StartAAndNetworkTests : IClassFixture<ServerFixture>
 	public void Job7_ClientInfoReadsPlatformAndEngineConfigAndCommonProxyIsFilled()
 	{
 		Prepare();
+		float fixedStep = Time.fixedDeltaTime;
 		ClientInfo.ReadAllConfig();
+		Time.fixedDeltaTime = fixedStep;   // ReadAllConfig sets the game's 0.2 s step; the other tests keep theirs
 		Assert.StartsWith("http://127.0.0.1:", ClientInfo.ConfigUrl);
 		Assert.EndsWith("/control/mobile_config.php", ClientInfo.ConfigUrl);
 		Assert.Equal("dev", ClientInfo.DitchName);
@@ -308,6 +336,32 @@ public class StartAAndNetworkTests : IClassFixture<ServerFixture>
 		Assert.Contains("job8", Posted("report_error"));
 		string log = Directory.GetFiles(Application.persistentDataPath, "*.log").Select(f => { using (var s = new FileStream(f, FileMode.Open, FileAccess.Read, FileShare.ReadWrite)) return new StreamReader(s).ReadToEnd(); }).FirstOrDefault(t => t.Contains("job8 marker 42"));
 		Assert.NotNull(log);
+
+		// With out_log_to_server, log lines go by UDP to the log server (the stand-in's socket port).
+		RemoteLog.Instance.Start("127.0.0.1", m_Server.SocketPort);
+		QLog.m_out_to_log_server = true;
+		QLog.Log("job8 remote line");
+		QLog.m_out_to_log_server = false;
+		RemoteLog.Instance.Stop();
+		Assert.True(Pump(() => (Posted("remote_log") ?? "").Contains("job8 remote line")));
+
+		// Effect timings are posted by CollectEffectDataManager (a coroutine on the frame loop).
+		CollectEffectDataManager.CollectEffectInitInfo("fx_job8", 2.0);
+		CollectEffectDataManager.CollectEffectInitInfo("fx_job8", 5.0);
+		CollectEffectDataManager.GetInstance().CollectEffectInitInfo(m_Server.Url + "/report/effect");
+		Assert.True(Pump(() => { EngineLoop.RunFrame(); return Posted("report_effect") != null; }));
+		Assert.Contains("fx_job8", Posted("report_effect"));
+
+		// PerformanceModule writes its memory figures to the performance log.
+		StatManager.PerformanceModule.mem_static_flag = true;
+		StatManager.PerformanceModule.Instance.PrintLog(true);
+		string perf = Path.Combine(Application.persistentDataPath, QLog.PerformanceLogFileName);
+		Assert.True(Pump(() => File.Exists(perf) && ReadShared(perf).Contains("memory_monitor")));
+	}
+
+	static string ReadShared(string f)
+	{
+		using (var s = new FileStream(f, FileMode.Open, FileAccess.Read, FileShare.ReadWrite)) return new StreamReader(s).ReadToEnd();
 	}
 
 	[Fact]

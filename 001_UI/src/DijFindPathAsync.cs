@@ -122,7 +122,10 @@ public class DijFindPathAsync
 				if(newTask != null)
 				{
 					FindWayResult res;
-					if(mDij.FindPathList(newTask.start, newTask.end, newTask.range))
+					bool found;
+					try { found = mDij.FindPathList(newTask.start, newTask.end, newTask.range); }
+					catch(System.Exception ex) { QLog.LogError("FindPathList error: {0}", ex.Message); found = false; }
+					if(found)
 					{
 						res = new FindWayResult(true, 
 							mDij.GetDijPath(), 

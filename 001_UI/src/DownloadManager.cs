@@ -512,6 +512,7 @@ public class DownloadManager : Singleton<DownloadManager>
                 _tmpDownloadWriteThreadStartFlag = true;
                 _tmpDownloadPath = Util.GetWritablePath("pack/rawpack/tmp_download.json");
                 _tmpDownloadWriteThread = new Thread(TmpDownloadWriter, ClientInfo.threadStackSize);
+                _tmpDownloadWriteThread.IsBackground = true;
                 _tmpDownloadWriteThread.Start(0);
             }
             func();

@@ -887,6 +887,7 @@ public class FxManager : Singleton<FxManager>
             )
             {
                 LoaderBatch.BatchRefCount -= 1;
+                TryCallPreLoadCompleteCallBack(psName, string.Empty); LoadSuccessDic.Remove(psName); // a failed load may be tried again
                 yield break;
             }
 
@@ -936,6 +937,7 @@ public class FxManager : Singleton<FxManager>
             else
             {
                 QLog.LogWarning("Error: Not exist this mat => {0}", mat_name);
+                TryCallPreLoadCompleteCallBack(psName, string.Empty); LoadSuccessDic.Remove(psName); // a failed load may be tried again
                 yield break;
             }
 
@@ -1029,6 +1031,7 @@ public class FxManager : Singleton<FxManager>
         {
             QLog.LogWarning("Error: Effect Prefab Gameobject is null!!: {0}", psName);
             LoaderBatch.BatchRefCount -= 1;
+            TryCallPreLoadCompleteCallBack(psName, string.Empty); LoadSuccessDic.Remove(psName); // a failed load may be tried again
             yield break;
         }
 

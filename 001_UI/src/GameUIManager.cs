@@ -687,7 +687,6 @@ public class GameUIManager : MonoBehaviour
 
             if (!active)
             {
-                panel.OnTweenWindowCloseEffect();
                 RemoveWindow(panel.PanelIndex);
                 return;
             }

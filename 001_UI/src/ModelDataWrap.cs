@@ -707,7 +707,7 @@ public class ModelDataWrap
 				string arg0 = ToLua.CheckString(L, 2);
 				LuaFunction arg1 = ToLua.CheckLuaFunction(L, 3);
 				ModelData.AnimCBMode arg2 = (ModelData.AnimCBMode)(int)LuaDLL.luaL_checknumber(L, 4);
-				ModelData.AnimCBTime arg3 = (ModelData.AnimCBTime)(int)LuaDLL.luaL_checknumber(L, 5);
+				float arg3 = (float)LuaDLL.luaL_checknumber(L, 5); // a normalized time; AnimStart/AnimEnd are 0 and 1
 				string o = obj.RegisterAnimCallback(arg0, arg1, arg2, arg3);
 				LuaDLL.lua_pushstring(L, o);
 				return 1;
@@ -718,7 +718,7 @@ public class ModelDataWrap
 				string arg0 = ToLua.CheckString(L, 2);
 				LuaFunction arg1 = ToLua.CheckLuaFunction(L, 3);
 				ModelData.AnimCBMode arg2 = (ModelData.AnimCBMode)(int)LuaDLL.luaL_checknumber(L, 4);
-				ModelData.AnimCBTime arg3 = (ModelData.AnimCBTime)(int)LuaDLL.luaL_checknumber(L, 5);
+				float arg3 = (float)LuaDLL.luaL_checknumber(L, 5); // a normalized time; AnimStart/AnimEnd are 0 and 1
 				bool arg4 = LuaDLL.luaL_checkboolean(L, 6);
 				string o = obj.RegisterAnimCallback(arg0, arg1, arg2, arg3, arg4);
 				LuaDLL.lua_pushstring(L, o);

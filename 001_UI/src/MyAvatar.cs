@@ -70,7 +70,6 @@ public class MyAvatar
     {
         mAtlasGameObject = null;
 
-	mIsCloneObj = false;
 	mCurPlayAnimName = string.Empty;
     }
 

@@ -60,11 +60,10 @@ public class SceneModelLoadManager : Singleton<SceneModelLoadManager>
     private bool mStopLoadPrevSceneAuxModel = false;
 
     /// <summary>
-    /// Field initialisers read these Lua callbacks from TerrainHelper once, when the singleton is
-    /// constructed.
+    /// These Lua callbacks are read from TerrainHelper at each use (the current change's ones).
     /// </summary>
-    private LuaFunction NotifyProgressStage = TerrainHelper.GetInstance().NotifyProgressStage;
-    private LuaFunction NotifyTipsStage = TerrainHelper.GetInstance().NotifyTipsStage;
+    private LuaFunction NotifyProgressStage { get { return TerrainHelper.GetInstance().NotifyProgressStage; } }
+    private LuaFunction NotifyTipsStage { get { return TerrainHelper.GetInstance().NotifyTipsStage; } }
 
     public Material GetSceneMaterial(string matName)
     {

@@ -16,7 +16,7 @@ public class SmoothModule : Singleton<SmoothModule>
     
     private int fps_counter = 0;
     private int runtime_fps = 0;
-    private int last_ave_fps = 0;
+    private int last_ave_fps = int.MaxValue;
     private float s_now_time = 0;
     private float s_last_time = 0;
 

@@ -655,6 +655,7 @@ public class TerrainHelper : MonoBehaviour
 
         // Zone and area grids share the loader's mask width and height.
         Singleton<MapInstance>.GetInstance().CreateZoneInfo(mTerrainLoader.m_v, mTerrainLoader.mask_width, mTerrainLoader.mask_height);
+        Singleton<MapInstance>.GetInstance().AllocNewArray(mTerrainLoader.mask_width, mTerrainLoader.mask_height);
         Singleton<MapInstance>.GetInstance().CreateAreaNoInfo(mTerrainLoader.m_area_no, mTerrainLoader.mask_width, mTerrainLoader.mask_height);
     }
     #endregion

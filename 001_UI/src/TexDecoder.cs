@@ -233,6 +233,8 @@ public class TexDecoder : Singleton<TexDecoder>
 
             TexDecoderResult result = new TexDecoderResult()
             {
+                KeyName = requestData.KeyName,
+                DecodeType = requestData.DecodeType,
                 AllDecodeComplete = true
             };
             AddToFinishQueue(result);

@@ -321,12 +321,12 @@ public class Tween
     public static float backEaseOut(float t)
     {
         const float overshoot = 1.70158f;
-        return t * t * ((overshoot + 1f) * t + overshoot);
+        t = t - 1; return t * t * ((overshoot + 1f) * t + overshoot) + 1;
     }
 
     public static float backEaseInOut(float t)
     {
-        return t * t * t * 4.0f * (t - 0.5f);
+        return (t < 0.5f) ? backEaseIn(t * 2) / 2 : backEaseOut((t - 0.5f) * 2) / 2 + 0.5f;
     }
 
     // return a value between 0 and 1
@@ -338,15 +338,15 @@ public class Tween
         }
         else if (t < 8f / 11f)
         {
-            return -3f * Mathf.Pow(4f / 11f * t - 6f / 11f, 2f) + 1;
+            return 121f / 16f * Mathf.Pow(t - 6f / 11f, 2f) + 0.75f;
         }
         else if (t < 10f / 11f)
         {
-            return 44f * Mathf.Pow(2f / 11f * t - 17f / 11f, 2f) + 1;
+            return 121f / 16f * Mathf.Pow(t - 9f / 11f, 2f) + 0.9375f;
         }
         else
         {
-            return 484f * Mathf.Pow(1f / 11f * t - 21f / 11f, 2f) + 1;
+            return 121f / 16f * Mathf.Pow(t - 21f / 22f, 2f) + 0.984375f;
         }
     }
 

@@ -35,6 +35,8 @@ public class UIEventListenerWrap
 		L.RegVar("on_drop", new LuaCSFunction(UIEventListenerWrap.get_on_drop), new LuaCSFunction(UIEventListenerWrap.set_on_drop));
 		L.RegVar("on_key", new LuaCSFunction(UIEventListenerWrap.get_on_key), new LuaCSFunction(UIEventListenerWrap.set_on_key));
 		L.RegVar("on_tooltip", new LuaCSFunction(UIEventListenerWrap.get_on_tooltip), new LuaCSFunction(UIEventListenerWrap.set_on_tooltip));
+		L.RegVar("onClick", new LuaCSFunction(UIEventListenerWrap.get_onClick), new LuaCSFunction(UIEventListenerWrap.set_onClick));
+		L.RegVar("onDoubleClick", new LuaCSFunction(UIEventListenerWrap.get_onDoubleClick), new LuaCSFunction(UIEventListenerWrap.set_onDoubleClick));
 		// Lets scripts fetch the C# Type of the wrapped class without holding an instance.
 		L.RegFunction("GetClassType", new LuaCSFunction(UIEventListenerWrap.GetClassType));
 		L.EndClass();
@@ -148,6 +150,70 @@ public class UIEventListenerWrap
 			result = LuaDLL.toluaL_exception(L, e, o, "attempt to index on_click on a nil value");
 		}
 		return result;
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	private static int get_onClick(IntPtr L)
+	{
+		object o = null;
+		try
+		{
+			o = ToLua.ToObject(L, 1);
+			ToLua.Push(L, ((UIEventListener)o).onClick);
+			return 1;
+		}
+		catch (Exception e)
+		{
+			return LuaDLL.toluaL_exception(L, e, o, "attempt to index onClick on a nil value");
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	private static int set_onClick(IntPtr L)
+	{
+		object o = null;
+		try
+		{
+			o = ToLua.ToObject(L, 1);
+			((UIEventListener)o).onClick = ToLua.CheckDelegate<UIEventListener.VoidDelegate>(L, 2);
+			return 0;
+		}
+		catch (Exception e)
+		{
+			return LuaDLL.toluaL_exception(L, e, o, "attempt to index onClick on a nil value");
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	private static int get_onDoubleClick(IntPtr L)
+	{
+		object o = null;
+		try
+		{
+			o = ToLua.ToObject(L, 1);
+			ToLua.Push(L, ((UIEventListener)o).onDoubleClick);
+			return 1;
+		}
+		catch (Exception e)
+		{
+			return LuaDLL.toluaL_exception(L, e, o, "attempt to index onDoubleClick on a nil value");
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	private static int set_onDoubleClick(IntPtr L)
+	{
+		object o = null;
+		try
+		{
+			o = ToLua.ToObject(L, 1);
+			((UIEventListener)o).onDoubleClick = ToLua.CheckDelegate<UIEventListener.VoidDelegate>(L, 2);
+			return 0;
+		}
+		catch (Exception e)
+		{
+			return LuaDLL.toluaL_exception(L, e, o, "attempt to index onDoubleClick on a nil value");
+		}
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]

@@ -9,7 +9,40 @@ public class UILabelWrap
 		L.BeginClass(typeof(UILabel), typeof(UIWidget));
 		L.RegFunction("__eq", op_Equality);
 		L.RegFunction("__tostring", ToLua.op_ToString);
+		L.RegVar("text", get_text, set_text);
 		L.EndClass();
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int get_text(IntPtr L)
+	{
+		object o = null;
+		try
+		{
+			o = ToLua.ToObject(L, 1);
+			LuaDLL.lua_pushstring(L, ((UILabel)o).text);
+			return 1;
+		}
+		catch (Exception e)
+		{
+			return LuaDLL.toluaL_exception(L, e, o, "attempt to index text on a nil value");
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int set_text(IntPtr L)
+	{
+		object o = null;
+		try
+		{
+			o = ToLua.ToObject(L, 1);
+			((UILabel)o).text = ToLua.CheckString(L, 2);
+			return 0;
+		}
+		catch (Exception e)
+		{
+			return LuaDLL.toluaL_exception(L, e, o, "attempt to index text on a nil value");
+		}
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]

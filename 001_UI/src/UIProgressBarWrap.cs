@@ -9,7 +9,40 @@ public class UIProgressBarWrap
 		L.BeginClass(typeof(UIProgressBar), typeof(UIWidgetContainer));
 		L.RegFunction("__eq", op_Equality);
 		L.RegFunction("__tostring", ToLua.op_ToString);
+		L.RegVar("value", get_value, set_value);
 		L.EndClass();
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int get_value(IntPtr L)
+	{
+		object o = null;
+		try
+		{
+			o = ToLua.ToObject(L, 1);
+			LuaDLL.lua_pushnumber(L, ((UIProgressBar)o).value);
+			return 1;
+		}
+		catch (Exception e)
+		{
+			return LuaDLL.toluaL_exception(L, e, o, "attempt to index value on a nil value");
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int set_value(IntPtr L)
+	{
+		object o = null;
+		try
+		{
+			o = ToLua.ToObject(L, 1);
+			((UIProgressBar)o).value = (float)LuaDLL.luaL_checknumber(L, 2);
+			return 0;
+		}
+		catch (Exception e)
+		{
+			return LuaDLL.toluaL_exception(L, e, o, "attempt to index value on a nil value");
+		}
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]

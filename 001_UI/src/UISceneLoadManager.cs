@@ -54,6 +54,7 @@ public class UISceneLoadManager : Singleton<UISceneLoadManager>
     
     public void LoadUIScene()
     {
+        if (mSceneMatTexInfoDic.Count == 0) ReLoad();
 
         WWWLoaderBatch.BatchComplete batchCompleteFunc = null;
         batchCompleteFunc = LoadUISceneComplete;

@@ -7,6 +7,7 @@ public class UITestMain : MonoBehaviour {
         Singleton<LuaScriptMgr>.GetInstance();
 
         UIResourceManager resMgr = UIResourceManager.instance;
+        resMgr.Reload();
 
         GameUIManager.CreateInstance();
 
@@ -71,6 +72,6 @@ luatestview:OpenView()
 
     // Update is called once per frame
     void Update () {
-		
+		BatchManager.instance.OnLateUpdate();
 	}
 }

@@ -172,11 +172,13 @@ public class WebPConvert
             {
                 bool success;
                 LoadRGBAFromWebP(lData, lWidth, lHeight, WEBP_CSP_MODE.MODE_RGBA, out success, ref config);
+                if (!success) { all_complete = false; continue; }
             }
             else
             {
                 bool success;
                 LoadRGBAFromWebP(lData, lWidth, lHeight, WEBP_CSP_MODE.MODE_RGB_565, out success, ref config);
+                if (!success) { all_complete = false; continue; }
             }
             
             TextureDecoderResponseInfo res = new TextureDecoderResponseInfo();

@@ -2,7 +2,9 @@
 ConfigTable = {
 	upload_lua_error = 1,
 	upload_csharp_error = 1,
-	out_log_to_server = 0,
+	out_log_to_server = 0,   -- 1: log lines go by UDP to the stand-in server's socket port
+	log_server_host_name = "127.0.0.1",
+	log_server_port = tonumber(os.getenv("STANDIN_SOCKET_PORT") or "") or (tonumber(os.getenv("STANDIN_SERVER_PORT") or "") or 8765) + 1,
 	open_buggly = 0,
 	open_testin = 0,
 	open_qdcrash = 0,

@@ -1,9 +1,9 @@
 // Stand-in for the game's server, on 127.0.0.1 only: serves a folder of update data (the config
 // reply HTTPParser reads, the remote file list with MD5s, the files to download, level packs), keeps
-// every POST body in a folder, and echoes the game socket's length-prefixed packets.
+// every POST body (and the UDP log lines) in a folder, and echoes the game socket's length-prefixed packets.
 // Usage: Server [--port N] [--socket-port N] [--data DIR] [--posted DIR]
 //   port: --port, else STANDIN_SERVER_PORT, else 8765 (platform/platform.lua reads the same setting);
-//   socket port: --socket-port, else STANDIN_SOCKET_PORT, else port + 1.
+//   socket port (TCP game socket, UDP log lines): --socket-port, else STANDIN_SOCKET_PORT, else port + 1.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -38,8 +38,10 @@ public static class Program
 		var socket = new TcpListener(IPAddress.Loopback, socketPort);
 		socket.Start();
 		new Thread(() => AcceptLoop(socket)) { IsBackground = true }.Start();
+		var logs = new UdpClient(new IPEndPoint(IPAddress.Loopback, socketPort));
+		new Thread(() => LogLoop(logs)) { IsBackground = true }.Start();
 
-		Console.WriteLine("[server] http://127.0.0.1:" + port + "/  socket 127.0.0.1:" + socketPort);
+		Console.WriteLine("[server] http://127.0.0.1:" + port + "/  socket (tcp) and log lines (udp) 127.0.0.1:" + socketPort);
 		Console.WriteLine("[server] data: " + s_data);
 		Console.WriteLine("[server] posted bodies kept in: " + s_posted);
 		Console.WriteLine("[server] ready");
@@ -314,6 +316,17 @@ public static class Program
 		}
 		client.Close();
 		Console.WriteLine("[server] socket closed");
+	}
+
+	// Log lines sent by QLog's RemoteLog (UDP datagrams) are appended to posted/remote_log.txt.
+	static void LogLoop(UdpClient udp)
+	{
+		var from = new IPEndPoint(IPAddress.Any, 0);
+		while (true)
+		{
+			byte[] line = udp.Receive(ref from);
+			lock (udp) File.AppendAllText(Path.Combine(s_posted, "remote_log.txt"), Encoding.UTF8.GetString(line).TrimEnd('\n') + "\n");
+		}
 	}
 
 	static bool ReadFully(NetworkStream s, byte[] buf)

@@ -346,6 +346,8 @@ namespace UI
         /// </summary>
         public void OnGetUIRes(UIViewLoadInfo uiResInfo)
         {
+            // A view closed while loading has no key list: give the reference back at once.
+            if (refAssetKeys == null) { UIResManager.Instance.RemoveAssetReference(uiResInfo.assetKey); return; }
             // Every delivered asset is recorded so that CloseUI can release it.
             refAssetKeys.Add(uiResInfo.assetKey);
             AddInitAssetsCompleteCount();

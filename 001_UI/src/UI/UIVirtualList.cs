@@ -901,9 +901,7 @@ namespace UI
                 return;
             }
 
-            // Sets isMove and computes a target without moving; isMove is not reset here, so
-            // MoveTo and later presses stay blocked until some other path clears it.
-            isMove = true;
+            // Computes the target; MoveTo then holds isMove until the move ends.
             float curContentX = 0;
             Vector3 v = Vector3.one;
             switch (dir)
@@ -947,6 +945,7 @@ namespace UI
             // Stopping inertia before updating keeps the range update from racing leftover scroll
             // speed.
             scrollRect.StopMovement();
+            MoveTo(curContentX, content.anchoredPosition.y);
             onValueChanged(content.anchoredPosition);
         }
 

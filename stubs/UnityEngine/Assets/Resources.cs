@@ -168,7 +168,10 @@ namespace UnityEngine
                 else add(o);
             }
             if (type.IsAssignableFrom(typeof(Shader))) foreach (var s in Shader.All()) add(s);
-            return r.ToArray();
+            // Like Unity, the array is of the asked type, so callers may cast it (Texture[]).
+            var typed = (Object[])Array.CreateInstance(typeof(Object).IsAssignableFrom(type) ? type : typeof(Object), r.Count);
+            r.CopyTo(typed);
+            return typed;
         }
 
         public static T[] FindObjectsOfTypeAll<T>() where T : Object

@@ -94,7 +94,7 @@ namespace UnityEngine.UI
     {
         protected static Material s_DefaultUI;
         protected static Texture2D s_WhiteTexture;
-        public static Material defaultGraphicMaterial { get { return s_DefaultUI; } }
+        public static Material defaultGraphicMaterial { get { if (s_DefaultUI == null) s_DefaultUI = new Material(Shader.Find("UI/Default")); return s_DefaultUI; } }
 
         [SerializeField] protected Material m_Material;
         [SerializeField] private Color m_Color = Color.white;

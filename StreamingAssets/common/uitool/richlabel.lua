@@ -1,0 +1,2 @@
+-- common/uitool/richlabel: required by the UI test harness (UITestMain); nothing of it is called there.
+return {}
