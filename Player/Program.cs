@@ -1,5 +1,5 @@
 // The host's part: builds the first scene of a start, as the engine would load it, and runs the
-// stand-in's frame loop. Usage: Player MainStart [frames] | Player UITestMain [script.lua] [frames]
+// stand-in's frame loop. Usage: Player MainStart [script.lua] [frames] | Player UITestMain [script.lua] [frames]
 using System;
 using System.IO;
 using UnityEngine;
@@ -30,7 +30,14 @@ public static class Program
 			return 2;
 		}
 
-		if (script != null)
+		if (script != null && start == "MainStart")
+		{
+			// Start A: the script runs once main.lua has started (after the update flow), through the
+			// same entry the test panel's button uses.
+			if (!RunWhenStarted(script, frames))
+				Console.Error.WriteLine("main.lua has not started: is the stand-in server up?");
+		}
+		else if (script != null)
 		{
 			// The panel opens during the first frames; the script is typed in once it is there.
 			EngineLoop.Run(3);
@@ -39,6 +46,8 @@ public static class Program
 		}
 		EngineLoop.Run(frames);
 		EngineLoop.Quit();
+		// Unity ends the worker threads at quit; .NET would wait for them.
+		Environment.Exit(0);
 		return 0;
 	}
 
@@ -58,6 +67,22 @@ public static class Program
 		GameObject go = new GameObject("UITestMain");
 		go.AddComponent<UITestMain>();
 		return go;
+	}
+
+	// Runs frames until main.lua's start has run (at most maxFrames), then the script.
+	public static bool RunWhenStarted(string script, int maxFrames)
+	{
+		for (int i = 0; i < maxFrames; i++)
+		{
+			EngineLoop.RunFrame();
+			object[] started = LuaScriptMgr.Instance.DoString("return game_started");
+			if (started != null && started.Length > 0 && true.Equals(started[0]))
+			{
+				LuaHelper.DoLuaString(script);
+				return true;
+			}
+		}
+		return false;
 	}
 
 	// Types the script into the panel's label and presses its button, as a player's touch would.

@@ -7,6 +7,7 @@ SkinQualityConfig = {}
 
 function start()
 	print("[main.lua] start")
+	game_started = true
 end
 
 function update(dt)

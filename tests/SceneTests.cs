@@ -70,6 +70,8 @@ public class SceneTests : IDisposable
 	{
 		UnityEngine.Object.Destroy(m_Host);
 		B.Frames(1);
+		// Without the host's ticks the 10 s after-change window would never close for other tests.
+		TerrainHelper.changingScenetimeDelayFlag = false;
 	}
 
 	// Runs frames until the Lua expression is true (or 300 frames).
@@ -185,6 +187,8 @@ public class SceneTests : IDisposable
 	{
 		ChangeTo901();
 		// From area 1 around the inner wall to the teleport, through it, then on to the end in area 2.
+		// (DijFindPath.InitSceneJumps reads the points as (Vector3)table["StartPoint"]: the Lua bridge
+		// has to hand a Lua Vector3 over as a Vector3, as ToLua does.)
 		B.Lua(Jumps.Replace("PATH_LIST", DoorStep));
 		AskRoute("route", "{x = 1, y = 1}", "{x = 10, y = 6}");
 		Assert.Equal("true 1.0,1.0>2.0,2.0:0 2.0,2.0>2.0,5.0:0 2.0,5.0>3.0,6.0:0 3.0,6.0>5.0,4.0:0 5.0,4.0>8.0,4.0:4 8.0,4.0>10.0,6.0:0",

@@ -123,9 +123,10 @@ public sealed class StandInServer : IDisposable
 		using (var p = Process.Start(psi))
 		{
 			var err = p.StandardError.ReadToEndAsync();
-			string output = p.StandardOutput.ReadToEnd();
-			if (!p.WaitForExit(180000)) { p.Kill(true); output += "\n(killed: still running after 180 s)"; }
-			return output + err.Result;
+			var output = p.StandardOutput.ReadToEndAsync();
+			string killed = "";
+			if (!p.WaitForExit(180000)) { p.Kill(true); killed = "\n(killed: still running after 180 s)"; }
+			return output.Result + err.Result + killed;
 		}
 	}
 }

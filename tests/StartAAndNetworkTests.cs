@@ -74,6 +74,32 @@ public class StartAAndNetworkTests : IClassFixture<ServerFixture>
 		}
 	}
 
+	[Fact]
+	public void Job4_UploadFileAndNoticePushFromLuaInStartA()
+	{
+		// A main.lua in the writable folder takes the shipped one's place, as a downloaded update would.
+		string persistent = StandInServer.TempDir("lua");
+		File.WriteAllText(Path.Combine(persistent, "head.txt"), "head picture bytes");
+		File.WriteAllText(Path.Combine(persistent, "main.lua"), @"
+			SkinQualityConfig = {}
+			function update(dt) end
+			function OnCreateUiManager() end
+			function start()
+				local up = UploadFile.New()
+				up:SetParams('user', 'tester')
+				up:SetUploadFileParam('head', 'head.txt', 'text/plain')
+				up:StartUploadFile(PlatformTable.common.plat_url .. 'upload/head', os.getenv('UNITY_PERSISTENT_PATH') .. '/head.txt',
+					function(ok, err) print('[test main.lua] upload ' .. tostring(ok)) end)
+				NoticePush.New():scheduleNotification(1, 10, 'title', 'content', 0)
+			end");
+		string output = StandInServer.RunStartA(m_Server.Port, persistent, 8000);
+		Assert.Contains("[test main.lua] upload true", output);
+		Assert.Contains("scheduleNotification(1, 10, title, content, 0)", output);
+		string posted = Posted("_upload_head.txt");
+		Assert.Contains("name=\"user\"", posted);
+		Assert.Contains("head picture bytes", posted);
+	}
+
 	// ---------------- in-process, through the classes as the program joins them ----------------
 
 	static LuaState Lua
@@ -128,7 +154,9 @@ public class StartAAndNetworkTests : IClassFixture<ServerFixture>
 
 	string Posted(string part)
 	{
-		return Directory.GetFiles(m_Server.Posted).Where(f => f.Contains(part)).Select(File.ReadAllText).FirstOrDefault();
+		// Every body kept for that path (the server names them <n>_<path>.txt), joined; null when none.
+		string[] bodies = Directory.GetFiles(m_Server.Posted).Where(f => Path.GetFileName(f).Contains(part)).Select(File.ReadAllText).ToArray();
+		return bodies.Length > 0 ? string.Join("\n", bodies) : null;
 	}
 
 	[Fact]
@@ -196,8 +224,8 @@ public class StartAAndNetworkTests : IClassFixture<ServerFixture>
 		Assert.StartsWith("1:echo:", (string)Lua["http_get"]);
 		Assert.Contains("a=b", (string)Lua["http_get"]);
 		Assert.Equal("1:ok", (string)Lua["http_post"]);
-		Assert.Contains("posted+from+lua", Posted("report_lua"));
-		Assert.Contains("uploaded by HttpManager", Posted("upload"));
+		Assert.Contains("posted+from+lua", Posted("_report_lua.txt"));
+		Assert.Contains("uploaded by HttpManager", Posted("_upload.txt"));
 
 		// Cookies: a Lua table kept in a file by CookieManager and read back.
 		Lua.DoString(@"
@@ -331,9 +359,8 @@ public class StartAAndNetworkTests : IClassFixture<ServerFixture>
 		QLog.Log("job8 marker {0}", 42);
 		QLog.LogError("job8 error line");
 		StatHelper.m_upload_lua_error = true;
-		StatHelper.Instance().upLoadError("lua", "job8 reported error");
-		Assert.True(Pump(() => Posted("report_error") != null));
-		Assert.Contains("job8", Posted("report_error"));
+		StatHelper.Instance().upLoadError("lua", "job8_reported_error");
+		Assert.True(Pump(() => (Posted("_report_error.txt") ?? "").Contains("job8_reported_error")));
 		string log = Directory.GetFiles(Application.persistentDataPath, "*.log").Select(f => { using (var s = new FileStream(f, FileMode.Open, FileAccess.Read, FileShare.ReadWrite)) return new StreamReader(s).ReadToEnd(); }).FirstOrDefault(t => t.Contains("job8 marker 42"));
 		Assert.NotNull(log);
 
@@ -343,14 +370,13 @@ public class StartAAndNetworkTests : IClassFixture<ServerFixture>
 		QLog.Log("job8 remote line");
 		QLog.m_out_to_log_server = false;
 		RemoteLog.Instance.Stop();
-		Assert.True(Pump(() => (Posted("remote_log") ?? "").Contains("job8 remote line")));
+		Assert.True(Pump(() => (Posted("remote_log.txt") ?? "").Contains("job8 remote line")));
 
 		// Effect timings are posted by CollectEffectDataManager (a coroutine on the frame loop).
 		CollectEffectDataManager.CollectEffectInitInfo("fx_job8", 2.0);
 		CollectEffectDataManager.CollectEffectInitInfo("fx_job8", 5.0);
 		CollectEffectDataManager.GetInstance().CollectEffectInitInfo(m_Server.Url + "/report/effect");
-		Assert.True(Pump(() => { EngineLoop.RunFrame(); return Posted("report_effect") != null; }));
-		Assert.Contains("fx_job8", Posted("report_effect"));
+		Assert.True(Pump(() => { EngineLoop.RunFrame(); return (Posted("_report_effect.txt") ?? "").Contains("fx_job8"); }));
 
 		// PerformanceModule writes its memory figures to the performance log.
 		StatManager.PerformanceModule.mem_static_flag = true;

@@ -66,10 +66,10 @@ public static class Program
 		return int.TryParse(Setting(args, flag, env), out n) ? n : def;
 	}
 
-	// stubs/Server/data, looked for upward from the working folder and from the program's folder.
+	// stubs/Server/data, looked for upward from the working folder, the program's and the source's folders.
 	static string FindData()
 	{
-		foreach (string start in new[] { Directory.GetCurrentDirectory(), AppContext.BaseDirectory })
+		foreach (string start in new[] { Directory.GetCurrentDirectory(), AppContext.BaseDirectory, Path.GetDirectoryName(SourceFile()) })
 			for (var d = new DirectoryInfo(start); d != null; d = d.Parent)
 			{
 				if (File.Exists(Path.Combine(d.FullName, "data", "update.json"))) return Path.Combine(d.FullName, "data");
@@ -78,6 +78,8 @@ public static class Program
 			}
 		return "data";
 	}
+
+	static string SourceFile([System.Runtime.CompilerServices.CallerFilePath] string path = "") { return path; }
 
 	// ---------------- HTTP ----------------
 

@@ -145,7 +145,9 @@ return make, setup, get, set
 			lua.SetGlobal("print");
 			// Lua 5.1 names the ToLua-era (LuaJIT) scripts use.
 			DoString("unpack = unpack or table.unpack; loadstring = loadstring or load; " +
-				"table.getn = table.getn or function(t) return #t end; math.pow = math.pow or function(a, b) return a ^ b end", "=tolua_compat");
+				"table.getn = table.getn or function(t) return #t end; math.pow = math.pow or function(a, b) return a ^ b end; " +
+				"Vector3 = Vector3 or {}; Vector3.__index = Vector3; " +
+				"Vector3.New = function(x, y, z) return setmetatable({x = x or 0, y = y or 0, z = z or 0}, Vector3) end", "=tolua_compat");
 			lua.GetGlobal("package");
 			lua.GetField(-1, "searchers");
 			PushCSFunction(Searcher);

@@ -36,6 +36,24 @@ namespace LuaInterface
 		{
 			LuaDLL.lua_createtable(L, 0, 3);
 			SetNum(L, "x", v.x); SetNum(L, "y", v.y); SetNum(L, "z", v.z);
+			// The Lua class Vector3 is its metatable, so the table reads back as a Vector3.
+			if (PushVector3Class(L)) LuaDLL.lua_setmetatable(L, -2);
+		}
+
+		static bool PushVector3Class(IntPtr L)
+		{
+			KeraLua.Lua l = LuaDLL.S(L);
+			if (l.GetGlobal("Vector3") == KeraLua.LuaType.Table) return true;
+			l.Pop(1);
+			return false;
+		}
+
+		static bool IsVector3(IntPtr L, int stackPos)
+		{
+			int top = LuaDLL.lua_gettop(L);
+			bool same = LuaDLL.lua_getmetatable(L, stackPos) && PushVector3Class(L) && LuaDLL.lua_rawequal(L, -1, -2);
+			LuaDLL.lua_settop(L, top);
+			return same;
 		}
 
 		public static void Push(IntPtr L, Vector4 v)
@@ -183,7 +201,7 @@ namespace LuaInterface
 					return LuaDLL.lua_tonumber(L, stackPos);
 				case LuaTypes.LUA_TSTRING: return LuaDLL.lua_tostring(L, stackPos);
 				case LuaTypes.LUA_TBOOLEAN: return LuaDLL.lua_toboolean(L, stackPos);
-				case LuaTypes.LUA_TTABLE: return ToLuaTable(L, stackPos);
+				case LuaTypes.LUA_TTABLE: return IsVector3(L, stackPos) ? (object)ToVector3(L, stackPos) : ToLuaTable(L, stackPos);
 				case LuaTypes.LUA_TFUNCTION: return ToLuaFunction(L, stackPos);
 				case LuaTypes.LUA_TUSERDATA: return Tr(L).ToObject(L, stackPos);
 				case LuaTypes.LUA_TLIGHTUSERDATA: return LuaDLL.lua_touserdata(L, stackPos);
