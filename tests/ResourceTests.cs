@@ -14,7 +14,7 @@ public class ResourceTests
 	readonly StartB m_B;
 	static bool s_DecoderStarted;
 
-	// BatchManager is internal to the client; the tests reach it as xClientProxy does, by its instance.
+	// BatchManager is internal to the client, so the tests reach its instance by reflection.
 	static readonly Type BatchManagerType = typeof(WWWLoaderBatch).Assembly.GetType("BatchManager");
 
 	public ResourceTests(StartB b)
