@@ -10,7 +10,9 @@ function start()
 	game_started = true
 end
 
+-- The game socket's events reach OnNetRecv from here: nothing in C# ticks NetManager.
 function update(dt)
+	NetManager.GetInstance():Update()
 end
 
 function OnCreateUiManager()

@@ -1,5 +1,4 @@
 // Lua binding for BMFont (ToLua-style wrap).
-using System;
 using LuaInterface;
 
 public class BMFontWrap

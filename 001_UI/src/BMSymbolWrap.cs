@@ -1,5 +1,4 @@
 // Lua binding for BMSymbol (ToLua-style wrap).
-using System;
 using LuaInterface;
 
 public class BMSymbolWrap

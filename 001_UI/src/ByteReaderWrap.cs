@@ -1,5 +1,4 @@
 // Lua binding for ByteReader (ToLua-style wrap).
-using System;
 using LuaInterface;
 
 public class ByteReaderWrap

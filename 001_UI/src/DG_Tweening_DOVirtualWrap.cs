@@ -1,5 +1,4 @@
 // Lua binding for DG.Tweening.DOVirtual (ToLua-style wrap).
-using System;
 using LuaInterface;
 
 public class DG_Tweening_DOVirtualWrap

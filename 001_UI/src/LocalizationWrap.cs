@@ -1,5 +1,4 @@
 // Lua binding for Localization (ToLua-style wrap).
-using System;
 using LuaInterface;
 
 public class LocalizationWrap

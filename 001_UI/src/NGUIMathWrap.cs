@@ -1,5 +1,4 @@
 // Lua binding for NGUIMath (ToLua-style wrap).
-using System;
 using LuaInterface;
 
 public class NGUIMathWrap

@@ -1,5 +1,4 @@
 // Lua binding for NGUIText (ToLua-style wrap).
-using System;
 using LuaInterface;
 
 public class NGUITextWrap

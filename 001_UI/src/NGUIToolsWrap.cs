@@ -1,5 +1,4 @@
 // Lua binding for NGUITools (ToLua-style wrap).
-using System;
 using LuaInterface;
 
 public class NGUIToolsWrap

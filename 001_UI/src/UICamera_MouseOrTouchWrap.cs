@@ -1,5 +1,4 @@
 // Lua binding for UICamera.MouseOrTouch (ToLua-style wrap).
-using System;
 using LuaInterface;
 
 public class UICamera_MouseOrTouchWrap

@@ -1,7 +1,6 @@
 // Lua binding for UIPolygon (ToLua-style wrap).
 using System;
 using LuaInterface;
-using UnityEngine;
 
 public class UIPolygonWrap
 {

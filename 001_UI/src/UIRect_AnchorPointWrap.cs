@@ -1,5 +1,4 @@
 // Lua binding for UIRect.AnchorPoint (ToLua-style wrap).
-using System;
 using LuaInterface;
 
 public class UIRect_AnchorPointWrap

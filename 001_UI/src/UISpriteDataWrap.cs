@@ -1,5 +1,4 @@
 // Lua binding for UISpriteData (ToLua-style wrap).
-using System;
 using LuaInterface;
 
 public class UISpriteDataWrap

@@ -1,8 +1,6 @@
 // Lua binding for UI.BasePostMaterial (ToLua-style wrap).
 using System;
 using LuaInterface;
-using UnityEngine;
-using UI;
 
 public class UI_BasePostMaterialWrap
 {

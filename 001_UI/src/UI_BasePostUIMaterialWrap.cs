@@ -1,9 +1,6 @@
 // Lua binding for UI.BasePostUIMaterial (ToLua-style wrap).
 using System;
 using LuaInterface;
-using UnityEngine;
-using UnityEngine.UI;
-using UI;
 
 public class UI_BasePostUIMaterialWrap
 {

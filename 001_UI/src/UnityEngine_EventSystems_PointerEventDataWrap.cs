@@ -1,5 +1,4 @@
 // Lua binding for UnityEngine.EventSystems.PointerEventData (ToLua-style wrap).
-using System;
 using LuaInterface;
 
 public class UnityEngine_EventSystems_PointerEventDataWrap

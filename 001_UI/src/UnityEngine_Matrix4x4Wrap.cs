@@ -1,5 +1,4 @@
 // Lua binding for UnityEngine.Matrix4x4 (ToLua-style wrap).
-using System;
 using LuaInterface;
 
 public class UnityEngine_Matrix4x4Wrap

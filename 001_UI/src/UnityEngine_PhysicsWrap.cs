@@ -1,5 +1,4 @@
 // Lua binding for UnityEngine.Physics (ToLua-style wrap).
-using System;
 using LuaInterface;
 
 public class UnityEngine_PhysicsWrap

@@ -1,5 +1,4 @@
 // Lua binding for UnityEngine.Resources (ToLua-style wrap).
-using System;
 using LuaInterface;
 
 public class UnityEngine_ResourcesWrap

@@ -1,7 +1,6 @@
 // Lua binding for UnityEngine.Screen (ToLua-style wrap).
 using System;
 using LuaInterface;
-using UnityEngine;
 
 public class UnityEngine_ScreenWrap
 {

@@ -1,5 +1,4 @@
 // Lua binding for UnityEngine.UI.Dropdown.OptionDataList (ToLua-style wrap).
-using System;
 using LuaInterface;
 
 public class UnityEngine_UI_Dropdown_OptionDataListWrap
