@@ -1,5 +1,5 @@
-// Jobs 9-11 (Lua runs, the C# API in Lua, delegates and LuaCollector) on the start-B scene: scripts
-// typed into the Lua test panel or run on the program's Lua state through the registered wraps,
+// Jobs 9-11 (Lua runs, the C# API in Lua, delegates and LuaCollector): scripts typed into start B's
+// Lua test panel or run on the program's Lua state through the registered wraps,
 // plus the error paths they rest on (bad arguments, an uncaught error in the panel, an error inside
 // a callback).
 using System;
@@ -12,9 +12,9 @@ using Xunit;
 [Collection("Engine")]
 public class LuaBridgeTests
 {
-	readonly StartB m_B;
+	readonly Starts m_B;
 
-	public LuaBridgeTests(StartB b)
+	public LuaBridgeTests(Starts b)
 	{
 		m_B = b;
 	}
@@ -56,16 +56,17 @@ public class LuaBridgeTests
 		RunInPanel("panel_ran = (panel_ran or 0) + 1");
 		Assert.Equal(1L, Convert.ToInt64(L("return panel_ran")));
 
-		// Modules load by name from the Lua path; C# calls a Lua function; the ticks reach Lua.
+		// Modules load by name from the Lua path; C# calls a Lua function; the fixed ticks reach Lua
+		// (xClientProxy.FixedUpdate -> LuaScriptMgr.FixedUpdate -> Lua's FixedUpdate).
 		Assert.Equal("table", L("return type(require('common.uitool.uilabel'))"));
-		m_B.Lua("function lb_twice(x) return x * 2 end ticks = {} function FixedUpdate(dt) ticks.fixed = dt end function LateUpdate(dt) ticks.late = dt end");
+		m_B.Lua("function lb_twice(x) return x * 2 end lb_fixed = {} function FixedUpdate(dt) lb_fixed[#lb_fixed + 1] = dt end");
 		LuaFunction f = LuaScriptMgr.Instance.GetLuaFunction("lb_twice");
 		Assert.Equal(42.0, f.Invoke<int, double>(21));
 		f.Dispose();
-		LuaScriptMgr.Instance.FixedUpdate();
-		LuaScriptMgr.Instance.LateUpdate();
-		Assert.Equal(true, L("return ticks.fixed ~= nil and ticks.late ~= nil"));
-		m_B.Lua("FixedUpdate = nil LateUpdate = nil");
+		for (int i = 0; i < 60 && L("return lb_fixed[1]") == null; i++)
+			m_B.Frames(1);
+		m_B.Lua("FixedUpdate = nil");
+		Assert.Equal((double)Time.fixedDeltaTime, (double)L("return lb_fixed[1]"), 4);
 	}
 
 	[Fact]
@@ -101,8 +102,8 @@ l.onDoubleClick = function(go) calls[#calls + 1] = 'double ' .. go.name end");
 		UIEventListener.Get(label).onClick = null;
 		UIEventListener.Get(label).onDoubleClick = null;
 
-		// An object dropped by Lua is handed to LuaCollector at Lua GC, which calls its registered method.
-		Singleton<LuaCollector>.GetInstance().Init();
+		// An object dropped by Lua is handed to LuaCollector (started by xClientProxy.FirstInit) at Lua GC,
+		// which calls its registered method.
 		Singleton<LuaCollector>.GetInstance().RegisterCollector(typeof(Collected), "Destroy");
 		LuaScriptMgr.Instance.PushGlobalIndexToLua("lb_collected", new Collected());
 		m_B.Lua("lb_collected = nil collectgarbage() collectgarbage()");

@@ -1,61 +1,21 @@
-// Models and effects (jobs 36-45): Lua scripts on start B through the registered wraps, with the
-// per-frame calls xClientProxy.Update/LateUpdate makes for these managers in start A; then the rules
-// they rest on (placeholder for a missing model, a failed effect load tried again, refusals).
+// Models and effects (jobs 36-45): Lua scripts through the registered wraps, the managers ticked by
+// start A's xClientProxy; then the rules they rest on (placeholder for a missing model, a failed
+// effect load tried again, refusals).
 using System;
-using System.Reflection;
 using UnityEngine;
 using Xunit;
 
-// Start B has no xClientProxy: this one stands in its place for the model and effect jobs. It hosts
-// the coroutines the managers start (xClientProxy's static instance) and ticks them each frame as
-// xClientProxy.Update/LateUpdate do, without its game start-up.
-public class ModelFxHost : xClientProxy
-{
-	void Awake()
-	{
-		typeof(xClientProxy).GetField("instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, this);
-	}
-
-	void Update()
-	{
-		Singleton<ModelDataManager>.GetInstance().OnUpdate();
-		Singleton<FxManager>.GetInstance().OnUpdate(Time.deltaTime);
-		Singleton<PoolManager>.GetInstance().OnUpdate();
-		ImageEffectManager.Update();
-		TemplateFactoryManager.GetInstance().OnUpdate();
-		ModelResourceManager.GetInstance().OnUpdate();
-	}
-
-	void LateUpdate()
-	{
-		Singleton<ModelDataManager>.GetInstance().OnLateUpdate();
-		GameObject batch = GameObject.Find("BatchManager");
-		if (batch != null)
-			batch.SendMessage("OnLateUpdate");
-	}
-
-	void OnApplicationQuit()
-	{
-	}
-}
-
 [Collection("Engine")]
-public class ModelFxTests : IDisposable
+public class ModelFxTests
 {
-	readonly StartB B;
-	readonly GameObject m_Host;
+	readonly Starts B;
 	readonly GameObject m_Camera;
 
-	public ModelFxTests(StartB b)
+	public ModelFxTests(Starts b)
 	{
 		B = b;
-		xClientProxy.SetDelegate();
-		m_Host = new GameObject("ModelFxHost");
-		m_Host.AddComponent<ModelFxHost>();
-		// The game scene's camera, which the screen effects and shadows work on.
-		m_Camera = new GameObject("Main Camera");
-		m_Camera.tag = "MainCamera";
-		m_Camera.AddComponent<Camera>();
+		// Start A's Main Camera, which the screen effects and shadows work on.
+		m_Camera = Camera.main.gameObject;
 		B.Lua(@"function traceback(s) return debug.traceback(s) end
 			function MfxRole(key, sucCb)
 				local v = VisualPropertyInfo.New()
@@ -65,13 +25,6 @@ public class ModelFxTests : IDisposable
 				v.materialName = {'testrole_body_mat', 'testrole_head_mat'}
 				return ModelDataManager.GetInstance():CreateModelData(key, 1, sucCb, v)
 			end");
-	}
-
-	public void Dispose()
-	{
-		UnityEngine.Object.Destroy(m_Host);
-		UnityEngine.Object.Destroy(m_Camera);
-		B.Frames(1);
 	}
 
 	// Runs frames until the Lua expression is true (or 300 frames).

@@ -1,5 +1,5 @@
 // Jobs 19-21 (NGUI windows through GameUIManager.ShowWindow, the rich label, the widgets) on the
-// start-B scene, driven from Lua through BaseUIPanel and the registered wraps, plus the rules they rest
+// fixture's scene, driven from Lua through BaseUIPanel and the registered wraps, plus the rules they rest
 // on (windows asked together display together, a window closed while loading, unload after release).
 using System;
 using System.Threading;
@@ -9,10 +9,10 @@ using Xunit;
 [Collection("Engine")]
 public class NguiTests
 {
-	readonly StartB m_B;
+	readonly Starts m_B;
 	static int s_Next;
 
-	public NguiTests(StartB b)
+	public NguiTests(Starts b)
 	{
 		m_B = b;
 		// A BaseUIPanel over the layout NguiTestPanel (a TestAtlas frame sprite, a label, a progress
@@ -157,7 +157,6 @@ return a .. '|' .. tostring(fx.normalEffectRoot.activeSelf) .. ',' .. tostring(f
 
 		// Fade panel calls Lua back after its time; a HUD follows its target (same camera: same place).
 		m_B.Lua(@"
-if UI.UIManager.Instance:GetUICameraRoot() == nil then UI.UIManager.Instance:Init() end
 faded = false
 UIFadeInOutPanel.BeginFade():Init(0.1, {r = 0, g = 0, b = 0, a = 1}, function() faded = true end)
 target = UnityEngine.GameObject.Find('UITestMain').transform

@@ -1,5 +1,6 @@
 // Jobs 22-27 (bundle batches, sync/async loads, model caches, WebP decode, shaders, quality and device)
-// on the start-B scene, plus the rules they rest on (3 loads at once, missing bundle, bad WebP).
+// on the fixture's scene (start A's xClientProxy ticks the managers), plus the rules they rest on
+// (3 loads at once, missing bundle, bad WebP).
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -11,21 +12,14 @@ using Xunit;
 [Collection("Engine")]
 public class ResourceTests
 {
-	readonly StartB m_B;
-	static bool s_DecoderStarted;
+	readonly Starts m_B;
 
 	// BatchManager is internal to the client, so the tests reach its instance by reflection.
 	static readonly Type BatchManagerType = typeof(WWWLoaderBatch).Assembly.GetType("BatchManager");
 
-	public ResourceTests(StartB b)
+	public ResourceTests(Starts b)
 	{
 		m_B = b;
-		if (!s_DecoderStarted)
-		{
-			// xClientProxy.Init starts the decode thread; start B has no xClientProxy.
-			s_DecoderStarted = true;
-			Singleton<TexDecoder>.GetInstance().Start();
-		}
 	}
 
 	static object Batches(string method, params object[] args)
@@ -44,18 +38,6 @@ public class ResourceTests
 	{
 		WWWLoader.LoadCompleteCallBack_UpLayer cb = l => order.Add(res + (l.MainLoader.loadedSuccess ? "" : ":failed"));
 		Batches("AddDependentLoaderToBatch", batch, Util.GetAssetPath(res), null, cb, pri, false);
-	}
-
-	// Frames with the per-frame ticks xClientProxy gives these managers (UITestMain ticks BatchManager).
-	void Tick(int frames)
-	{
-		for (int i = 0; i < frames; i++)
-		{
-			m_B.Frames(1);
-			Singleton<TexDecoder>.GetInstance().OnUpdate();
-			ModelResourceManager.GetInstance().OnUpdate();
-			Singleton<PoolManager>.GetInstance().OnUpdate();
-		}
 	}
 
 	static bool Loaded(string bundleFile)
@@ -80,10 +62,10 @@ public class ResourceTests
 		Add(dependent, "texture/res_tex_d.unity3d", AssetPRI.DownloadPRI_Common, order);
 		dependent.CmpInsertElementToBatch();
 
-		Tick(1);
+		m_B.Frames(1);
 		Assert.Equal(3, order.Count);   // at most 3 loads at once
 		Assert.Null(done);
-		Tick(3);   // loads end in frame 2; batch callbacks run one per frame after
+		m_B.Frames(3);   // loads end in frame 2; batch callbacks run one per frame after
 		// The waiting ones start by priority: High before Low, whatever the order they were added in.
 		Assert.Equal(new[] { "texture/res_tex_a.unity3d", "texture/res_tex_b.unity3d", "texture/res_tex_c.unity3d",
 			"texture/res_tex_e.unity3d", "texture/res_tex_d.unity3d", "texture/res_tex_d.unity3d" }, order);
@@ -95,7 +77,7 @@ public class ResourceTests
 		batch.BatchRefCount--;
 		dependent.BatchRefCount--;
 		Assert.True(Loaded("res_tex_d.unity3d"));
-		Tick(6);
+		m_B.Frames(6);
 		Assert.False(Loaded("res_tex_d.unity3d"));
 		Assert.False(Loaded("res_tex_a.unity3d"));
 	}
@@ -114,7 +96,7 @@ public class ResourceTests
 			return go.name, go.transform:Find('socket') ~= nil, tex.width, mat.shader.name, clip.length, RES_ASYNC == nil");
 		Assert.Equal(new object[] { "res_box", true, 8.0, "T1/Default", 1.5, true }, r.Select(Num).ToArray());
 
-		Tick(8);
+		m_B.Frames(8);
 		// One texture loaded by the batch, one from the cache that the sync load filled; in request order.
 		r = m_B.Lua("return RES_ASYNC.Length, RES_ASYNC[0].width, RES_ASYNC[1].width");
 		Assert.Equal(new object[] { 2.0, 16.0, 8.0 }, r.Select(Num).ToArray());
@@ -132,10 +114,10 @@ public class ResourceTests
 		var tex = new Texture2D(2, 2);
 		cache.SetResCache(tex, ModelResourceManager.ResCacheType.TextureType, "res_model_tex", EntityType.MainRole);
 		cache.AddResRefCount(ModelResourceManager.ResCacheType.TextureType, "res_model_tex");
-		Tick(160);   // past the 5 s check: still in use, so kept
+		m_B.Frames(160);   // past the 5 s check: still in use, so kept
 		Assert.Same(tex, cache.TryGetCacheTexture2D("res_model_tex"));
 		cache.SubResRefCount(ModelResourceManager.ResCacheType.TextureType, "res_model_tex");
-		Tick(160);
+		m_B.Frames(160);
 		Assert.Null(cache.TryGetCacheTexture2D("res_model_tex"));
 
 		// A template factory makes copies of the loaded prefab; a copy given back to the pool comes out
@@ -174,7 +156,7 @@ public class ResourceTests
 		TextureDecoderResponseInfo answer = null;
 		TexDecoder.AddMultiDecodeInfo("res_webp", "res_webp", mat, webp, false, TextureCategory.UITexture, (k, info) => answer = info);
 		TexDecoder.StartMultiDecode("res_webp", TexDecodeType.WebP);
-		for (int i = 0; i < 100 && answer == null; i++) { Thread.Sleep(10); Tick(1); }
+		for (int i = 0; i < 100 && answer == null; i++) { Thread.Sleep(10); m_B.Frames(1); }
 
 		Assert.NotNull(answer);
 		Assert.Equal(6, mat.mainTexture.width);
@@ -190,10 +172,7 @@ public class ResourceTests
 	[Fact]
 	public void Job26_ShadersFromTheShaderBundle()
 	{
-		bool ready = false;
-		ShaderManager.GetInstance().Init();
-		ShaderManager.GetInstance().InitAllShader("shaderEX", () => ready = true);
-		Assert.True(ready);
+		// xClientProxy.Awake ran ShaderManager.Init and Init ran InitAllShader("shaderEX").
 		object[] r = m_B.Lua(@"
 			local sm = ShaderManager.GetInstance()
 			local s = sm:FindShader('T1/Scene/Unlit/Texture', true)
@@ -203,7 +182,7 @@ public class ResourceTests
 		UnityEngine.Object[] shaders = null;
 		AllShaderLoadManagerEx.GetInstance().OnIndependentShaderLoad = all => shaders = all;
 		AllShaderLoadManagerEx.GetInstance().LoadIndependentShader("shaderEX");
-		Tick(3);
+		m_B.Frames(3);
 		Assert.Equal(4, shaders.OfType<Shader>().Count());
 	}
 
@@ -215,8 +194,8 @@ public class ResourceTests
 			local x = XDevice.GetInstance()
 			x:CopyToClipBoard('res clip')
 			return HardWareQuality.GetPlayerQualityLevel(), HardWareQuality.GetTargetFrameRate(), x:getDeviceId(),
-				x:GetTextFormClipBoard(), x:GetBatteryLevel(), x:GetPlatForm()");
-		Assert.Equal(new object[] { 1.0, 30.0, "android", "res clip", 100.0, "android" }, r.Select(Num).ToArray());
+				x:GetTextFormClipBoard(), x:GetBatteryLevel(), x:GetPlatForm(), x:isWifiConnected()");
+		Assert.Equal(new object[] { 1.0, 30.0, "android", "res clip", 100.0, "android", true }, r.Select(Num).ToArray());
 		Assert.Equal(1, QualitySettings.GetQualityLevel());
 		QKeyboard.SetUIScreenSize();
 		Assert.Equal(Screen.width, QKeyboard.screenWidth);
@@ -225,16 +204,20 @@ public class ResourceTests
 	[Fact]
 	public void SmoothModule_LowFpsLowersQuality()
 	{
-		// The first average is taken 15 s after start; a device rated Medium then drops to Low.
-		while (Time.realtimeSinceStartup < 16f)
-			Thread.Sleep(200);
+		// The first average is taken 15 s after start, and none within 10 s of a scene change.
+		while (Time.realtimeSinceStartup < 16f || TerrainHelper.changingScenetimeDelayFlag)
+		{
+			m_B.Frames(1);
+			Thread.Sleep(100);
+		}
+		// A fresh module, ticked by xClientProxy: its first second counts one frame, far below the
+		// limits, so a device rated Medium drops to Low.
 		HardWareQuality.SetFirstQualityLevel(1);
 		HardWareQuality.SetPlayerQualityLevel(1);
 		Singleton<SmoothModule>.DestroyInstance();
-		SmoothModule smooth = SmoothModule.GetInstance();
-		smooth.SetSmoothFpsConfig(25, 15);
-		smooth.OnUpdate();
-		Assert.Equal(2, smooth.GetSmoothLevel());
+		SmoothModule.GetInstance().SetSmoothFpsConfig(25, 15);
+		m_B.Frames(1);
+		Assert.Equal(2, SmoothModule.GetInstance().GetSmoothLevel());
 		Assert.Equal(HardWareQuality.QualityLevelType.Low, HardWareQuality.GetPlayerQualityLevel());
 	}
 
@@ -248,7 +231,7 @@ public class ResourceTests
 		WWWLoaderBatch batch = NewBatch(b => done = b);
 		Add(batch, "texture/res_none.unity3d", AssetPRI.DownloadPRI_Common, order);
 		batch.CmpInsertElementToBatch();
-		Tick(3);
+		m_B.Frames(3);
 		Assert.Equal(new[] { "texture/res_none.unity3d:failed" }, order);
 		Assert.Null(done);
 		Assert.False(batch.Flag_BatchHasCompleted);
@@ -271,7 +254,7 @@ public class ResourceTests
 		Assert.All(results, x => Assert.Equal(TexDecodeType.WebP, x.DecodeType));
 		Assert.Empty(results[1].Response_list);
 		Assert.False(results[1].AllDecodeComplete);
-		Tick(2);
+		m_B.Frames(2);
 		Assert.Empty(decoder.ResponseQueue);
 		Assert.Null(mat.mainTexture);
 	}

@@ -1,77 +1,20 @@
-// Scenes and map (jobs 28-35): Lua scripts on start B through the registered wraps; the managers are
-// ticked each frame as xClientProxy.Update/LateUpdate ticks them in start A.
+// Scenes and map (jobs 28-35): Lua scripts through the registered wraps; the managers are ticked
+// each frame by start A's xClientProxy.
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Reflection;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using Xunit;
 
-// Start B has no xClientProxy: this one stands in its place for the scene jobs. It hosts the
-// coroutines Util.StartCoroutineFunc starts (xClientProxy's static instance) and makes the per-frame
-// calls xClientProxy.Update/LateUpdate makes for the scene managers, without its game start-up.
-public class SceneHost : xClientProxy
-{
-	void Awake()
-	{
-		typeof(xClientProxy).GetField("instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, this);
-		// xClientProxy.Init starts the decode thread once per run (ResourceTests starts it too).
-		FieldInfo started = typeof(ResourceTests).GetField("s_DecoderStarted", BindingFlags.NonPublic | BindingFlags.Static);
-		if (!(bool)started.GetValue(null))
-		{
-			started.SetValue(null, true);
-			Singleton<TexDecoder>.GetInstance().Start();
-		}
-	}
-
-	void Update()
-	{
-		Singleton<ModelDataManager>.GetInstance().OnUpdate();
-		Singleton<FxManager>.GetInstance().OnUpdate(Time.deltaTime);
-		Singleton<PoolManager>.GetInstance().OnUpdate();
-		Singleton<InputEventManager>.GetInstance().OnUpdate(Time.deltaTime);
-		Aoi.GetInstance().OnUpdate();
-		Singleton<TexDecoder>.GetInstance().OnUpdate();
-		GrassManager.GetInstance().Update();
-		MapInstance.GetInstance().Update();
-		TerrainHelper.GetInstance().OnUpdate();
-		TemplateFactoryManager.GetInstance().OnUpdate();
-		ModelResourceManager.GetInstance().OnUpdate();
-	}
-
-	void LateUpdate()
-	{
-		Singleton<ModelDataManager>.GetInstance().OnLateUpdate();
-		GameObject batch = GameObject.Find("BatchManager");
-		if (batch != null)
-			batch.SendMessage("OnLateUpdate");
-	}
-
-	void OnApplicationQuit()
-	{
-	}
-}
-
 [Collection("Engine")]
-public class SceneTests : IDisposable
+public class SceneTests
 {
-	readonly StartB B;
-	readonly GameObject m_Host;
+	readonly Starts B;
 
-	public SceneTests(StartB b)
+	public SceneTests(Starts b)
 	{
 		B = b;
-		m_Host = new GameObject("SceneHost");
-		m_Host.AddComponent<SceneHost>();
-	}
-
-	public void Dispose()
-	{
-		UnityEngine.Object.Destroy(m_Host);
-		B.Frames(1);
-		// Without the host's ticks the 10 s after-change window would never close for other tests.
-		TerrainHelper.changingScenetimeDelayFlag = false;
 	}
 
 	// Runs frames until the Lua expression is true (or 300 frames).
@@ -333,39 +276,29 @@ public class SceneTests : IDisposable
 	[Fact]
 	public void Job34_RainSnowAndGrassRunOnTheirOwnUpdate()
 	{
-		GameObject cam = new GameObject("Main Camera");
-		cam.tag = "MainCamera";
-		cam.AddComponent<Camera>();
-		try
-		{
-			B.Lua(@"
-				weather_log = {}
-				local rain = RainManager.GetInstance()
-				rain:SetWindArg(true, 0, 6, 0, 0.1)
-				rain:SetLightScreenArg(false, 20, 2, 1)
-				rain:RegisterWindSoundFunc(function() table.insert(weather_log, 'wind') end)
-				rain:OpenRain()
-				local snow = SnowManager.GetInstance()
-				snow:CreateSnowCamera(30, 5, 50, 0, 30, 0, 0)
-				snow:OpenSnow()");
-			Assert.True(Until("#weather_log > 0"));
-			Transform rainRoot = GameObject.Find("GlobaRainManagerObject").transform;
-			Assert.Equal(3, rainRoot.GetComponentsInChildren<Transform>().Count(t => t.name == "RainGroup"));
-			Assert.Equal(LayerMask.NameToLayer("Water"), GameObject.Find("rain").layer);
-			Assert.NotNull(GameObject.Find("RainCamera"));
-			Assert.NotNull(GameObject.Find("GlobaSnowManagerObject/SnowGroup"));
-			// Closing lets the rain fall out of sight, then tears it down.
-			B.Lua("RainManager.GetInstance():CloseRain(); SnowManager.ForceCloseSnow()");
-			for (int i = 0; i < 200 && GameObject.Find("RainCamera") != null; i++)
-				B.Frames(1);
-			Assert.Null(GameObject.Find("RainCamera"));
-			Assert.Null(GameObject.Find("GlobaSnowManagerObject/SnowGroup"));
-			Assert.Null(GameObject.Find("SnowCamera"));
-		}
-		finally
-		{
-			UnityEngine.Object.Destroy(cam);
-		}
+		B.Lua(@"
+			weather_log = {}
+			local rain = RainManager.GetInstance()
+			rain:SetWindArg(true, 0, 6, 0, 0.1)
+			rain:SetLightScreenArg(false, 20, 2, 1)
+			rain:RegisterWindSoundFunc(function() table.insert(weather_log, 'wind') end)
+			rain:OpenRain()
+			local snow = SnowManager.GetInstance()
+			snow:CreateSnowCamera(30, 5, 50, 0, 30, 0, 0)
+			snow:OpenSnow()");
+		Assert.True(Until("#weather_log > 0"));
+		Transform rainRoot = GameObject.Find("GlobaRainManagerObject").transform;
+		Assert.Equal(3, rainRoot.GetComponentsInChildren<Transform>().Count(t => t.name == "RainGroup"));
+		Assert.Equal(LayerMask.NameToLayer("Water"), GameObject.Find("rain").layer);
+		Assert.NotNull(GameObject.Find("RainCamera"));
+		Assert.NotNull(GameObject.Find("GlobaSnowManagerObject/SnowGroup"));
+		// Closing lets the rain fall out of sight, then tears it down.
+		B.Lua("RainManager.GetInstance():CloseRain(); SnowManager.ForceCloseSnow()");
+		for (int i = 0; i < 200 && GameObject.Find("RainCamera") != null; i++)
+			B.Frames(1);
+		Assert.Null(GameObject.Find("RainCamera"));
+		Assert.Null(GameObject.Find("GlobaSnowManagerObject/SnowGroup"));
+		Assert.Null(GameObject.Find("SnowCamera"));
 
 		// A force on a flower's cell bends it (UV2.x above 1) for some frames.
 		B.Lua(@"
@@ -417,8 +350,6 @@ public class SceneTests : IDisposable
 		// Taps and drags on the scene's full-screen node, as the EventSystem delivers them.
 		B.Lua(@"
 			input_log = {}
-			local mgr = UI.UIManager.Instance
-			if mgr:GetUILayerParentNode(0) == nil then mgr:Init() end
 			local iem = InputEventManager.GetInstance()
 			iem.onClick = function(p) table.insert(input_log, 'click ' .. p.x .. ',' .. p.y) end
 			iem.onDragStart = function(p) table.insert(input_log, 'dragstart') end
@@ -433,12 +364,12 @@ public class SceneTests : IDisposable
 		ExecuteEvents.Execute(node, data, ExecuteEvents.endDragHandler);
 		Assert.Equal("click 100.0,50.0,dragstart,drag 120.0,dragend", Str("table.concat(input_log, ',')"));
 
-		// A tap on the ground: the main camera looks down on a terrain collider.
-		GameObject cam = new GameObject("Main Camera");
-		cam.tag = "MainCamera";
-		cam.AddComponent<Camera>();
-		cam.transform.position = new Vector3(0, 20, 0);
-		cam.transform.eulerAngles = new Vector3(90, 0, 0);
+		// A tap on the ground: the main camera (start A's) looks down on a terrain collider.
+		Transform cam = Camera.main.transform;
+		Vector3 camPos = cam.position;
+		Quaternion camRot = cam.rotation;
+		cam.position = new Vector3(0, 20, 0);
+		cam.eulerAngles = new Vector3(90, 0, 0);
 		GameObject ground = new GameObject("ground");
 		ground.layer = CommonConst.TerrainLayer;
 		ground.AddComponent<BoxCollider>().size = new Vector3(100, 1, 100);
@@ -479,7 +410,9 @@ public class SceneTests : IDisposable
 		finally
 		{
 			Input.SetMouseButton(0, false);
-			foreach (GameObject go in new[] { cam, ground, main, stick })
+			cam.position = camPos;
+			cam.rotation = camRot;
+			foreach (GameObject go in new[] { ground, main, stick })
 				UnityEngine.Object.Destroy(go);
 		}
 	}

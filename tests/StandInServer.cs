@@ -1,6 +1,7 @@
 // Test helpers for start A and the network jobs: the stand-in server (stubs/Server) on a free loopback
 // port with its own copy of the update data, and start A run as a subprocess of the built Player.
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Net;
@@ -17,6 +18,8 @@ public sealed class StandInServer : IDisposable
 	public string Url { get { return "http://127.0.0.1:" + Port; } }
 	readonly Process m_Process;
 	readonly StringBuilder m_Out = new StringBuilder();
+	// Once one server has started, the later ones run it without building it again.
+	static bool s_Built;
 
 	public static string Root
 	{
@@ -44,7 +47,17 @@ public sealed class StandInServer : IDisposable
 	{
 		string d = Path.Combine(Path.GetTempPath(), "startA_" + name + "_" + Guid.NewGuid().ToString("N").Substring(0, 8));
 		Directory.CreateDirectory(d);
+		lock (s_TempDirs) s_TempDirs.Add(d);
 		return d;
+	}
+
+	static readonly List<string> s_TempDirs = new List<string>();
+
+	public static void RemoveTempDirs()
+	{
+		lock (s_TempDirs)
+			foreach (string d in s_TempDirs)
+				try { Directory.Delete(d, true); } catch (Exception) { }
 	}
 
 	static void Copy(string from, string to)
@@ -77,6 +90,13 @@ public sealed class StandInServer : IDisposable
 		foreach (string a in new[] { "run", "--project", Path.Combine(Root, "stubs", "Server", "Server.csproj"), slot, "--",
 			"--port", Port.ToString(), "--socket-port", SocketPort.ToString(), "--data", Data, "--posted", Posted })
 			psi.ArgumentList.Add(a);
+		if (s_Built)
+			psi.ArgumentList.Insert(4, "--no-build");
+		// Its build starts no shared build processes (MSBuild nodes, compiler server) that Dispose's
+		// kill of the process tree would end under other builds.
+		psi.Environment["MSBUILDDISABLENODEREUSE"] = "1";
+		psi.Environment["DOTNET_CLI_USE_MSBUILD_SERVER"] = "0";
+		psi.Environment["UseSharedCompilation"] = "false";
 		var ready = new ManualResetEventSlim();
 		m_Process = new Process { StartInfo = psi };
 		m_Process.OutputDataReceived += (s, e) => { if (e.Data == null) return; lock (m_Out) m_Out.AppendLine(e.Data); if (e.Data.Contains("[server] ready")) ready.Set(); };
@@ -88,6 +108,7 @@ public sealed class StandInServer : IDisposable
 		while (!ready.Wait(200))
 			if (m_Process.HasExited || DateTime.Now > end)
 				throw new InvalidOperationException("stand-in server did not start:\n" + Output);
+		s_Built = true;
 	}
 
 	public string Output { get { lock (m_Out) return m_Out.ToString(); } }

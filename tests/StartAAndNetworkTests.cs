@@ -1,6 +1,8 @@
-// Jobs 1-8 (start A, update flow, downloads, HTTP queue, level packs, packets, config, logs) against
-// the stand-in server, plus the rules they rest on (config reply parsing, MD5 mismatch, field packing).
+// Jobs 1-8 (start A, update flow, downloads, HTTP queue, level packs, packets, config, logs) on the
+// fixture's start A and the stand-in server, plus the rules they rest on (update errors, retries,
+// config reply parsing, field packing).
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Threading;
@@ -8,52 +10,113 @@ using LuaInterface;
 using UnityEngine;
 using Xunit;
 
-public sealed class ServerFixture : IDisposable
-{
-	public readonly StandInServer Server = new StandInServer();
-	public void Dispose() { Server.Dispose(); }
-}
-
 [Collection("Engine")]
-public class StartAAndNetworkTests : IClassFixture<ServerFixture>
+public class StartAAndNetworkTests
 {
+	readonly Starts B;
 	readonly StandInServer m_Server;
 
-	public StartAAndNetworkTests(ServerFixture f) { m_Server = f.Server; }
+	public StartAAndNetworkTests(Starts b)
+	{
+		B = b;
+		m_Server = b.Server;
+	}
 
-	// ---------------- start A as the program (subprocess) ----------------
+	static LuaState Lua { get { return LuaScriptMgr.Instance.lua; } }
+
+	// Runs frames (xClientProxy ticks the managers) until done() or 20 s.
+	bool Until(Func<bool> done)
+	{
+		DateTime end = DateTime.Now.AddSeconds(20);
+		while (!done())
+		{
+			if (DateTime.Now > end) return false;
+			B.Frames(1);
+			Thread.Sleep(5);
+		}
+		return true;
+	}
+
+	List<string> m_Log = new List<string>();
+
+	void OnLog(string text, string trace, LogType type) { m_Log.Add(text); }
+
+	// ---------------- start A in the fixture's scene ----------------
 
 	[Fact]
-	public void Job1_StartABootsAndTicksWithoutException()
+	public void Job1_StartATicksEachFramePausesResumesAndRunsTheTimedUnload()
 	{
-		string output = StandInServer.RunStartA(StandInServer.FreePort(), StandInServer.TempDir("boot"), 60);
-		Assert.Contains("[keypath] xClientProxy_FirstInit_end", output);
-		Assert.Contains("[keypath] xClientProxy_Init_end", output);
-		Assert.Contains("Enter State: ConfigRequest", output);
-		Assert.DoesNotContain("[Exception]", output);
+		// MainStart put xClientProxy on the Main Camera. Its Update calls LuaScriptMgr.Update, which
+		// calls the Lua update that StartLua set: main.lua's, here counting the frames.
+		Assert.NotNull(Camera.main.GetComponent<xClientProxy>());
+		B.Lua("job1_ticks, job1_update = 0, update function update(dt) job1_ticks = job1_ticks + 1 job1_update(dt) end");
+		LuaScriptMgr.Instance.SetLuaUpdateFun("update");
+		Func<long> ticks = () => Convert.ToInt64(Lua["job1_ticks"]);
+		HttpRequestResult got = null;
+		try
+		{
+			B.Frames(5);
+			Assert.Equal(5L, ticks());
+			// Paused, no manager ticks: neither Lua's update nor an HTTP answer's callback (HttpAccessor.OnUpdate).
+			xClientProxy.Pause();
+			Singleton<HttpAccessor>.Instance.StartRequestGetEx(m_Server.Url + "/echo", r => got = r, 3000, 1, null);
+			for (int i = 0; i < 20; i++) { B.Frames(1); Thread.Sleep(10); }
+			Assert.Equal(5L, ticks());
+			Assert.Null(got);
+			xClientProxy.Resume();
+			Assert.True(Until(() => got != null));
+			Assert.True(ticks() > 5);
+		}
+		finally
+		{
+			xClientProxy.Resume();
+			B.Lua("update = job1_update");
+			LuaScriptMgr.Instance.SetLuaUpdateFun("update");
+		}
+
+		// The timed unload: a request (CommonProxy's UnloadUnusedAssetsFun) waits for the GC delay, then
+		// runs once (UnloadUnusedAssets and GC), which clears the weight the requests added up.
+		double delay = xClientProxy.mGCDelayTime;
+		Application.logMessageReceived += OnLog;
+		try
+		{
+			CommonProxy.UnloadUnusedAssetsFun(7);
+			B.Frames(3);
+			Assert.DoesNotContain(m_Log, l => l.Contains("do UnloadUnusedAssets and GC"));
+			xClientProxy.mGCDelayTime = 0;
+			B.Frames(3);
+			CommonProxy.UnloadUnusedAssetsFun(1);
+			B.Frames(3);
+		}
+		finally
+		{
+			xClientProxy.mGCDelayTime = delay;
+			Application.logMessageReceived -= OnLog;
+		}
+		string[] unloads = m_Log.Where(l => l.Contains("do UnloadUnusedAssets and GC")).ToArray();
+		Assert.Equal(2, unloads.Length);
+		Assert.Contains("mNeedUnloadUnusedAssetsWeight = 1,", unloads[1]);
 	}
 
 	[Fact]
-	public void Job2_UpdateFlowDownloadsChangedFileAndRunsMainLua()
+	public void Job2_UpdateFlowDownloadedTheChangedFileAndRanMainLua()
 	{
-		string persistent = StandInServer.TempDir("update");
-		string output = StandInServer.RunStartA(m_Server.Port, persistent, 8000);
-		Assert.Contains("Enter State: FileDownload", output);
-		Assert.Contains("Enter State: UpdateFinish", output);
-		Assert.Contains("[KeyPath] Loading Process 100% Finish!", output);
-		Assert.Contains("[main.lua] start", output);
-		Assert.DoesNotContain("[Exception]", output);
+		// The fixture's start A began on a fresh writable folder and ran the update flow up to main.lua.
+		Assert.True(Singleton<UpdateControllerEx>.Instance.isUpdateFinish);
+		Assert.Equal(true, Lua["game_started"]);
 		// The changed file is written under the writable path with the server's bytes, and recorded.
 		byte[] served = File.ReadAllBytes(Path.Combine(m_Server.Data, "res", "misc", "notice.txt"));
-		Assert.Equal(served, File.ReadAllBytes(Path.Combine(persistent, "misc", "notice.txt")));
-		string db = File.ReadAllText(Path.Combine(persistent, "version", "res_db.json"));
+		Assert.Equal(served, File.ReadAllBytes(Path.Combine(B.Persistent, "misc", "notice.txt")));
+		string db = File.ReadAllText(Path.Combine(B.Persistent, "version", "res_db.json"));
 		Assert.Contains(Util.MD5Buffer(served), db);
 		Assert.Contains("\"local_version\":2", db);
-		Assert.False(File.Exists(Path.Combine(persistent, "pack", "rawpack", "tmp_download.json")));
+		Assert.True(Until(() => !File.Exists(Path.Combine(B.Persistent, "pack", "rawpack", "tmp_download.json"))));
 	}
 
+	// ---------------- start A as a subprocess: update flows the fixture's start cannot take ----------------
+
 	[Fact]
-	public void Job2_ServerDownReachesErrorState()
+	public void Rule_ServerDownReachesErrorState()
 	{
 		string output = StandInServer.RunStartA(StandInServer.FreePort(), StandInServer.TempDir("down"), 2000);
 		Assert.Contains("Enter State: UpdateError", output);
@@ -62,7 +125,7 @@ public class StartAAndNetworkTests : IClassFixture<ServerFixture>
 	}
 
 	[Fact]
-	public void Job2_Md5MismatchStopsTheUpdateAndWritesNothing()
+	public void Rule_Md5MismatchStopsTheUpdateAndWritesNothing()
 	{
 		using (var bad = new StandInServer(d => File.WriteAllText(Path.Combine(d, "update.json"),
 			"{\"remote_version\":3,\"diff\":[\"/misc/notice.txt\"],\"md5_override\":{\"/misc/notice.txt\":\"00000000000000000000000000000000\"}}")))
@@ -74,78 +137,7 @@ public class StartAAndNetworkTests : IClassFixture<ServerFixture>
 		}
 	}
 
-	[Fact]
-	public void Job4_UploadFileAndNoticePushFromLuaInStartA()
-	{
-		// A main.lua in the writable folder takes the shipped one's place, as a downloaded update would.
-		string persistent = StandInServer.TempDir("lua");
-		File.WriteAllText(Path.Combine(persistent, "head.txt"), "head picture bytes");
-		File.WriteAllText(Path.Combine(persistent, "main.lua"), @"
-			SkinQualityConfig = {}
-			function update(dt) end
-			function OnCreateUiManager() end
-			function start()
-				local up = UploadFile.New()
-				up:SetParams('user', 'tester')
-				up:SetUploadFileParam('head', 'head.txt', 'text/plain')
-				up:StartUploadFile(PlatformTable.common.plat_url .. 'upload/head', os.getenv('UNITY_PERSISTENT_PATH') .. '/head.txt',
-					function(ok, err) print('[test main.lua] upload ' .. tostring(ok)) end)
-				NoticePush.New():scheduleNotification(1, 10, 'title', 'content', 0)
-			end");
-		string output = StandInServer.RunStartA(m_Server.Port, persistent, 8000);
-		Assert.Contains("[test main.lua] upload true", output);
-		Assert.Contains("scheduleNotification(1, 10, title, content, 0)", output);
-		string posted = Posted("_upload_head.txt");
-		Assert.Contains("name=\"user\"", posted);
-		Assert.Contains("head picture bytes", posted);
-	}
-
-	// ---------------- in-process, through the classes as the program joins them ----------------
-
-	static LuaState Lua
-	{
-		get
-		{
-			LuaScriptMgr mgr = Singleton<LuaScriptMgr>.Instance;
-			mgr.Bind();
-			return mgr.lua;
-		}
-	}
-
-	static bool s_HttpStarted;
-
-	void Prepare()
-	{
-		Util.Initpath();
-		LuaScriptMgr.Instance.DoString("ConfigTable = ConfigTable or {}");
-		ClientInfo.resRoot = m_Server.Url + "/res";
-		ClientInfo.resRootBak = ClientInfo.resRoot;
-		ClientInfo.ConfigUrl = m_Server.Url + "/control/mobile_config.php";
-		ClientInfo.error_url = m_Server.Url + "/report/error";
-		ClientInfo.remoteResVersion = 2;
-		Util.ClearUrlCache();
-		if (!s_HttpStarted)
-		{
-			s_HttpStarted = true;
-			Singleton<HttpAccessor>.Instance.Start();
-		}
-	}
-
-	// The per-frame calls xClientProxy.Update makes for these managers, until done() or 20 s.
-	static bool Pump(Func<bool> done)
-	{
-		DateTime end = DateTime.Now.AddSeconds(20);
-		while (DateTime.Now < end)
-		{
-			Singleton<HttpAccessor>.Instance.OnUpdate();
-			Singleton<DownloadManager>.Instance.Update();
-			Singleton<ResService>.Instance.Update();
-			Singleton<ZipLoader>.Instance.Update();
-			if (done()) return true;
-			Thread.Sleep(5);
-		}
-		return false;
-	}
+	// ---------------- through the classes as the program joins them ----------------
 
 	static void Remove(string path)
 	{
@@ -162,7 +154,6 @@ public class StartAAndNetworkTests : IClassFixture<ServerFixture>
 	[Fact]
 	public void Job3_DownloadManagerChecksMd5AndWritesFile()
 	{
-		Prepare();
 		byte[] served = File.ReadAllBytes(Path.Combine(m_Server.Data, "res", "pack", "level_2.zip"));
 		Remove("/pack/level_2.zip");
 
@@ -177,27 +168,29 @@ public class StartAAndNetworkTests : IClassFixture<ServerFixture>
 		// A wrong MD5: the batch fails with MD5_NOT_MATCH and nothing is written.
 		DownloadResult bad = DownloadResult.UNHANDLE;
 		Singleton<DownloadManager>.Instance.AddBatchDownload(Single("0123456789abcdef0123456789abcdef"), (r, f) => bad = r);
-		Assert.True(Pump(() => bad != DownloadResult.UNHANDLE));
+		Assert.True(Until(() => bad != DownloadResult.UNHANDLE));
 		Assert.Equal(DownloadResult.MD5_NOT_MATCH, bad);
 		Assert.False(File.Exists(Util.GetWritablePath("/pack/level_2.zip")));
 
 		DownloadResult good = DownloadResult.UNHANDLE;
 		Singleton<DownloadManager>.Instance.AddBatchDownload(Single(Util.MD5Buffer(served)), (r, f) => good = r);
-		Assert.True(Pump(() => good != DownloadResult.UNHANDLE));
+		Assert.True(Until(() => good != DownloadResult.UNHANDLE));
 		Assert.Equal(DownloadResult.SUCCESS, good);
 		Assert.Equal(served, File.ReadAllBytes(Util.GetWritablePath("/pack/level_2.zip")));
 	}
 
 	[Fact]
-	public void Job4_HttpManagerFromLuaGetsGzipPostsAndUploads()
+	public void Job4_HttpManagerUploadFileAndNoticePushFromLua()
 	{
-		Prepare();
 		string upload = Util.GetWritablePath("upload_test.txt");
 		File.WriteAllText(upload, "uploaded by HttpManager");
 		Lua["SERVER"] = m_Server.Url;
 		Lua["UPLOAD_FILE"] = upload;
-		Lua.DoString(@"
-			http_get, http_post, http_upload = nil, nil, nil
+		Application.logMessageReceived += OnLog;
+		try
+		{
+			Lua.DoString(@"
+			http_get, http_post, http_upload, upload_file = nil, nil, nil, nil
 			local g = HttpManager.New()
 			g:SetConnectTimeOut(10)
 			g:SetUrl(SERVER .. '/echo')
@@ -219,13 +212,27 @@ public class StartAAndNetworkTests : IClassFixture<ServerFixture>
 			u:SetContentType('text/plain')
 			u:SetCallBackFunc(function(code) http_upload = code end)
 			u:StartToUploadFile()
-		", "job4");
-		Assert.True(Pump(() => Lua["http_get"] != null && Lua["http_post"] != null && Lua["http_upload"] != null));
+			local f = UploadFile.New()
+			f:SetParams('user', 'tester')
+			f:SetUploadFileParam('head', 'upload_test.txt', 'text/plain')
+			f:StartUploadFile(PlatformTable.common.plat_url .. 'upload/head', UPLOAD_FILE, function(ok) upload_file = ok end)
+			NoticePush.New():scheduleNotification(1, 10, 'title', 'content', 0)
+			", "job4");
+		}
+		finally
+		{
+			Application.logMessageReceived -= OnLog;
+		}
+		Assert.True(Until(() => Lua["http_get"] != null && Lua["http_post"] != null && Lua["http_upload"] != null && Lua["upload_file"] != null));
 		Assert.StartsWith("1:echo:", (string)Lua["http_get"]);
 		Assert.Contains("a=b", (string)Lua["http_get"]);
 		Assert.Equal("1:ok", (string)Lua["http_post"]);
 		Assert.Contains("posted+from+lua", Posted("_report_lua.txt"));
 		Assert.Contains("uploaded by HttpManager", Posted("_upload.txt"));
+		Assert.Equal(true, Lua["upload_file"]);
+		Assert.Contains("name=\"user\"", Posted("_upload_head.txt"));
+		Assert.Contains("uploaded by HttpManager", Posted("_upload_head.txt"));
+		Assert.Contains(m_Log, l => l.Contains("scheduleNotification(1, 10, title, content, 0)"));
 
 		// Cookies: a Lua table kept in a file by CookieManager and read back.
 		Lua.DoString(@"
@@ -240,12 +247,11 @@ public class StartAAndNetworkTests : IClassFixture<ServerFixture>
 	}
 
 	[Fact]
-	public void Job4_HttpAccessorRetriesThenReportsTheError()
+	public void Rule_HttpAccessorRetriesThenReportsTheError()
 	{
-		Prepare();
 		HttpRequestResult got = null;
 		Singleton<HttpAccessor>.Instance.StartRequestGetEx(m_Server.Url + "/status/500", r => got = r, 3000, 2, null);
-		Assert.True(Pump(() => got != null));
+		Assert.True(Until(() => got != null));
 		Assert.Equal(500, (int)got.Status);
 		Assert.False(string.IsNullOrEmpty(got.Error));
 		Assert.Equal(2, m_Server.Output.Split('\n').Count(l => l.Contains("GET /status/500")));
@@ -254,13 +260,8 @@ public class StartAAndNetworkTests : IClassFixture<ServerFixture>
 	[Fact]
 	public void Job5_LevelPackFromLuaIsListedDownloadedCheckedAndUnzipped()
 	{
-		Prepare();
-		// The remote file list (MD5 of every file inside the packs), as the update flow leaves it.
-		Remove("pack/remote_pack_info.json");
+		// The pack's files are checked against the remote file list the update flow downloaded.
 		Remove("/level2/readme.txt");
-		FileHelperEx.Instance.WriteAllText(ResService.RemoteFileKey, m_Server.Get("/res" + ResService.RemoteFileKey));
-		Singleton<ResService>.Instance.ReloadRemoteVersionJson();
-
 		Lua.DoString(@"
 			pack_done, pack_error = nil, nil
 			local mgr = LevelZipManager.GetInstance()
@@ -273,7 +274,7 @@ public class StartAAndNetworkTests : IClassFixture<ServerFixture>
 				end)
 			end)
 		", "job5");
-		Assert.True(Pump(() => Lua["pack_done"] != null || Lua["pack_error"] != null), "no callback");
+		Assert.True(Until(() => Lua["pack_done"] != null || Lua["pack_error"] != null), "no callback");
 		Assert.Null(Lua["pack_error"]);
 		Assert.Equal(true, Lua["pack_done"]);
 		Assert.Equal("Level 2 pack: unzipped by ZipLoader.\n", File.ReadAllText(Util.GetWritablePath("/level2/readme.txt")));
@@ -282,7 +283,6 @@ public class StartAAndNetworkTests : IClassFixture<ServerFixture>
 	[Fact]
 	public void Job6_ProtocalPacketsGoOverTheSocketAndBackToLua()
 	{
-		Prepare();
 		Lua["SOCKET_PORT"] = m_Server.SocketPort;
 		Lua.DoString(@"
 			net_fields = nil
@@ -299,9 +299,10 @@ public class StartAAndNetworkTests : IClassFixture<ServerFixture>
 			Protocal.WriteFmt('iIhHcClLfds8', -5, 7, -300, 60000, -3, 200, -123456789012, 123456789012, 1.5, 2.25, 'hello')
 			Protocal.Send(net_id)
 		", "job6");
+		// xClientProxy.StartLua registered main.lua's OnNetRecv; the test's one takes its place.
 		ProtocalAnalyze.RegisterRecvCallback();
 		Assert.True((double)Convert.ToDouble(Lua["net_id"]) > 0);
-		Assert.True(Pump(() => { Singleton<NetManager>.Instance.Update(); return Lua["net_fields"] != null; }));
+		Assert.True(Until(() => Lua["net_fields"] != null));
 		LuaTable t = (LuaTable)Lua["net_fields"];
 		object[] f = t.ToArray();
 		Assert.Equal(new object[] { 4242.0, 11.0, -5.0, 7.0, -300.0, 60000.0, -3.0, 200.0, "-123456789012", "123456789012", 1.5, 2.25, "hello" },
@@ -309,7 +310,7 @@ public class StartAAndNetworkTests : IClassFixture<ServerFixture>
 
 		// HeartbeatThread sends its first beat at once (then every 8 s); the echo comes back to Lua.
 		Lua.DoString("net_fields = nil HeartbeatThread.GetInstance():Run(8100, net_id)", "job6 heartbeat");
-		Assert.True(Pump(() => { Singleton<NetManager>.Instance.Update(); return Lua["net_fields"] != null; }));
+		Assert.True(Until(() => Lua["net_fields"] != null));
 		Assert.Equal(8100L, Convert.ToInt64(((LuaTable)Lua["net_fields"]).ToArray()[0]));
 		Assert.True(Singleton<HeartbeatThread>.Instance.GetHBThreadState());
 		Singleton<HeartbeatThread>.Instance.Stop();
@@ -317,9 +318,8 @@ public class StartAAndNetworkTests : IClassFixture<ServerFixture>
 	}
 
 	[Fact]
-	public void Job6_ProtocalFieldsRoundTripIncludingAFile()
+	public void Rule_ProtocalFieldsRoundTripIncludingAFile()
 	{
-		Prepare();
 		string attach = "protocal_attach.bin";
 		File.WriteAllBytes(Path.Combine(Application.persistentDataPath, attach), new byte[] { 1, 2, 3, 4, 5 });
 		Protocal.SetFileSavePath(Util.GetWritablePath("recv"));
@@ -337,16 +337,11 @@ public class StartAAndNetworkTests : IClassFixture<ServerFixture>
 	[Fact]
 	public void Job7_ClientInfoReadsPlatformAndEngineConfigAndCommonProxyIsFilled()
 	{
-		Prepare();
-		float fixedStep = Time.fixedDeltaTime;
-		ClientInfo.ReadAllConfig();
-		Time.fixedDeltaTime = fixedStep;   // ReadAllConfig sets the game's 0.2 s step; the other tests keep theirs
-		Assert.StartsWith("http://127.0.0.1:", ClientInfo.ConfigUrl);
-		Assert.EndsWith("/control/mobile_config.php", ClientInfo.ConfigUrl);
+		// Read by xClientProxy.Awake (platform.lua gives the stand-in server's port).
+		Assert.Equal(m_Server.Url + "/control/mobile_config.php", ClientInfo.ConfigUrl);
 		Assert.Equal("dev", ClientInfo.DitchName);
 		Assert.True(Singleton<ResService>.Instance.BCheckMd5);
 		Assert.Equal(30, Singleton<ResService>.Instance.ResDownloadTimeoutSecond);
-		xClientProxy.SetDelegate();
 		Assert.Equal(Util.GetWritablePath("a/b.txt"), CommonProxy.GetWritablePath("a/b.txt"));
 		Assert.Equal("/assetbundle/android/ui/x.unity3d", CommonProxy.GetAssetPath("ui/x.unity3d"));
 	}
@@ -354,13 +349,12 @@ public class StartAAndNetworkTests : IClassFixture<ServerFixture>
 	[Fact]
 	public void Job8_QLogWritesItsFileAndStatHelperPostsErrorReports()
 	{
-		Prepare();
 		QLog.m_out_to_file = true;
 		QLog.Log("job8 marker {0}", 42);
 		QLog.LogError("job8 error line");
 		StatHelper.m_upload_lua_error = true;
 		StatHelper.Instance().upLoadError("lua", "job8_reported_error");
-		Assert.True(Pump(() => (Posted("_report_error.txt") ?? "").Contains("job8_reported_error")));
+		Assert.True(Until(() => (Posted("_report_error.txt") ?? "").Contains("job8_reported_error")));
 		string log = Directory.GetFiles(Application.persistentDataPath, "*.log").Select(f => { using (var s = new FileStream(f, FileMode.Open, FileAccess.Read, FileShare.ReadWrite)) return new StreamReader(s).ReadToEnd(); }).FirstOrDefault(t => t.Contains("job8 marker 42"));
 		Assert.NotNull(log);
 
@@ -370,19 +364,19 @@ public class StartAAndNetworkTests : IClassFixture<ServerFixture>
 		QLog.Log("job8 remote line");
 		QLog.m_out_to_log_server = false;
 		RemoteLog.Instance.Stop();
-		Assert.True(Pump(() => (Posted("remote_log.txt") ?? "").Contains("job8 remote line")));
+		Assert.True(Until(() => (Posted("remote_log.txt") ?? "").Contains("job8 remote line")));
 
 		// Effect timings are posted by CollectEffectDataManager (a coroutine on the frame loop).
 		CollectEffectDataManager.CollectEffectInitInfo("fx_job8", 2.0);
 		CollectEffectDataManager.CollectEffectInitInfo("fx_job8", 5.0);
 		CollectEffectDataManager.GetInstance().CollectEffectInitInfo(m_Server.Url + "/report/effect");
-		Assert.True(Pump(() => { EngineLoop.RunFrame(); return (Posted("_report_effect.txt") ?? "").Contains("fx_job8"); }));
+		Assert.True(Until(() => (Posted("_report_effect.txt") ?? "").Contains("fx_job8")));
 
 		// PerformanceModule writes its memory figures to the performance log.
 		StatManager.PerformanceModule.mem_static_flag = true;
 		StatManager.PerformanceModule.Instance.PrintLog(true);
 		string perf = Path.Combine(Application.persistentDataPath, QLog.PerformanceLogFileName);
-		Assert.True(Pump(() => File.Exists(perf) && ReadShared(perf).Contains("memory_monitor")));
+		Assert.True(Until(() => File.Exists(perf) && ReadShared(perf).Contains("memory_monitor")));
 	}
 
 	static string ReadShared(string f)

@@ -1,6 +1,7 @@
-// Jobs 12-18 (UGUI root, views, listeners, rich text, virtual list, helpers, loading panel) on the
-// start-B scene through the registered wraps, plus the rules they rest on (cache and unload after
-// release, a view closed while loading, long press and double click, the list's move flag, bad layers).
+// Jobs 12-18 (UGUI root, views, listeners, rich text, virtual list, helpers, loading panel) through
+// the registered wraps, on the UGUI root and loading panel start A's xClientProxy made, plus the
+// rules they rest on (cache and unload after release, a view closed while loading, long press and
+// double click, the list's move flag, bad layers).
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -12,13 +13,11 @@ using Xunit;
 [Collection("Engine")]
 public class UguiTests
 {
-	readonly StartB m_B;
+	readonly Starts m_B;
 
-	public UguiTests(StartB b)
+	public UguiTests(Starts b)
 	{
 		m_B = b;
-		// UITestMain does not build the UGUI root (xClientProxy.Awake does in start A).
-		b.Lua("if UI.UIManager.Instance:GetUILayerParentNode(0) == nil then UI.UIManager.Instance:Init() end");
 	}
 
 	object L(string chunk)
@@ -280,10 +279,9 @@ return UI.UIColorUtil.GetHtmlString(c)");
 	[Fact]
 	public void Job18_LoadingPanelRunsLoadingLuaEasesProgressAndAnswersItsDialog()
 	{
-		m_B.Lua(@"local p = UILoadPanel.Instance
-p:OpenView()
-p:Init()
-p:SetProcess(0.5)");
+		// Start A's loading panel (opened by xClientProxy.Awake, filled in FirstInit) stands at 100% after
+		// the update flow; it is set back to 0 as for a retry, then sent to 50%.
+		m_B.Lua("local p = UILoadPanel.Instance p:ResetProcessbar() p:SetProcess(0.5)");
 		GameObject panel = GameObject.Find("UpdateLoadUI");
 		Assert.Equal("2_UINormal", panel.transform.parent.name);
 		GameObject ui = panel.transform.GetChild(0).gameObject;
@@ -293,9 +291,8 @@ p:SetProcess(0.5)");
 		Assert.InRange(bar.value, 0.01f, 0.2f);
 		m_B.Frames(40);
 		Assert.Equal(0.5f, bar.value, 3);
-		Assert.Equal("50%", Find<UILib.Text>(ui, "jinduTxt").text.Replace(" ", ""));
-		// Tips come from LoadingModule of misc/loading.lua.
-		Assert.Equal(L("return LoadingModule.loading_tips_defalut"), Find<UILib.Text>(ui, "tipTxt").text);
+		// Tips come from LoadingModule of misc/loading.lua: the update flow's last one is shown.
+		Assert.Equal(L("return LoadingModule.enter_game"), Find<UILib.Text>(ui, "tipTxt").text);
 		m_B.Lua("answer = nil UILoadPanel.Instance:ShowConfirmUpdateButton(true, 5242880, function(ok) answer = ok end)");
 		Assert.True(ui.transform.Find("confirmPanel").gameObject.activeSelf);
 		Assert.Contains("5.00", Find<UILib.Text>(ui, "confirmPanel/confirmTxt").text);

@@ -1,0 +1,81 @@
+// Shared by the tests: the engine's state is process-wide, so the tests run one at a time in one
+// collection, on one scene that holds both starts as Player builds them: start B (UITestMain: Lua
+// set-up, LuaBinder.Bind, the Lua test panel) and start A ("Main Camera" with MainStart, which adds
+// xClientProxy: the managers' per-frame ticks, the coroutine host, CommonProxy's hooks). Start A's
+// update flow runs against the stand-in server until main.lua's start has run, as on a player's
+// first start (a fresh writable folder).
+using System;
+using System.IO;
+using System.Runtime.InteropServices;
+using System.Threading;
+using UnityEngine;
+using Xunit;
+
+// One worker thread for the tests: the thread that runs the first frame is the engine's main thread
+// (Application.logMessageReceived is raised on it only), so every test runs on that thread.
+[assembly: CollectionBehavior(MaxParallelThreads = 1)]
+
+[CollectionDefinition("Engine")]
+public class EngineCollection : ICollectionFixture<Starts>
+{
+}
+
+public sealed class Starts : IDisposable
+{
+	public readonly StandInServer Server;
+	public readonly string Persistent;
+
+	// platform.lua reads the server's port with Lua's os.getenv, which reads the C library's environment.
+	[DllImport("libc", EntryPoint = "setenv")]
+	static extern int SetNativeEnv(string name, string value, int overwrite);
+
+	public Starts()
+	{
+		Server = new StandInServer();
+		Environment.SetEnvironmentVariable("STANDIN_SERVER_PORT", Server.Port.ToString());
+		SetNativeEnv("STANDIN_SERVER_PORT", Server.Port.ToString(), 1);
+		Persistent = StandInServer.TempDir("persistent");
+		Environment.SetEnvironmentVariable("UNITY_PERSISTENT_PATH", Persistent);
+		// Builds in another output folder (BuildSlot) do not lie under the repository's StreamingAssets.
+		if (string.IsNullOrEmpty(Environment.GetEnvironmentVariable("UNITY_STREAMING_ASSETS")))
+			Environment.SetEnvironmentVariable("UNITY_STREAMING_ASSETS", Path.Combine(StandInServer.Root, "StreamingAssets"));
+
+		Program.BuildUITestMain();
+		Program.BuildMainStart();
+		DateTime end = DateTime.Now.AddSeconds(60);
+		do
+		{
+			if (DateTime.Now > end)
+			{
+				Server.Dispose();
+				throw new InvalidOperationException("start A's main.lua has not started within 60 s");
+			}
+			EngineLoop.RunFrame();
+			Thread.Sleep(1);
+		}
+		while (!Started());
+	}
+
+	bool Started()
+	{
+		object[] r = LuaScriptMgr.Instance.DoString("return game_started");
+		return r != null && r.Length > 0 && true.Equals(r[0]);
+	}
+
+	// Runs a Lua chunk on the program's own Lua state and returns what it returns.
+	public object[] Lua(string chunk)
+	{
+		return LuaScriptMgr.Instance.DoString(chunk);
+	}
+
+	public void Frames(int n)
+	{
+		EngineLoop.Run(n);
+	}
+
+	public void Dispose()
+	{
+		Server.Dispose();
+		StandInServer.RemoveTempDirs();
+	}
+}
