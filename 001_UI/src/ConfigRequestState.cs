@@ -11,7 +11,7 @@ using UnityEngine;
 /// <summary>
 /// 请求配置文件
 /// </summary>
-public class ConfigRequestState : GameStatePredependency.IGameStateListner
+public class ConfigRequestState : StateMachine.GameStatePredependency.IGameStateListner
 {
 
 	/// <summary>

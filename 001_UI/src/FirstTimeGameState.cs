@@ -3,7 +3,7 @@ using UnityEngine;
 using LitJson;
 using StateMachine;
 
-public class FirstTimeGameState : GameStatePredependency.IGameStateListner
+public class FirstTimeGameState : StateMachine.GameStatePredependency.IGameStateListner
 {
     bool m_is_first_enter_game = false;
 

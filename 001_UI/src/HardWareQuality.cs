@@ -19,8 +19,6 @@ public class HardWareQuality
         High = 2
     }
 
-    public enum PlayerQualityLevelType { Low, Medium, High = 2 } // SmoothModule's name for QualityLevelType
-
     public class QualityInfo
     {
         //camera layer far clip

@@ -47,7 +47,6 @@ public enum LocalResourceStatus
     READ_STREAMINGASSETS,   // 查到streamingAsset目录下资源
     READ_PERSISTENTDATA,    // 查到可读写目录下的资源
     RESOURCE_NOT_FOUND,     // 本地资源不可用
-    RESOURCE_IN_STREAMINGASSET = READ_STREAMINGASSETS,
 }
 
 public enum RemoteResourceStatus

@@ -159,22 +159,22 @@ public class SmoothModule : Singleton<SmoothModule>
         {
             if (level == 0)  //hight_high
             {
-                HardWareQuality.SetPlayerQualityLevel((int)HardWareQuality.PlayerQualityLevelType.High);
+                HardWareQuality.SetPlayerQualityLevel((int)HardWareQuality.QualityLevelType.High);
             }
             if (level == 1)  //high_medium
             {
-                HardWareQuality.SetPlayerQualityLevel((int)HardWareQuality.PlayerQualityLevelType.Medium);
+                HardWareQuality.SetPlayerQualityLevel((int)HardWareQuality.QualityLevelType.Medium);
             }
         }
         if (HardWareQuality.GetFirstQualityLevel() == HardWareQuality.QualityLevelType.Medium)
         {
             if (level == 1) //medium_medium
             {
-                HardWareQuality.SetPlayerQualityLevel((int)HardWareQuality.PlayerQualityLevelType.Medium);
+                HardWareQuality.SetPlayerQualityLevel((int)HardWareQuality.QualityLevelType.Medium);
             }
             if (level == 2) //medium_low
             {
-                HardWareQuality.SetPlayerQualityLevel((int)HardWareQuality.PlayerQualityLevelType.Low);
+                HardWareQuality.SetPlayerQualityLevel((int)HardWareQuality.QualityLevelType.Low);
             }
         }
     }

@@ -168,12 +168,3 @@ namespace StateMachine.GameStatePredependency
         public abstract void Free();
     }
 }
-
-namespace GameStatePredependency
-{
-    // ConfigRequestState and FirstTimeGameState name the listener as GameStatePredependency.IGameStateListner
-    // with only `using StateMachine;`, which does not bring in the nested namespace.
-    public abstract class IGameStateListner : StateMachine.GameStatePredependency.IGameStateListner
-    {
-    }
-}

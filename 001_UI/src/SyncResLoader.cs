@@ -18,7 +18,7 @@ public class SyncResLoader
         filePath = Singleton<ResService>.Instance.GetFilePathWithVersion(filePath, status);
 
         AssetBundle a = null;
-        if (status == LocalResourceStatus.RESOURCE_IN_STREAMINGASSET)
+        if (status == LocalResourceStatus.READ_STREAMINGASSETS)
         {
             a = AssetBundle.LoadFromFile(filePath, 0, AssetBundleConfig.Offset);
         }
