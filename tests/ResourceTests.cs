@@ -161,6 +161,8 @@ public class ResourceTests
 		Assert.NotNull(answer);
 		Assert.Equal(6, mat.mainTexture.width);
 		Assert.Equal(3, mat.mainTexture.height);
+		// Opaque images are decoded as RGB565 (little-endian, as the engine keeps it).
+		Assert.Equal(new Color32(255, 0, 82, 255), (Color32)((Texture2D)mat.mainTexture).GetPixel(0, 0));
 
 		Texture2D tex = WebPConvert.ConvertTextureImmediately(webp, false);
 		Assert.Equal(new[] { 6, 3 }, new[] { tex.width, tex.height });

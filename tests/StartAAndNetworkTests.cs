@@ -137,6 +137,50 @@ public class StartAAndNetworkTests
 		}
 	}
 
+	[Fact]
+	public void Rule_NewDllWithDllUpdateOnAsksToRestart()
+	{
+		using (var srv = new StandInServer(d =>
+		{
+			Directory.CreateDirectory(Path.Combine(d, "res", "misc", "android"));
+			File.WriteAllBytes(Path.Combine(d, "res", "misc", "android", "x3d.bytes"), new byte[] { 1, 2, 3, 4 });
+			File.WriteAllText(Path.Combine(d, "update.json"),
+				"{\"remote_version\":2,\"open_dllupdate\":1,\"diff\":[\"/misc/notice.txt\",\"/misc/android/x3d.bytes\"]}");
+		}))
+		{
+			string persistent = StandInServer.TempDir("dll");
+			string output = StandInServer.RunStartA(srv.Port, persistent, 3000);
+			Assert.Contains("[KeyPath]UpdateFinish request for restart comfirm", output);
+			Assert.DoesNotContain("[main.lua] start", output);
+			Assert.True(File.Exists(Path.Combine(persistent, "misc", "android", "x3d.bytes.new")));
+			Assert.Equal("{\"Replace\":true,\"Update\":false}", File.ReadAllText(Path.Combine(persistent, "dll_status.txt")));
+		}
+	}
+
+	[Fact]
+	public void Rule_DownloadedConfigTurnsOnTheLogAgentThisStartAndTheNext()
+	{
+		using (var srv = new StandInServer(d =>
+		{
+			Directory.CreateDirectory(Path.Combine(d, "res", "scriptspak"));
+			File.WriteAllText(Path.Combine(d, "res", "scriptspak", "engineconfig.lua"), File.ReadAllText(Path.Combine(StandInServer.Root,
+				"StreamingAssets", "scriptspak", "engineconfig.lua")).Replace("log_by_agent_write = 0", "log_by_agent_write = 1"));
+			File.WriteAllText(Path.Combine(d, "update.json"), "{\"remote_version\":2,\"diff\":[\"/scriptspak/engineconfig.lua\"]}");
+		}))
+		{
+			string persistent = StandInServer.TempDir("agent");
+			string agentLog = Path.Combine(persistent, "log");
+			// The first start reads the downloaded config at its reload after the update, the next one at its start.
+			foreach (string marker in new[] { "[INFO] [keypath] xClientProxy startLua", "[INFO] [keypath] xClientProxy_FirstInit_end" })
+			{
+				string output = StandInServer.RunStartA(srv.Port, persistent, 3000);
+				Assert.Contains("[main.lua] start", output);
+				Assert.DoesNotContain("Unhandled exception", output);
+				Assert.Contains(marker, File.ReadAllText(agentLog));
+			}
+		}
+	}
+
 	// ---------------- through the classes as the program joins them ----------------
 
 	static void Remove(string path)
@@ -285,28 +329,43 @@ public class StartAAndNetworkTests
 	{
 		Lua["SOCKET_PORT"] = m_Server.SocketPort;
 		Lua.DoString(@"
-			net_fields = nil
 			function OnNetRecv(msgType, netId)
 				local fields, n = Protocal.ReadFmt('iIhHcClLfds8')
 				net_fields = { msgType, n, fields[0], fields[1], fields[2], fields[3], fields[4], fields[5],
 					tostring(fields[6]), tostring(fields[7]), fields[8], fields[9], fields[10] }
 			end
+			function net_send()
+				net_fields = nil
+				Protocal.WriteBegin(4242)
+				Protocal.WriteFmt('iIhHcClLfds8', -5, 7, -300, 60000, -3, 200, -123456789012, 123456789012, 1.5, 2.25, 'hello')
+				Protocal.Send(net_id)
+			end
 			local net = NetManager.GetInstance()
 			net:OnInit()
 			net:Start()
 			net_id = net:Connect(16777343, SOCKET_PORT, 3000)   -- 127.0.0.1
-			Protocal.WriteBegin(4242)
-			Protocal.WriteFmt('iIhHcClLfds8', -5, 7, -300, 60000, -3, 200, -123456789012, 123456789012, 1.5, 2.25, 'hello')
-			Protocal.Send(net_id)
+			net_send()
 		", "job6");
 		// xClientProxy.StartLua registered main.lua's OnNetRecv; the test's one takes its place.
 		ProtocalAnalyze.RegisterRecvCallback();
 		Assert.True((double)Convert.ToDouble(Lua["net_id"]) > 0);
+		var sent = new object[] { 4242.0, 11.0, -5.0, 7.0, -300.0, 60000.0, -3.0, 200.0, "-123456789012", "123456789012", 1.5, 2.25, "hello" };
+		Func<object[]> got = () => ((LuaTable)Lua["net_fields"]).ToArray().Select(o => o is long l ? (object)(double)l : o is int i ? (double)i : o).ToArray();
 		Assert.True(Until(() => Lua["net_fields"] != null));
-		LuaTable t = (LuaTable)Lua["net_fields"];
-		object[] f = t.ToArray();
-		Assert.Equal(new object[] { 4242.0, 11.0, -5.0, 7.0, -300.0, 60000.0, -3.0, 200.0, "-123456789012", "123456789012", 1.5, 2.25, "hello" },
-			f.Select(o => o is long l ? (object)(double)l : o is int i ? (double)i : o).ToArray());
+		Assert.Equal(sent, got());
+
+		// With encoding on (commonlib's xxtea) the packet goes out encoded, and its echo is decoded.
+		try
+		{
+			Lua.DoString("Protocal.StartEncode() net_send()", "job6 encoded");
+			Assert.True(Until(() => Lua["net_fields"] != null));
+		}
+		finally
+		{
+			Protocal.StopEncode();
+		}
+		Assert.Equal(sent, got());
+		Assert.Contains("socket packet of 60 bytes", m_Server.Output);   // 54 bytes plain
 
 		// HeartbeatThread sends its first beat at once (then every 8 s); the echo comes back to Lua.
 		Lua.DoString("net_fields = nil HeartbeatThread.GetInstance():Run(8100, net_id)", "job6 heartbeat");

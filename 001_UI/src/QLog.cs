@@ -161,7 +161,12 @@ public class QLog
         }
     }
 
-    // The native log agent (qx3dlib); switched off if the library is not there.
+    // The agent's levels (LogManagerInterface.LogLevel) by QLogLevel.
+    private static readonly LogManagerInterface.LogLevel[] s_agent_levels = { LogManagerInterface.LogLevel.LL_CRITICAL,
+        LogManagerInterface.LogLevel.LL_CRITICAL, LogManagerInterface.LogLevel.LL_ERROR, LogManagerInterface.LogLevel.LL_WARNING,
+        LogManagerInterface.LogLevel.LL_INFO, LogManagerInterface.LogLevel.LL_DEBUG, LogManagerInterface.LogLevel.LL_MAINTANCE };
+
+    // The native log agent (qx3dlib, stubs/native); switched off if the library is not there.
     private static void ToAgent(QLogLevel level, string text)
     {
         try
@@ -170,7 +175,7 @@ public class QLog
             {
                 if (s_agent == null)
                     s_agent = new LogAgent(Util.GetWritablePath("log"), "client");
-                s_agent.print((int)level, text);
+                s_agent.print((int)s_agent_levels[(int)level], text);
             }
         }
         catch (Exception e)

@@ -266,7 +266,8 @@ public static class Program
 			+ "  error_url = \"" + host + "/report/error\",\n"
 			+ "  upLoad_clientLog_url = \"" + host + "/report/log\",\n"
 			+ "  upLoad_last_clientLog_flag = 0,\n"
-			+ "  open_testin = 0, open_urlrewrite = 0, open_dllupdate = 0, is_open_bugly = 0,\n"
+			+ "  open_dllupdate = " + Int(u, "open_dllupdate", 0) + ",\n"
+			+ "  open_testin = 0, open_urlrewrite = 0, is_open_bugly = 0,\n"
 			+ "}\n";
 		return "xzg_json_start:" + json + "xzg_json_end\nxzg_lua_start:" + lua + "xzg_lua_end\n";
 	}

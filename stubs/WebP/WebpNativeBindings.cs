@@ -129,7 +129,7 @@ namespace WebP.Extern
         private static extern int WebPInitDecoderConfigInternal(ref WebPDecoderConfig config, int version);
 
         [DllImport(DLL_NAME, CallingConvention = CallingConvention.Cdecl, EntryPoint = "WebPDecode")]
-        public static extern VP8StatusCode WebPDecode(byte[] data, UIntPtr data_size, ref WebPDecoderConfig config);
+        private static extern VP8StatusCode WebPDecodeInternal(byte[] data, UIntPtr data_size, ref WebPDecoderConfig config);
 
         [DllImport(DLL_NAME, CallingConvention = CallingConvention.Cdecl, EntryPoint = "WebPFreeDecBuffer")]
         public static extern void WebPFreeDecBuffer(ref WebPDecBuffer buffer);
@@ -138,6 +138,28 @@ namespace WebP.Extern
         public static VP8StatusCode WebPGetFeatures(byte[] data, UIntPtr data_size, ref WebPBitstreamFeatures features)
         {
             return WebPGetFeaturesInternal(data, data_size, ref features, WEBP_DECODER_ABI_VERSION);
+        }
+
+        /// <summary>WebPDecode; the 16-bit modes come out little-endian, as from a libwebp built with
+        /// WEBP_SWAP_16BIT_CSP (the engine's RGB565 and RGBA4444), where Debian's writes the high byte first.</summary>
+        public static unsafe VP8StatusCode WebPDecode(byte[] data, UIntPtr data_size, ref WebPDecoderConfig config)
+        {
+            VP8StatusCode status = WebPDecodeInternal(data, data_size, ref config);
+            WebPDecBuffer o = config.output;
+            if (status != VP8StatusCode.VP8_STATUS_OK || (o.colorspace != WEBP_CSP_MODE.MODE_RGB_565
+                && o.colorspace != WEBP_CSP_MODE.MODE_RGBA_4444 && o.colorspace != WEBP_CSP_MODE.MODE_rgbA_4444))
+                return status;
+            for (int y = 0; y < o.height; y++)
+            {
+                byte* row = (byte*)o.u.RGBA.rgba + (long)y * o.u.RGBA.stride;
+                for (int x = 0; x < o.width * 2; x += 2)
+                {
+                    byte b = row[x];
+                    row[x] = row[x + 1];
+                    row[x + 1] = b;
+                }
+            }
+            return status;
         }
 
         /// <summary>decode.h's inline WebPInitDecoderConfig: nonzero on success.</summary>
