@@ -61,9 +61,13 @@ public static class Program
 		return camera;
 	}
 
-	// Start B: the UI test scene's object carries UITestMain.
+	// Start B: the UI test scene's object carries UITestMain; the scene holds a Main Camera, as a new
+	// scene does.
 	public static GameObject BuildUITestMain()
 	{
+		GameObject camera = new GameObject("Main Camera");
+		camera.tag = "MainCamera";
+		camera.AddComponent<Camera>();
 		GameObject go = new GameObject("UITestMain");
 		go.AddComponent<UITestMain>();
 		return go;
@@ -78,7 +82,15 @@ public static class Program
 			object[] started = LuaScriptMgr.Instance.DoString("return game_started");
 			if (started != null && started.Length > 0 && true.Equals(started[0]))
 			{
-				LuaHelper.DoLuaString(script);
+				// An uncaught Lua error is logged, as the engine logs one from the panel's button.
+				try
+				{
+					LuaHelper.DoLuaString(script);
+				}
+				catch (Exception e)
+				{
+					Debug.LogException(e);
+				}
 				return true;
 			}
 		}

@@ -2,6 +2,8 @@
 -- OnCreateUiManager, and update every frame; OnNetRecv gets the game server's packets.
 print("[main.lua] loaded")
 
+require("utils.utils")
+
 -- Skin quality per model kind (ModelDataManager.ReadModelDataSkinQuality); none set.
 SkinQualityConfig = {}
 

@@ -1,9 +1,8 @@
-// Jobs 9-11 (Lua runs, the C# API in Lua, delegates and LuaCollector): scripts typed into start B's
-// Lua test panel or run on the program's Lua state through the registered wraps,
-// plus the error paths they rest on (bad arguments, an uncaught error in the panel, an error inside
-// a callback).
+// Jobs 9-11 (Lua runs, the C# API in Lua, delegates and LuaCollector): the example script typed into
+// start B's Lua test panel (Player as its own process), and scripts on start A's Lua state through
+// the registered wraps; plus the error paths they rest on (bad arguments, an uncaught error in a
+// script of either start, an error inside a callback).
 using System;
-using System.Collections.Generic;
 using System.IO;
 using LuaInterface;
 using UnityEngine;
@@ -12,123 +11,89 @@ using Xunit;
 [Collection("Engine")]
 public class LuaBridgeTests
 {
-	readonly Starts m_B;
+	readonly Starts m_A;
 
-	public LuaBridgeTests(Starts b)
+	public LuaBridgeTests(Starts a)
 	{
-		m_B = b;
+		m_A = a;
 	}
 
 	object L(string chunk)
 	{
-		object[] r = m_B.Lua(chunk);
+		object[] r = m_A.Lua(chunk);
 		return r != null && r.Length > 0 ? r[0] : null;
-	}
-
-	// Types the script into lb_lua and presses DoLuaBtn (as Player does); returns what was logged.
-	List<string> RunInPanel(string script)
-	{
-		List<string> log = new List<string>();
-		Application.LogCallback cb = (msg, trace, type) => log.Add(msg);
-		Application.logMessageReceived += cb;
-		try
-		{
-			Assert.True(Program.RunScript(script));
-			m_B.Frames(2);
-		}
-		finally
-		{
-			Application.logMessageReceived -= cb;
-		}
-		return log;
-	}
-
-	class Collected
-	{
-		public static int destroyed;
-		public void Destroy() { destroyed++; }
 	}
 
 	[Fact]
 	public void Job9_LuaRunsModulesFunctionsAndTicks()
 	{
-		// The panel's button runs its label's text through LuaHelper.DoLuaString.
-		RunInPanel("panel_ran = (panel_ran or 0) + 1");
-		Assert.Equal(1L, Convert.ToInt64(L("return panel_ran")));
-
 		// Modules load by name from the Lua path; C# calls a Lua function; the fixed ticks reach Lua
 		// (xClientProxy.FixedUpdate -> LuaScriptMgr.FixedUpdate -> Lua's FixedUpdate).
 		Assert.Equal("table", L("return type(require('common.uitool.uilabel'))"));
-		m_B.Lua("function lb_twice(x) return x * 2 end lb_fixed = {} function FixedUpdate(dt) lb_fixed[#lb_fixed + 1] = dt end");
+		m_A.Lua("function lb_twice(x) return x * 2 end lb_fixed = {} function FixedUpdate(dt) lb_fixed[#lb_fixed + 1] = dt end");
 		LuaFunction f = LuaScriptMgr.Instance.GetLuaFunction("lb_twice");
 		Assert.Equal(42.0, f.Invoke<int, double>(21));
 		f.Dispose();
 		for (int i = 0; i < 60 && L("return lb_fixed[1]") == null; i++)
-			m_B.Frames(1);
-		m_B.Lua("FixedUpdate = nil");
+			m_A.Frames(1);
+		m_A.Lua("FixedUpdate = nil");
 		Assert.Equal((double)Time.fixedDeltaTime, (double)L("return lb_fixed[1]"), 4);
 	}
 
 	[Fact]
 	public void Job10_StaticInstancePropertiesCompareAndPrint()
 	{
-		object[] r = m_B.Lua(@"
-local go = UnityEngine.GameObject.Find('lb_lua')
-local label = go:GetComponent('UILabel')
-local before = label.text
-label.text = 'from Lua'
-local after = label.text
-label.text = before
-return after, label.gameObject == go, tostring(go), UIEventListener.Get(go).gameObject == go");
-		Assert.Equal("from Lua", r[0]);
+		object[] r = m_A.Lua(@"
+local go = UnityEngine.GameObject.Find('Main Camera')
+local t = go.transform
+local before = t.localPosition
+t.localPosition = {x = 1, y = 2, z = 3}
+local after = t.localPosition
+t.localPosition = before
+return after.y, t.gameObject == go, tostring(go), go.name");
+		Assert.Equal(2.0, Convert.ToDouble(r[0]));
 		Assert.Equal(true, r[1]);
-		Assert.Contains("lb_lua", (string)r[2]);
-		Assert.Equal(true, r[3]);
+		Assert.Contains("Main Camera", (string)r[2]);
+		Assert.Equal("Main Camera", r[3]);
 	}
 
 	[Fact]
-	public void Job11_LuaFunctionsBecomeDelegatesAndCollectorRunsOnLuaGc()
+	public void Job11_ObjectDroppedByLuaIsCollectedByItsRegisteredMethod()
 	{
-		// LuaHelper.VoidDelegate and a plain function (DelegateFactory), called back by C#.
-		m_B.Lua(@"
-calls = {}
-local l = UIEventListener.Get(UnityEngine.GameObject.Find('lb_lua'))
-l.onClick = LuaHelper.VoidDelegate(function(go) calls[#calls + 1] = 'click ' .. go.name end)
-l.onDoubleClick = function(go) calls[#calls + 1] = 'double ' .. go.name end");
-		GameObject label = GameObject.Find("lb_lua");
-		UICamera.Notify(label, "OnClick", null);
-		UICamera.Notify(label, "OnDoubleClick", null);
-		Assert.Equal("click lb_lua,double lb_lua", L("return table.concat(calls, ',')"));
-		UIEventListener.Get(label).onClick = null;
-		UIEventListener.Get(label).onDoubleClick = null;
-
-		// An object dropped by Lua is handed to LuaCollector (started by xClientProxy.FirstInit) at Lua GC,
-		// which calls its registered method.
-		Singleton<LuaCollector>.GetInstance().RegisterCollector(typeof(Collected), "Destroy");
-		LuaScriptMgr.Instance.PushGlobalIndexToLua("lb_collected", new Collected());
-		m_B.Lua("lb_collected = nil collectgarbage() collectgarbage()");
-		Assert.Equal(1, Collected.destroyed);
+		// A scene effect dropped by Lua is handed to LuaCollector (started by xClientProxy.FirstInit) at
+		// Lua GC, which calls the method registered for SceneFx (Destroy): it calls the effect's
+		// destroy callback.
+		m_A.Lua(@"lb_collected = false
+local sb = SceneFxBuildInfo.New()
+sb.fxName = 'fx_test'; sb.spawnPos = {x = 0, y = 0, z = 0}; sb.fxType = 2; sb.forceCreate = true
+sb.destroyCallBack = function() lb_collected = true end
+lb_fx = CSceneFxManager.GetInstance():CreateSceneFx()
+lb_fx:Create(sb)");
+		m_A.Frames(2);
+		Assert.Equal(false, L("return lb_collected"));
+		m_A.Lua("lb_fx = nil collectgarbage() collectgarbage()");
+		Assert.Equal(true, L("return lb_collected"));
 	}
 
+	// The README's example, typed into start B's panel: a static call, a property read and write, an
+	// object passed back, Lua functions called back as delegates, a bad argument's error.
 	[Fact]
 	public void Example_LuaBridgeScriptRunsThroughThePanel()
 	{
-		List<string> log = RunInPanel(File.ReadAllText(Path.Combine(Application.streamingAssetsPath, "..", "examples", "lua_bridge.lua")));
-		string all = string.Join("\n", log);
+		string all = Starts.RunStartB(File.ReadAllText(Path.Combine(StandInServer.Root, "examples", "lua_bridge.lua")), 5);
 		Assert.Contains("static call: GameObject.Find('lb_lua') ->\tlb_lua", all);
 		Assert.Contains("property write: label.text =\twritten from Lua", all);
 		Assert.Contains("object passed back: listener on\tlb_lua\ttrue", all);
 		Assert.Contains("delegate called back: onClick from\tlb_lua", all);
 		Assert.Contains("delegate called back: onDoubleClick from\tlb_lua", all);
 		Assert.Contains("bad argument caught:\tfalse\tbad argument #1 (UnityEngine.GameObject expected, got string)", all);
-		m_B.Lua("local l = UIEventListener.Get(UnityEngine.GameObject.Find('lb_lua')) l.onClick = nil l.onDoubleClick = nil");
 	}
 
 	[Fact]
 	public void BadArgumentsRaiseLuaErrorsNamingTypeAndPosition()
 	{
-		object[] r = m_B.Lua(@"
-local go = UnityEngine.GameObject.Find('lb_lua')
+		object[] r = m_A.Lua(@"
+local go = UnityEngine.GameObject.Find('Main Camera')
 local _, e1 = pcall(UIEventListener.Get, 42)
 local _, e2 = pcall(function() go:SetActive('yes') end)
 local _, e3 = pcall(function() return UnityEngine.GameObject.Find('a', 'b') end)
@@ -139,23 +104,27 @@ return e1, e2, e3");
 	}
 
 	[Fact]
-	public void UncaughtErrorInPanelScriptIsLoggedAndTheLoopGoesOn()
+	public void UncaughtErrorsInScriptsAndCallbacksAreLoggedAndTheLoopGoesOn()
 	{
-		List<string> log = RunInPanel("UIEventListener.Get('x')");
-		Assert.Contains(log, m => m.Contains("bad argument #1 (UnityEngine.GameObject expected, got string)"));
-		RunInPanel("after_error = true");
-		Assert.Equal(true, L("return after_error"));
-	}
-
-	[Fact]
-	public void LuaErrorInsideACallbackDoesNotBreakTheLoop()
-	{
-		// A C# component calls Lua back from its Update: the first callback fails, the second still runs.
-		m_B.Lua(@"
-fade_done = false
+		const string BadCall = "bad argument #1 (UnityEngine.GameObject expected, got string)";
+		// Start B: a C# component calls Lua back from its Update: the first callback fails, the second
+		// still runs, after the script itself has failed.
+		string b = Starts.RunStartB(@"
 UIFadeInOutPanel.BeginFade():Init(0.05, {r = 0, g = 0, b = 0, a = 1}, function() error('callback failed') end)
-UIFadeInOutPanel.BeginFade():Init(0.1, {r = 0, g = 0, b = 0, a = 1}, function() fade_done = true end)");
-		m_B.Frames(10);
-		Assert.Equal(true, L("return fade_done"));
+UIFadeInOutPanel.BeginFade():Init(0.1, {r = 0, g = 0, b = 0, a = 1}, function() print('fade done') end)
+UIEventListener.Get('x')", 10);
+		Assert.Contains(BadCall, b);
+		Assert.Contains("callback failed", b);
+		Assert.Contains("fade done", b);
+
+		// Start A: Player runs the script once main.lua has started; the model it asked for is still built.
+		string a = StandInServer.RunPlayer("MainStart", m_A.Server.Port, StandInServer.TempDir("error"), 600, @"
+local v = VisualPropertyInfo.New()
+v.prefabName = 'model/prefab/testbox_prefab.unity3d'
+ModelDataManager.GetInstance():CreateModelData(1, 2, function() print('model built') end, v)
+UIEventListener.Get('x')");
+		Assert.Contains(BadCall, a);
+		Assert.Contains("model built", a);
+		Assert.DoesNotContain("Unhandled exception", a);
 	}
 }

@@ -1,5 +1,6 @@
 // Models and effects (jobs 36-45): Lua scripts through the registered wraps, the managers ticked by
-// start A's xClientProxy; then the rules they rest on (placeholder for a missing model, a failed
+// start A's xClientProxy (the NGUI effect clipping, screen grab and screen effect in start B, run by
+// Player as its own process); then the rules they rest on (placeholder for a missing model, a failed
 // effect load tried again, refusals).
 using System;
 using UnityEngine;
@@ -16,8 +17,7 @@ public class ModelFxTests
 		B = b;
 		// Start A's Main Camera, which the screen effects and shadows work on.
 		m_Camera = Camera.main.gameObject;
-		B.Lua(@"function traceback(s) return debug.traceback(s) end
-			function MfxRole(key, sucCb)
+		B.Lua(@"function MfxRole(key, sucCb)
 				local v = VisualPropertyInfo.New()
 				v.boneName = 'testrole_bone'; v.animName = 'testrole_anim'; v.partCount = 2
 				v.partName = {'body', 'head'}
@@ -154,8 +154,7 @@ public class ModelFxTests
 			local sb = SceneFxBuildInfo.New()
 			sb.fxName = 'fx_test'; sb.spawnPos = {x=3,y=0,z=4}; sb.fxType = 0; sb.forceCreate = true; sb.hideFxStrategy = 2
 			sb.destroyCallBack = function() j40_sceneDone = true end
-			j40_sfx = CSceneFxManager.GetInstance():CreateSceneFx()
-			j40_sfx:Create(sb)");
+			CSceneFxManager.GetInstance():CreateSceneFx():Create(sb)");
 		Assert.True(Until("j40_loaded == true"));
 
 		GameObject fx = (GameObject)Val("j40_fx:GetGameobject()");
@@ -211,27 +210,21 @@ public class ModelFxTests
 		Assert.NotNull(Val("CharacterPlaneShadow.GetPlaneShadowCamera()"));
 		B.Lua("j42_ps:OpenPlaneShadow(false, {r=0,g=0,b=0,a=0}, {x=1,y=-1,z=0,w=0}, 256, j42); j42_cs:SetActive(false)");
 
-		// A UI effect inside a soft-clipped NGUI panel gets the panel's area on its particle shader.
-		GameObject root = GameObject.Find("UI Root");
-		var panel = NGUITools.AddChild(root).AddComponent<UIPanel>();
-		panel.clipping = UIDrawCall.Clipping.SoftClip;
-		panel.baseClipRegion = new Vector4(0, 0, 360, 180);
-		GameObject fx = NGUITools.AddChild(NGUITools.AddChild(panel.gameObject));
-		fx.SetActive(false);
-		var clipper = fx.AddComponent<ParticleSystemClipperUIFx>();
-		GameObject ps = NGUITools.AddChild(fx);
-		ps.AddComponent<ParticleSystem>();
-		ps.AddComponent<ParticleSystemRenderer>().material = new Material(Shader.Find("T1/Particles/Additive"));
-		fx.SetActive(true);
-		B.Frames(1);
-		Material mat = ps.GetComponent<ParticleSystemRenderer>().material;
-		Assert.Equal("T1/Particles/AdditiveClip", mat.shader.name);
-		Vector4 area = mat.GetVector("_Area");
-		Assert.True(area.z > area.x && area.w > area.y);
-		panel.transform.position += new Vector3(1, 0, 0);
-		((LuaInterface.LuaFunction)B.Lua("return function(c) c:PanelChangePos() end")[0]).Call(clipper);
-		Assert.Equal(area.x + 1, mat.GetVector("_Area").x, 3);
-		UnityEngine.Object.Destroy(panel.gameObject);
+		// Start B: a UI effect inside a soft-clipped NGUI panel of a window gets the panel's area
+		// (ParticleSystemClipperUIFx); moved with the panel, it follows.
+		string output = Starts.RunStartB(NguiTests.Windows + @"
+open(101, function(w)
+	local clipper = w:getControl('fx_clip'):GetComponent('ParticleSystemClipperUIFx')
+	local a = clipper.clipArea
+	print('clip area: ' .. tostring(a.z > a.x and a.w > a.y))
+	local p = w:getControl('clip_panel').transform
+	local pos = p.position
+	p.position = {x = pos.x + 1, y = pos.y, z = pos.z}
+	clipper:PanelChangePos()
+	print(string.format('moved by: %.3f', clipper.clipArea.x - a.x))
+end)");
+		Assert.Contains("clip area: true", output);
+		Assert.Contains("moved by: 1.000", output);
 	}
 
 	[Fact]
@@ -242,15 +235,12 @@ public class ModelFxTests
 			ImageEffectManager.waterWaveEffect()
 			ImageEffectManager.ScreenWaveEffect(true, 2, {x=0.5,y=0.5}, 1, 1, 1, 0.1)
 			ImageEffectManager.ScreenDistortionEffect2(true, {x=0.5,y=0.5}, 0.1, 1, 0.1, 0.05, function() j43_distEnd = true end)
-			ImageEffectManager.MotionBlurScreenEffect(true, 2, 1, 2, 0.1, 0.05, function() j43_blurEnd = true end)
-			j43_tex = BlurScreen.GrepScene(2, 1, 2)
-			j43_se = ScreenEffectBase.Create({}, nil, nil, nil, nil, nil, function(t) j43_seTicks = (j43_seTicks or 0) + 1 end, nil)");
+			ImageEffectManager.MotionBlurScreenEffect(true, 2, 1, 2, 0.1, 0.05, function() j43_blurEnd = true end)");
 		Assert.True(m_Camera.GetComponent<RedScreenEffect>().enabled);
 		Assert.True(m_Camera.GetComponent<GrayScreenEffect>().enabled);
 		Assert.Equal(3, m_Camera.GetComponents<TwirlEffect>().Length);
 		Assert.True(m_Camera.GetComponent<ScreenWaveEffect>().enabled);
-		Assert.True((bool)Val("j43_tex.Blur"));
-		Assert.True(Until("j43_distEnd == true and j43_blurEnd == true and (j43_seTicks or 0) > 1"));
+		Assert.True(Until("j43_distEnd == true and j43_blurEnd == true"));
 
 		B.Lua("ImageEffectManager.RedScreenEffect(false); ImageEffectManager.GrayScreenEffect(false); ImageEffectManager.ScreenWaveEffect(false, 2, {x=0,y=0}, 1, 1, 1, 1)");
 		Assert.False(m_Camera.GetComponent<RedScreenEffect>().enabled);
@@ -259,6 +249,16 @@ public class ModelFxTests
 		B.Lua("ImageEffectManager.clearEffect()");
 		B.Frames(1);
 		Assert.Null(m_Camera.GetComponent<ImageEffectBase>());
+
+		// Start B's scene: its Main Camera's picture, blurred on the NGUI root; a Lua screen effect on
+		// the NGUI camera, ticked each frame.
+		string output = Starts.RunStartB(@"
+local tex = BlurScreen.GrepScene(2, 1, 2)
+print('grep scene: ' .. tostring(tex.Blur) .. ' ' .. tostring(tex.mainTexture ~= nil))
+local ticks = 0
+ScreenEffectBase.Create({}, nil, nil, nil, nil, nil, function(t) ticks = ticks + 1 if ticks == 2 then print('screen effect ticked') end end, nil)", 5);
+		Assert.Contains("grep scene: true true", output);
+		Assert.Contains("screen effect ticked", output);
 	}
 
 	[Fact]

@@ -170,20 +170,17 @@ public class ResourceTests
 	}
 
 	[Fact]
-	public void Job26_ShadersFromTheShaderBundle()
+	public void Job26_ShadersFromTheShaderBundleAndTheDependencyShaders()
 	{
-		// xClientProxy.Awake ran ShaderManager.Init and Init ran InitAllShader("shaderEX").
+		// xClientProxy.Awake ran ShaderManager.Init and Init ran InitAllShader("shaderEX"), which loads
+		// the bundle through AllShaderLoadManagerEx, then its dependency shaders (effects, models, scenes).
 		object[] r = m_B.Lua(@"
 			local sm = ShaderManager.GetInstance()
 			local s = sm:FindShader('T1/Scene/Unlit/Texture', true)
 			return sm:CheckAllShaderLoadComplete(), s.name, sm:GetTransparentVersion(s).name");
 		Assert.Equal(new object[] { true, "T1/Scene/Unlit/Texture", "T1/Scene/Unlit/Texture_Transparent" }, r);
-
-		UnityEngine.Object[] shaders = null;
-		AllShaderLoadManagerEx.GetInstance().OnIndependentShaderLoad = all => shaders = all;
-		AllShaderLoadManagerEx.GetInstance().LoadIndependentShader("shaderEX");
-		m_B.Frames(3);
-		Assert.Equal(4, shaders.OfType<Shader>().Count());
+		foreach (string name in new[] { "t1_particles_additive", "t1_character", "t1_diffuse" })
+			Assert.True(Loaded(name + ".unity3d"), name);
 	}
 
 	[Fact]

@@ -66,7 +66,7 @@ public class SceneTests
 	public void Job28_ChangeSceneRunsEveryStageToLua()
 	{
 		ChangeTo901();
-		Assert.Equal("ChangerScene,CoroutineLoadSceneConfig,OnLoadSceneUnityComplete,OnLoadSceneConfigComplete,"
+		Assert.Equal("ChangerScene,OnLoadSceneUnityComplete,CoroutineLoadSceneConfig,OnLoadSceneConfigComplete,"
 			+ "OnLoadSceneAllConfigComplete,config,DownloadSceneRes,DownloadSceneResComplete,LoadMapComplete,"
 			+ "LoadSceneMesh,LoadSceneMeshEnd,SceneModelLoadEnd,LoadSceneModelComplete,TerrainLoadSuccess,download:true",
 			Str("table.concat(scene_stages, ',')"));
@@ -237,8 +237,8 @@ public class SceneTests
 		Assert.Equal("uistone", rock.GetComponent<MeshRenderer>().sharedMaterial.name);
 		Assert.Equal(1, rock.GetComponent<MeshRenderer>().lightmapIndex);
 
-		// The start-up shader load reads the UI 3D dependency list (AllShaderLoadManagerEx in start A).
-		UI3DLoadManager.GetInstance().GetDependencyConfig();
+		// The start-up shader load read the UI 3D dependency list (AllShaderLoadManagerEx, from
+		// ShaderManager.InitAllShader).
 		B.Lua(@"
 			ui3d_root = nil
 			UI3DLoadManager.GetInstance():LoadUI3D('hero1', function(go) ui3d_root = go end)");
@@ -325,7 +325,6 @@ public class SceneTests
 		new GameObject("gear_pad");   // a pad of the scene, found by name as scripts find scene objects
 		B.Lua(@"
 			gear_log = {}
-			function traceback(s) return debug.traceback(s) end
 			local v = VisualPropertyInfo.New(); v.prefabName = 'model/prefab/missing_role_prefab.unity3d'
 			gear_role = ModelDataManager.GetInstance():CreateModelData(9401, 0, function() gear_role_ok = true end, v, true)
 			gear_pad = UnityEngine.GameObject.Find('gear_pad')

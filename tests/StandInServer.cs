@@ -1,5 +1,5 @@
 // Test helpers for start A and the network jobs: the stand-in server (stubs/Server) on a free loopback
-// port with its own copy of the update data, and start A run as a subprocess of the built Player.
+// port with its own copy of the update data, and the built Player run as a subprocess (either start).
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
@@ -125,8 +125,9 @@ public sealed class StandInServer : IDisposable
 		m_Process.Dispose();
 	}
 
-	// Start A (Player MainStart) as a subprocess with its own writable folder; returns its output.
-	public static string RunStartA(int port, string persistent, int frames)
+	// Player as a subprocess with its own writable folder (start A against the server on port), with
+	// the script Player runs, if any; returns its output.
+	public static string RunPlayer(string start, int port, string persistent, int frames, string script = null)
 	{
 		var psi = new ProcessStartInfo("dotnet")
 		{
@@ -136,7 +137,12 @@ public sealed class StandInServer : IDisposable
 			WorkingDirectory = persistent,
 		};
 		psi.ArgumentList.Add(Path.Combine(AppContext.BaseDirectory, "Player.dll"));
-		psi.ArgumentList.Add("MainStart");
+		psi.ArgumentList.Add(start);
+		if (script != null)
+		{
+			File.WriteAllText(Path.Combine(persistent, "script.lua"), script);
+			psi.ArgumentList.Add(Path.Combine(persistent, "script.lua"));
+		}
 		psi.ArgumentList.Add(frames.ToString());
 		psi.Environment["STANDIN_SERVER_PORT"] = port.ToString();
 		psi.Environment["UNITY_PERSISTENT_PATH"] = persistent;

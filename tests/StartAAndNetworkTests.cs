@@ -118,7 +118,7 @@ public class StartAAndNetworkTests
 	[Fact]
 	public void Rule_ServerDownReachesErrorState()
 	{
-		string output = StandInServer.RunStartA(StandInServer.FreePort(), StandInServer.TempDir("down"), 2000);
+		string output = StandInServer.RunPlayer("MainStart", StandInServer.FreePort(), StandInServer.TempDir("down"), 2000);
 		Assert.Contains("Enter State: UpdateError", output);
 		Assert.DoesNotContain("Enter State: UpdateFinish", output);
 		Assert.DoesNotContain("[main.lua] start", output);
@@ -131,7 +131,7 @@ public class StartAAndNetworkTests
 			"{\"remote_version\":3,\"diff\":[\"/misc/notice.txt\"],\"md5_override\":{\"/misc/notice.txt\":\"00000000000000000000000000000000\"}}")))
 		{
 			string persistent = StandInServer.TempDir("md5");
-			string output = StandInServer.RunStartA(bad.Port, persistent, 8000);
+			string output = StandInServer.RunPlayer("MainStart", bad.Port, persistent, 8000);
 			Assert.Contains("Enter State: UpdateError", output);
 			Assert.False(File.Exists(Path.Combine(persistent, "misc", "notice.txt")));
 		}
@@ -366,11 +366,11 @@ public class StartAAndNetworkTests
 		RemoteLog.Instance.Stop();
 		Assert.True(Until(() => (Posted("remote_log.txt") ?? "").Contains("job8 remote line")));
 
-		// Effect timings are posted by CollectEffectDataManager (a coroutine on the frame loop).
-		CollectEffectDataManager.CollectEffectInitInfo("fx_job8", 2.0);
-		CollectEffectDataManager.CollectEffectInitInfo("fx_job8", 5.0);
-		CollectEffectDataManager.GetInstance().CollectEffectInitInfo(m_Server.Url + "/report/effect");
-		Assert.True(Until(() => (Posted("_report_effect.txt") ?? "").Contains("fx_job8")));
+		// Effect timings: FxManager times the clones of an effect named in misc/android/effect.txt (the
+		// platform's folder, CommonProxy.GetOsType), and CollectEffectDataManager posts them.
+		Lua["SERVER"] = m_Server.Url;
+		Lua.DoString("FxManager.GetInstance():SendEffectInitMessage(SERVER .. '/report/effect', 'fx_test')", "job8");
+		Assert.True(Until(() => (Posted("_report_effect.txt") ?? "").Contains("fx_test")));
 
 		// PerformanceModule writes its memory figures to the performance log.
 		StatManager.PerformanceModule.mem_static_flag = true;

@@ -1,9 +1,9 @@
 // Shared by the tests: the engine's state is process-wide, so the tests run one at a time in one
-// collection, on one scene that holds both starts as Player builds them: start B (UITestMain: Lua
-// set-up, LuaBinder.Bind, the Lua test panel) and start A ("Main Camera" with MainStart, which adds
+// collection, on start A's scene as Player builds it ("Main Camera" with MainStart, which adds
 // xClientProxy: the managers' per-frame ticks, the coroutine host, CommonProxy's hooks). Start A's
 // update flow runs against the stand-in server until main.lua's start has run, as on a player's
-// first start (a fresh writable folder).
+// first start (a fresh writable folder). Start B has a scene of its own: its tests run Player as its
+// own process (RunStartB).
 using System;
 using System.IO;
 using System.Runtime.InteropServices;
@@ -40,7 +40,6 @@ public sealed class Starts : IDisposable
 		if (string.IsNullOrEmpty(Environment.GetEnvironmentVariable("UNITY_STREAMING_ASSETS")))
 			Environment.SetEnvironmentVariable("UNITY_STREAMING_ASSETS", Path.Combine(StandInServer.Root, "StreamingAssets"));
 
-		Program.BuildUITestMain();
 		Program.BuildMainStart();
 		DateTime end = DateTime.Now.AddSeconds(60);
 		do
@@ -71,6 +70,13 @@ public sealed class Starts : IDisposable
 	public void Frames(int n)
 	{
 		EngineLoop.Run(n);
+	}
+
+	// Start B (Player UITestMain) in its own process: the script is typed into its Lua test panel and
+	// run, then the frames; returns what Player printed.
+	public static string RunStartB(string script, int frames = 30)
+	{
+		return StandInServer.RunPlayer("UITestMain", 0, StandInServer.TempDir("startB"), frames, script);
 	}
 
 	public void Dispose()

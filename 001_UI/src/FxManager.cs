@@ -1940,7 +1940,7 @@ public class FxManager : Singleton<FxManager>
                 for (int i = 0; i < iter.Value.Count; i++)
                 {
                     string temp = iter.Value[i];
-                    if (temp.Contains(".prefab") && effect_path_list.Contains(temp))
+                    if (temp.Contains("_prefab") && effect_path_list.Contains(temp))
                     {
                         if (effect_name == string.Empty)
                         {
@@ -1954,12 +1954,12 @@ public class FxManager : Singleton<FxManager>
 
         for (int i = 0; i < effect_path_list.Count; i++)
         {
-            if (effect_name != string.Empty && !effect_path_list[i].Contains(effect_name + ".prefab"))
+            if (effect_name != string.Empty && !effect_path_list[i].Contains(effect_name + "_prefab"))
             { continue; }
 
             m_EffectInitCount += 10;
 
-            string fxName = effect_path_list[i].Replace(".prefab", string.Empty);
+            string fxName = effect_path_list[i].Replace("_prefab", string.Empty);
 
             SceneFx fx = CSceneFxManager.GetInstance().CreateSceneFx();
             SceneFx.mSceneBuildInfo.Reset();

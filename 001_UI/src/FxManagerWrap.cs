@@ -13,6 +13,7 @@ public class FxManagerWrap
 		L.RegFunction("PreLoadFxTemplate", PreLoadFxTemplate);
 		L.RegFunction("CloneFromTemplate", CloneFromTemplate);
 		L.RegFunction("PoolUpdate", PoolUpdate);
+		L.RegFunction("SendEffectInitMessage", SendEffectInitMessage);
 		L.RegFunction("__tostring", ToLua.op_ToString);
 		L.EndClass();
 	}
@@ -41,6 +42,24 @@ public class FxManagerWrap
 			ToLua.CheckArgsCount(L, 1);
 			FxManager obj = (FxManager)ToLua.CheckObject(L, 1, typeof(FxManager));
 			obj.ReadEffectDependencyConfig();
+			return 0;
+		}
+		catch (Exception e)
+		{
+			return LuaDLL.toluaL_exception(L, e);
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int SendEffectInitMessage(IntPtr L)
+	{
+		try
+		{
+			ToLua.CheckArgsCount(L, 3);
+			FxManager obj = (FxManager)ToLua.CheckObject(L, 1, typeof(FxManager));
+			string arg0 = ToLua.CheckString(L, 2);
+			string arg1 = ToLua.CheckString(L, 3);
+			obj.SendEffectInitMessage(arg0, arg1);
 			return 0;
 		}
 		catch (Exception e)

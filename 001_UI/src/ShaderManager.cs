@@ -55,8 +55,9 @@ public class ShaderManager : Singleton<ShaderManager>
         m_scene_tex_shader = null;
     }
 
-    // Loads every shader of assetbundle/<os>/shader/<bundleName>.unity3d; without the bundle the
-    // shaders come from Shader.Find and loading counts as done at once.
+    // Loads every shader of assetbundle/<os>/shader/<bundleName>.unity3d through AllShaderLoadManagerEx,
+    // then has it preload the dependency shaders (effects, models, UI 3D, scenes); without the bundle
+    // the shaders come from Shader.Find and loading counts as done at once.
     public void InitAllShader(string bundleName, ShaderFindComplete onComplete = null)
     {
         m_all_shader_loaded = false;
@@ -70,33 +71,15 @@ public class ShaderManager : Singleton<ShaderManager>
         }
 
         QLog.Log("[keypath] ShaderManager InitAllShader {0}", path);
-        WWWLoaderBatch batch = BatchManager.instance.CreateBatchLoader(ShaderBundleLoaded, null, true);
-        batch.SetBatchName("InitAllShader");
-        BatchManager.instance.AddDependentLoaderToBatch(batch, path, null, null, AssetPRI.DownloadPRI_Superlative_Sync);
-        batch.CmpInsertElementToBatch();
+        AllShaderLoadManagerEx.GetInstance().OnIndependentShaderLoad = IndependentShaderLoaded;
+        AllShaderLoadManagerEx.GetInstance().LoadIndependentShader(bundleName);
     }
 
-    private void ShaderBundleLoaded(WWWLoaderBatch batch)
+    private void IndependentShaderLoaded(UnityEngine.Object[] all)
     {
-        if (!WWWLoaderBatch.CheckBatchValid(batch))
-        {
-            OnAllShaderLoaded();
-            return;
-        }
-        for (int i = 0; i < batch.dependentLoaderQueue.Count; ++i)
-        {
-            DependentWWWAssetLoader dependentLoader = batch.dependentLoaderQueue[i];
-            WWWLoader loader = dependentLoader != null ? dependentLoader.GetMainAssetLoader() : null;
-            if (loader == null || loader.assetBundle == null)
-                continue;
-            UnityEngine.Object[] all = loader.LoadAll();
-            if (all == null)
-                continue;
-            for (int j = 0; j < all.Length; ++j)
-                AddShader(all[j] as Shader);
-        }
-        batch.BatchRefCount--;
-        BatchManager.instance.TryReleaseBatchImmediateNoUnload(batch);
+        for (int j = 0; all != null && j < all.Length; ++j)
+            AddShader(all[j] as Shader);
+        AllShaderLoadManagerEx.GetInstance().LoadDependencyShader();
         OnAllShaderLoaded();
     }
 

@@ -187,6 +187,7 @@ public class Util
         CommonProxy.ResDownloadTimeoutSecond = Singleton<ResService>.Instance.ResDownloadTimeoutSecond;
         CommonProxy.BResReadOutSide = Singleton<ResService>.Instance.BResReadOutSide;
         CommonProxy.debugUILog = debugUILog;
+        CommonProxy.m_Platform = ClientInfo.GetOsType();
     }
 
     public static void SetUICameraDebug(bool enable)
