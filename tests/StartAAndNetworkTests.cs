@@ -149,7 +149,7 @@ public class StartAAndNetworkTests
 		}))
 		{
 			string persistent = StandInServer.TempDir("dll");
-			string output = StandInServer.RunStartA(srv.Port, persistent, 3000);
+			string output = StandInServer.RunPlayer("MainStart", srv.Port, persistent, 3000);
 			Assert.Contains("[KeyPath]UpdateFinish request for restart comfirm", output);
 			Assert.DoesNotContain("[main.lua] start", output);
 			Assert.True(File.Exists(Path.Combine(persistent, "misc", "android", "x3d.bytes.new")));
@@ -173,7 +173,7 @@ public class StartAAndNetworkTests
 			// The first start reads the downloaded config at its reload after the update, the next one at its start.
 			foreach (string marker in new[] { "[INFO] [keypath] xClientProxy startLua", "[INFO] [keypath] xClientProxy_FirstInit_end" })
 			{
-				string output = StandInServer.RunStartA(srv.Port, persistent, 3000);
+				string output = StandInServer.RunPlayer("MainStart", srv.Port, persistent, 3000);
 				Assert.Contains("[main.lua] start", output);
 				Assert.DoesNotContain("Unhandled exception", output);
 				Assert.Contains(marker, File.ReadAllText(agentLog));
