@@ -1,6 +1,7 @@
 // Lua binding for Aoi (ToLua-style wrap).
 using System;
 using LuaInterface;
+using System.Collections.Generic;
 using UnityEngine;
 
 public class AoiWrap
@@ -8,7 +9,9 @@ public class AoiWrap
 	public static void Register(LuaState L)
 	{
 		L.BeginClass(typeof(Aoi), typeof(Singleton<Aoi>));
+		L.RegFunction("New", _CreateAoi);
 		L.RegFunction("GetInstance", GetInstance);
+		L.RegFunction("OnUpdate", OnUpdate);
 		L.RegFunction("SetEnable", SetEnable);
 		L.RegFunction("SetRadis", SetRadis);
 		L.RegFunction("ClearAll", ClearAll);
@@ -16,9 +19,36 @@ public class AoiWrap
 		L.RegFunction("DelEntity", DelEntity);
 		L.RegFunction("RegisterEnterCallBack", RegisterEnterCallBack);
 		L.RegFunction("RegisterLeaveCallBack", RegisterLeaveCallBack);
+		L.RegFunction("RegisterEnterCallBackDelegate", RegisterEnterCallBackDelegate);
+		L.RegFunction("RegisterLeaveCallBackDelegate", RegisterLeaveCallBackDelegate);
 		L.RegFunction("EntityUpdate", EntityUpdate);
+		L.RegFunction("ChangeType", ChangeType);
 		L.RegFunction("__tostring", ToLua.op_ToString);
 		L.EndClass();
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int _CreateAoi(IntPtr L)
+	{
+		try
+		{
+			int count = LuaDLL.lua_gettop(L);
+
+			if (count == 0)
+			{
+				Aoi obj = new Aoi();
+				ToLua.PushObject(L, obj);
+				return 1;
+			}
+			else
+			{
+				return LuaDLL.luaL_throw(L, "invalid arguments to ctor method: Aoi.New");
+			}
+		}
+		catch (Exception e)
+		{
+			return LuaDLL.toluaL_exception(L, e);
+		}
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
@@ -30,6 +60,22 @@ public class AoiWrap
 			Aoi o = Aoi.GetInstance();
 			ToLua.PushObject(L, o);
 			return 1;
+		}
+		catch (Exception e)
+		{
+			return LuaDLL.toluaL_exception(L, e);
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int OnUpdate(IntPtr L)
+	{
+		try
+		{
+			ToLua.CheckArgsCount(L, 1);
+			Aoi obj = (Aoi)ToLua.CheckObject(L, 1, typeof(Aoi));
+			obj.OnUpdate();
+			return 0;
 		}
 		catch (Exception e)
 		{
@@ -165,6 +211,42 @@ public class AoiWrap
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int RegisterEnterCallBackDelegate(IntPtr L)
+	{
+		try
+		{
+			ToLua.CheckArgsCount(L, 3);
+			Aoi obj = (Aoi)ToLua.CheckObject(L, 1, typeof(Aoi));
+			AoiType arg0 = (AoiType)(int)LuaDLL.luaL_checknumber(L, 2);
+			Aoi.aoiDelegate arg1 = (Aoi.aoiDelegate)ToLua.CheckDelegate<Aoi.aoiDelegate>(L, 3);
+			obj.RegisterEnterCallBackDelegate(arg0, arg1);
+			return 0;
+		}
+		catch (Exception e)
+		{
+			return LuaDLL.toluaL_exception(L, e);
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int RegisterLeaveCallBackDelegate(IntPtr L)
+	{
+		try
+		{
+			ToLua.CheckArgsCount(L, 3);
+			Aoi obj = (Aoi)ToLua.CheckObject(L, 1, typeof(Aoi));
+			AoiType arg0 = (AoiType)(int)LuaDLL.luaL_checknumber(L, 2);
+			Aoi.aoiDelegate arg1 = (Aoi.aoiDelegate)ToLua.CheckDelegate<Aoi.aoiDelegate>(L, 3);
+			obj.RegisterLeaveCallBackDelegate(arg0, arg1);
+			return 0;
+		}
+		catch (Exception e)
+		{
+			return LuaDLL.toluaL_exception(L, e);
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	static int EntityUpdate(IntPtr L)
 	{
 		try
@@ -174,6 +256,24 @@ public class AoiWrap
 			int arg0 = (int)LuaDLL.luaL_checknumber(L, 2);
 			Vector2 arg1 = ToLua.ToVector2(L, 3);
 			obj.EntityUpdate(arg0, arg1);
+			return 0;
+		}
+		catch (Exception e)
+		{
+			return LuaDLL.toluaL_exception(L, e);
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int ChangeType(IntPtr L)
+	{
+		try
+		{
+			ToLua.CheckArgsCount(L, 3);
+			Aoi obj = (Aoi)ToLua.CheckObject(L, 1, typeof(Aoi));
+			int arg0 = (int)LuaDLL.luaL_checknumber(L, 2);
+			bool arg1 = LuaDLL.luaL_checkboolean(L, 3);
+			obj.ChangeType(arg0, arg1);
 			return 0;
 		}
 		catch (Exception e)

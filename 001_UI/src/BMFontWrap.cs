@@ -1,4 +1,5 @@
 // Lua binding for BMFont (ToLua-style wrap).
+using System;
 using LuaInterface;
 
 public class BMFontWrap

@@ -1,4 +1,5 @@
 // Lua binding for BMSymbol (ToLua-style wrap).
+using System;
 using LuaInterface;
 
 public class BMSymbolWrap

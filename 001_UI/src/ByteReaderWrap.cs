@@ -1,4 +1,5 @@
 // Lua binding for ByteReader (ToLua-style wrap).
+using System;
 using LuaInterface;
 
 public class ByteReaderWrap

@@ -2,6 +2,7 @@
 using System;
 using LuaInterface;
 using UnityEngine;
+using UnityEngine.Rendering;
 
 public class CharacterPlaneShadowWrap
 {
@@ -11,7 +12,16 @@ public class CharacterPlaneShadowWrap
 		L.RegFunction("__eq", op_Equality);
 		L.RegFunction("CreatePlaneShadow", CreatePlaneShadow);
 		L.RegFunction("GetPlaneShadowCamera", GetPlaneShadowCamera);
+		L.RegFunction("GetOpenPlaneShadow", GetOpenPlaneShadow);
 		L.RegFunction("OpenPlaneShadow", OpenPlaneShadow);
+		L.RegFunction("ResetLightColor", ResetLightColor);
+		L.RegFunction("HandlePlaneShadowCamForPostEffect", HandlePlaneShadowCamForPostEffect);
+		L.RegVar("PlaneShadowCam", get_PlaneShadowCam, set_PlaneShadowCam);
+		L.RegVar("EnabledShadow", get_EnabledShadow, set_EnabledShadow);
+		L.RegVar("mLightDir", get_mLightDir, set_mLightDir);
+		L.RegVar("mShadowColor", get_mShadowColor, set_mShadowColor);
+		L.RegVar("OpenDebug", get_OpenDebug, set_OpenDebug);
+		L.RegVar("OpenHandlePostEffect", get_OpenHandlePostEffect, set_OpenHandlePostEffect);
 		L.RegFunction("__tostring", ToLua.op_ToString);
 		L.EndClass();
 	}
@@ -67,6 +77,22 @@ public class CharacterPlaneShadowWrap
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int GetOpenPlaneShadow(IntPtr L)
+	{
+		try
+		{
+			ToLua.CheckArgsCount(L, 0);
+			bool o = CharacterPlaneShadow.GetOpenPlaneShadow();
+			LuaDLL.lua_pushboolean(L, o);
+			return 1;
+		}
+		catch (Exception e)
+		{
+			return LuaDLL.toluaL_exception(L, e);
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	static int OpenPlaneShadow(IntPtr L)
 	{
 		try
@@ -81,6 +107,240 @@ public class CharacterPlaneShadowWrap
 			bool o = obj.OpenPlaneShadow(arg0, arg1, arg2, arg3, arg4);
 			LuaDLL.lua_pushboolean(L, o);
 			return 1;
+		}
+		catch (Exception e)
+		{
+			return LuaDLL.toluaL_exception(L, e);
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int ResetLightColor(IntPtr L)
+	{
+		try
+		{
+			ToLua.CheckArgsCount(L, 2);
+			CharacterPlaneShadow obj = (CharacterPlaneShadow)ToLua.CheckObject(L, 1, typeof(CharacterPlaneShadow));
+			bool arg0 = LuaDLL.luaL_checkboolean(L, 2);
+			obj.ResetLightColor(arg0);
+			return 0;
+		}
+		catch (Exception e)
+		{
+			return LuaDLL.toluaL_exception(L, e);
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int HandlePlaneShadowCamForPostEffect(IntPtr L)
+	{
+		try
+		{
+			ToLua.CheckArgsCount(L, 1);
+			RenderTexture arg0 = (RenderTexture)ToLua.CheckObject(L, 1, typeof(RenderTexture));
+			CharacterPlaneShadow.HandlePlaneShadowCamForPostEffect(arg0);
+			return 0;
+		}
+		catch (Exception e)
+		{
+			return LuaDLL.toluaL_exception(L, e);
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int get_PlaneShadowCam(IntPtr L)
+	{
+		try
+		{
+			ToLua.PushObject(L, CharacterPlaneShadow.PlaneShadowCam);
+			return 1;
+		}
+		catch (Exception e)
+		{
+			return LuaDLL.toluaL_exception(L, e);
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int set_PlaneShadowCam(IntPtr L)
+	{
+		try
+		{
+			Camera arg0 = (Camera)ToLua.CheckObject(L, 2, typeof(Camera));
+			CharacterPlaneShadow.PlaneShadowCam = arg0;
+			return 0;
+		}
+		catch (Exception e)
+		{
+			return LuaDLL.toluaL_exception(L, e);
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int get_EnabledShadow(IntPtr L)
+	{
+		try
+		{
+			LuaDLL.lua_pushboolean(L, CharacterPlaneShadow.EnabledShadow);
+			return 1;
+		}
+		catch (Exception e)
+		{
+			return LuaDLL.toluaL_exception(L, e);
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int set_EnabledShadow(IntPtr L)
+	{
+		try
+		{
+			bool arg0 = LuaDLL.luaL_checkboolean(L, 2);
+			CharacterPlaneShadow.EnabledShadow = arg0;
+			return 0;
+		}
+		catch (Exception e)
+		{
+			return LuaDLL.toluaL_exception(L, e);
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int get_mLightDir(IntPtr L)
+	{
+		object o = null;
+
+		try
+		{
+			o = ToLua.ToObject(L, 1);
+			CharacterPlaneShadow obj = (CharacterPlaneShadow)o;
+			Vector4 ret = obj.mLightDir;
+			ToLua.Push(L, ret);
+			return 1;
+		}
+		catch (Exception e)
+		{
+			return LuaDLL.toluaL_exception(L, e, o, "attempt to index mLightDir on a nil value");
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int set_mLightDir(IntPtr L)
+	{
+		object o = null;
+
+		try
+		{
+			o = ToLua.ToObject(L, 1);
+			CharacterPlaneShadow obj = (CharacterPlaneShadow)o;
+			Vector4 arg0 = ToLua.ToVector4(L, 2);
+			obj.mLightDir = arg0;
+			return 0;
+		}
+		catch (Exception e)
+		{
+			return LuaDLL.toluaL_exception(L, e, o, "attempt to index mLightDir on a nil value");
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int get_mShadowColor(IntPtr L)
+	{
+		object o = null;
+
+		try
+		{
+			o = ToLua.ToObject(L, 1);
+			CharacterPlaneShadow obj = (CharacterPlaneShadow)o;
+			Color ret = obj.mShadowColor;
+			ToLua.Push(L, ret);
+			return 1;
+		}
+		catch (Exception e)
+		{
+			return LuaDLL.toluaL_exception(L, e, o, "attempt to index mShadowColor on a nil value");
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int set_mShadowColor(IntPtr L)
+	{
+		object o = null;
+
+		try
+		{
+			o = ToLua.ToObject(L, 1);
+			CharacterPlaneShadow obj = (CharacterPlaneShadow)o;
+			Color arg0 = ToLua.ToColor(L, 2);
+			obj.mShadowColor = arg0;
+			return 0;
+		}
+		catch (Exception e)
+		{
+			return LuaDLL.toluaL_exception(L, e, o, "attempt to index mShadowColor on a nil value");
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int get_OpenDebug(IntPtr L)
+	{
+		object o = null;
+
+		try
+		{
+			o = ToLua.ToObject(L, 1);
+			CharacterPlaneShadow obj = (CharacterPlaneShadow)o;
+			bool ret = obj.OpenDebug;
+			LuaDLL.lua_pushboolean(L, ret);
+			return 1;
+		}
+		catch (Exception e)
+		{
+			return LuaDLL.toluaL_exception(L, e, o, "attempt to index OpenDebug on a nil value");
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int set_OpenDebug(IntPtr L)
+	{
+		object o = null;
+
+		try
+		{
+			o = ToLua.ToObject(L, 1);
+			CharacterPlaneShadow obj = (CharacterPlaneShadow)o;
+			bool arg0 = LuaDLL.luaL_checkboolean(L, 2);
+			obj.OpenDebug = arg0;
+			return 0;
+		}
+		catch (Exception e)
+		{
+			return LuaDLL.toluaL_exception(L, e, o, "attempt to index OpenDebug on a nil value");
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int get_OpenHandlePostEffect(IntPtr L)
+	{
+		try
+		{
+			LuaDLL.lua_pushboolean(L, CharacterPlaneShadow.OpenHandlePostEffect);
+			return 1;
+		}
+		catch (Exception e)
+		{
+			return LuaDLL.toluaL_exception(L, e);
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int set_OpenHandlePostEffect(IntPtr L)
+	{
+		try
+		{
+			bool arg0 = LuaDLL.luaL_checkboolean(L, 2);
+			CharacterPlaneShadow.OpenHandlePostEffect = arg0;
+			return 0;
 		}
 		catch (Exception e)
 		{

@@ -1,4 +1,5 @@
 // Lua binding for DG.Tweening.DOVirtual (ToLua-style wrap).
+using System;
 using LuaInterface;
 
 public class DG_Tweening_DOVirtualWrap

@@ -2,18 +2,44 @@
 using System;
 using LuaInterface;
 using UnityEngine;
+using System.Collections.Generic;
 
 public class GrassManagerWrap
 {
 	public static void Register(LuaState L)
 	{
 		L.BeginClass(typeof(GrassManager), typeof(Singleton<GrassManager>));
+		L.RegFunction("New", _CreateGrassManager);
 		L.RegFunction("GetInstance", GetInstance);
 		L.RegFunction("ChangeNewScene", ChangeNewScene);
 		L.RegFunction("CreateGrass", CreateGrass);
 		L.RegFunction("AddForce", AddForce);
 		L.RegFunction("__tostring", ToLua.op_ToString);
 		L.EndClass();
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int _CreateGrassManager(IntPtr L)
+	{
+		try
+		{
+			int count = LuaDLL.lua_gettop(L);
+
+			if (count == 0)
+			{
+				GrassManager obj = new GrassManager();
+				ToLua.PushObject(L, obj);
+				return 1;
+			}
+			else
+			{
+				return LuaDLL.luaL_throw(L, "invalid arguments to ctor method: GrassManager.New");
+			}
+		}
+		catch (Exception e)
+		{
+			return LuaDLL.toluaL_exception(L, e);
+		}
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]

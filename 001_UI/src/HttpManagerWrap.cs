@@ -1,6 +1,11 @@
 // Lua binding for HttpManager (ToLua-style wrap).
 using System;
 using LuaInterface;
+using System.Collections.Specialized;
+using System.IO;
+using System.Threading;
+using UnityEngine;
+using System.Collections.Generic;
 
 public class HttpManagerWrap
 {
@@ -10,12 +15,21 @@ public class HttpManagerWrap
 		L.RegFunction("New", _CreateHttpManager);
 		L.RegFunction("SetConnectTimeOut", SetConnectTimeOut);
 		L.RegFunction("SetUrl", SetUrl);
+		L.RegFunction("SetRetryCount", SetRetryCount);
+		L.RegFunction("GetUrl", GetUrl);
 		L.RegFunction("SetIsPost", SetIsPost);
+		L.RegFunction("GetIsPost", GetIsPost);
 		L.RegFunction("SetCallBackFunc", SetCallBackFunc);
+		L.RegFunction("SetLoadPriority", SetLoadPriority);
 		L.RegFunction("SetParams", SetParams);
+		L.RegFunction("SetWriteFileMode", SetWriteFileMode);
+		L.RegFunction("SetDownloadPath", SetDownloadPath);
 		L.RegFunction("SetContentType", SetContentType);
 		L.RegFunction("SetUpLoadPath", SetUpLoadPath);
+		L.RegFunction("AsyncHttpGetRequest", AsyncHttpGetRequest);
 		L.RegFunction("AsyncHttpRequest", AsyncHttpRequest);
+		L.RegFunction("SetUploadFilePath", SetUploadFilePath);
+		L.RegFunction("GetUploadFilePathByKey", GetUploadFilePathByKey);
 		L.RegFunction("StartToUploadFile", StartToUploadFile);
 		L.RegFunction("__tostring", ToLua.op_ToString);
 		L.EndClass();
@@ -80,6 +94,40 @@ public class HttpManagerWrap
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int SetRetryCount(IntPtr L)
+	{
+		try
+		{
+			ToLua.CheckArgsCount(L, 2);
+			HttpManager obj = (HttpManager)ToLua.CheckObject(L, 1, typeof(HttpManager));
+			int arg0 = (int)LuaDLL.luaL_checknumber(L, 2);
+			obj.SetRetryCount(arg0);
+			return 0;
+		}
+		catch (Exception e)
+		{
+			return LuaDLL.toluaL_exception(L, e);
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int GetUrl(IntPtr L)
+	{
+		try
+		{
+			ToLua.CheckArgsCount(L, 1);
+			HttpManager obj = (HttpManager)ToLua.CheckObject(L, 1, typeof(HttpManager));
+			string o = obj.GetUrl();
+			LuaDLL.lua_pushstring(L, o);
+			return 1;
+		}
+		catch (Exception e)
+		{
+			return LuaDLL.toluaL_exception(L, e);
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	static int SetIsPost(IntPtr L)
 	{
 		try
@@ -89,6 +137,23 @@ public class HttpManagerWrap
 			bool arg0 = LuaDLL.luaL_checkboolean(L, 2);
 			obj.SetIsPost(arg0);
 			return 0;
+		}
+		catch (Exception e)
+		{
+			return LuaDLL.toluaL_exception(L, e);
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int GetIsPost(IntPtr L)
+	{
+		try
+		{
+			ToLua.CheckArgsCount(L, 1);
+			HttpManager obj = (HttpManager)ToLua.CheckObject(L, 1, typeof(HttpManager));
+			bool o = obj.GetIsPost();
+			LuaDLL.lua_pushboolean(L, o);
+			return 1;
 		}
 		catch (Exception e)
 		{
@@ -114,6 +179,23 @@ public class HttpManagerWrap
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int SetLoadPriority(IntPtr L)
+	{
+		try
+		{
+			ToLua.CheckArgsCount(L, 2);
+			HttpManager obj = (HttpManager)ToLua.CheckObject(L, 1, typeof(HttpManager));
+			int arg0 = (int)LuaDLL.luaL_checknumber(L, 2);
+			obj.SetLoadPriority(arg0);
+			return 0;
+		}
+		catch (Exception e)
+		{
+			return LuaDLL.toluaL_exception(L, e);
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	static int SetParams(IntPtr L)
 	{
 		try
@@ -123,6 +205,40 @@ public class HttpManagerWrap
 			string arg0 = ToLua.CheckString(L, 2);
 			string arg1 = ToLua.CheckString(L, 3);
 			obj.SetParams(arg0, arg1);
+			return 0;
+		}
+		catch (Exception e)
+		{
+			return LuaDLL.toluaL_exception(L, e);
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int SetWriteFileMode(IntPtr L)
+	{
+		try
+		{
+			ToLua.CheckArgsCount(L, 2);
+			HttpManager obj = (HttpManager)ToLua.CheckObject(L, 1, typeof(HttpManager));
+			bool arg0 = LuaDLL.luaL_checkboolean(L, 2);
+			obj.SetWriteFileMode(arg0);
+			return 0;
+		}
+		catch (Exception e)
+		{
+			return LuaDLL.toluaL_exception(L, e);
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int SetDownloadPath(IntPtr L)
+	{
+		try
+		{
+			ToLua.CheckArgsCount(L, 2);
+			HttpManager obj = (HttpManager)ToLua.CheckObject(L, 1, typeof(HttpManager));
+			string arg0 = ToLua.CheckString(L, 2);
+			obj.SetDownloadPath(arg0);
 			return 0;
 		}
 		catch (Exception e)
@@ -167,6 +283,22 @@ public class HttpManagerWrap
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int AsyncHttpGetRequest(IntPtr L)
+	{
+		try
+		{
+			ToLua.CheckArgsCount(L, 1);
+			HttpManager obj = (HttpManager)ToLua.CheckObject(L, 1, typeof(HttpManager));
+			obj.AsyncHttpGetRequest();
+			return 0;
+		}
+		catch (Exception e)
+		{
+			return LuaDLL.toluaL_exception(L, e);
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	static int AsyncHttpRequest(IntPtr L)
 	{
 		try
@@ -175,6 +307,42 @@ public class HttpManagerWrap
 			HttpManager obj = (HttpManager)ToLua.CheckObject(L, 1, typeof(HttpManager));
 			obj.AsyncHttpRequest();
 			return 0;
+		}
+		catch (Exception e)
+		{
+			return LuaDLL.toluaL_exception(L, e);
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int SetUploadFilePath(IntPtr L)
+	{
+		try
+		{
+			ToLua.CheckArgsCount(L, 3);
+			HttpManager obj = (HttpManager)ToLua.CheckObject(L, 1, typeof(HttpManager));
+			string arg0 = ToLua.CheckString(L, 2);
+			string arg1 = ToLua.CheckString(L, 3);
+			obj.SetUploadFilePath(arg0, arg1);
+			return 0;
+		}
+		catch (Exception e)
+		{
+			return LuaDLL.toluaL_exception(L, e);
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int GetUploadFilePathByKey(IntPtr L)
+	{
+		try
+		{
+			ToLua.CheckArgsCount(L, 2);
+			HttpManager obj = (HttpManager)ToLua.CheckObject(L, 1, typeof(HttpManager));
+			string arg0 = ToLua.CheckString(L, 2);
+			string o = obj.GetUploadFilePathByKey(arg0);
+			LuaDLL.lua_pushstring(L, o);
+			return 1;
 		}
 		catch (Exception e)
 		{

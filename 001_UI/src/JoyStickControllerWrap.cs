@@ -1,6 +1,7 @@
 // Lua binding for JoyStickController (ToLua-style wrap).
 using System;
 using LuaInterface;
+using UnityEngine;
 
 public class JoyStickControllerWrap
 {
@@ -10,6 +11,7 @@ public class JoyStickControllerWrap
 		L.RegFunction("__eq", op_Equality);
 		L.RegFunction("GetInstance", GetInstance);
 		L.RegFunction("Init", Init);
+		L.RegFunction("BindMoveStartEvent", BindMoveStartEvent);
 		L.RegFunction("BindMoveEvent", BindMoveEvent);
 		L.RegFunction("BindMoveEndEvent", BindMoveEndEvent);
 		L.RegFunction("BindMoveTouchUp", BindMoveTouchUp);
@@ -59,6 +61,23 @@ public class JoyStickControllerWrap
 		{
 			ToLua.CheckArgsCount(L, 0);
 			JoyStickController.Init();
+			return 0;
+		}
+		catch (Exception e)
+		{
+			return LuaDLL.toluaL_exception(L, e);
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int BindMoveStartEvent(IntPtr L)
+	{
+		try
+		{
+			ToLua.CheckArgsCount(L, 2);
+			JoyStickController obj = (JoyStickController)ToLua.CheckObject(L, 1, typeof(JoyStickController));
+			LuaFunction arg0 = ToLua.CheckLuaFunction(L, 2);
+			obj.BindMoveStartEvent(arg0);
 			return 0;
 		}
 		catch (Exception e)

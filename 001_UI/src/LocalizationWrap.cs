@@ -1,4 +1,5 @@
 // Lua binding for Localization (ToLua-style wrap).
+using System;
 using LuaInterface;
 
 public class LocalizationWrap

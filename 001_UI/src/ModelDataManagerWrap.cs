@@ -1,18 +1,83 @@
 // Lua binding for ModelDataManager (ToLua-style wrap).
 using System;
 using LuaInterface;
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
 
 public class ModelDataManagerWrap
 {
 	public static void Register(LuaState L)
 	{
 		L.BeginClass(typeof(ModelDataManager), typeof(Singleton<ModelDataManager>));
+		L.RegFunction("New", _CreateModelDataManager);
+		L.RegFunction("GetModelMap", GetModelMap);
 		L.RegFunction("Init", Init);
 		L.RegFunction("ReadModelDataSkinQuality", ReadModelDataSkinQuality);
 		L.RegFunction("GetInstance", GetInstance);
+		L.RegFunction("Clear", Clear);
+		L.RegFunction("OnUpdate", OnUpdate);
+		L.RegFunction("OnLateUpdate", OnLateUpdate);
 		L.RegFunction("CreateModelData", CreateModelData);
+		L.RegFunction("AddDelayCallBackModel", AddDelayCallBackModel);
+		L.RegFunction("RemoveModelData", RemoveModelData);
+		L.RegFunction("GetLuaCreateTracee", GetLuaCreateTracee);
+		L.RegFunction("GetModelData", GetModelData);
+		L.RegFunction("LinkGameObject2Model", LinkGameObject2Model);
+		L.RegFunction("UnLinkGameObject2Model", UnLinkGameObject2Model);
+		L.RegFunction("GetModelDataByObject", GetModelDataByObject);
+		L.RegFunction("GetModelDataCount", GetModelDataCount);
+		L.RegFunction("GetHitEntitysByScreenPos", GetHitEntitysByScreenPos);
+		L.RegFunction("SetModelDefaultResPath", SetModelDefaultResPath);
+		L.RegFunction("SetModelResPath", SetModelResPath);
+		L.RegFunction("AddAsyncTexture", AddAsyncTexture);
+		L.RegFunction("AsyncTextureBack", AsyncTextureBack);
+		L.RegFunction("GetTextureUsedModelType", GetTextureUsedModelType);
+		L.RegFunction("ClearAllAsyncMat", ClearAllAsyncMat);
+		L.RegVar("mSkinQualityConfig", get_mSkinQualityConfig, set_mSkinQualityConfig);
 		L.RegFunction("__tostring", ToLua.op_ToString);
 		L.EndClass();
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int _CreateModelDataManager(IntPtr L)
+	{
+		try
+		{
+			int count = LuaDLL.lua_gettop(L);
+
+			if (count == 0)
+			{
+				ModelDataManager obj = new ModelDataManager();
+				ToLua.PushObject(L, obj);
+				return 1;
+			}
+			else
+			{
+				return LuaDLL.luaL_throw(L, "invalid arguments to ctor method: ModelDataManager.New");
+			}
+		}
+		catch (Exception e)
+		{
+			return LuaDLL.toluaL_exception(L, e);
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int GetModelMap(IntPtr L)
+	{
+		try
+		{
+			ToLua.CheckArgsCount(L, 1);
+			ModelDataManager obj = (ModelDataManager)ToLua.CheckObject(L, 1, typeof(ModelDataManager));
+			Dictionary<int, ModelData> o = obj.GetModelMap();
+			ToLua.PushObject(L, o);
+			return 1;
+		}
+		catch (Exception e)
+		{
+			return LuaDLL.toluaL_exception(L, e);
+		}
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
@@ -56,6 +121,54 @@ public class ModelDataManagerWrap
 			ModelDataManager o = ModelDataManager.GetInstance();
 			ToLua.PushObject(L, o);
 			return 1;
+		}
+		catch (Exception e)
+		{
+			return LuaDLL.toluaL_exception(L, e);
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int Clear(IntPtr L)
+	{
+		try
+		{
+			ToLua.CheckArgsCount(L, 1);
+			ModelDataManager obj = (ModelDataManager)ToLua.CheckObject(L, 1, typeof(ModelDataManager));
+			obj.Clear();
+			return 0;
+		}
+		catch (Exception e)
+		{
+			return LuaDLL.toluaL_exception(L, e);
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int OnUpdate(IntPtr L)
+	{
+		try
+		{
+			ToLua.CheckArgsCount(L, 1);
+			ModelDataManager obj = (ModelDataManager)ToLua.CheckObject(L, 1, typeof(ModelDataManager));
+			obj.OnUpdate();
+			return 0;
+		}
+		catch (Exception e)
+		{
+			return LuaDLL.toluaL_exception(L, e);
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int OnLateUpdate(IntPtr L)
+	{
+		try
+		{
+			ToLua.CheckArgsCount(L, 1);
+			ModelDataManager obj = (ModelDataManager)ToLua.CheckObject(L, 1, typeof(ModelDataManager));
+			obj.OnLateUpdate();
+			return 0;
 		}
 		catch (Exception e)
 		{
@@ -114,6 +227,312 @@ public class ModelDataManagerWrap
 		catch (Exception e)
 		{
 			return LuaDLL.toluaL_exception(L, e);
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int AddDelayCallBackModel(IntPtr L)
+	{
+		try
+		{
+			ToLua.CheckArgsCount(L, 2);
+			ModelDataManager obj = (ModelDataManager)ToLua.CheckObject(L, 1, typeof(ModelDataManager));
+			int arg0 = (int)LuaDLL.luaL_checknumber(L, 2);
+			obj.AddDelayCallBackModel(arg0);
+			return 0;
+		}
+		catch (Exception e)
+		{
+			return LuaDLL.toluaL_exception(L, e);
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int RemoveModelData(IntPtr L)
+	{
+		try
+		{
+			ToLua.CheckArgsCount(L, 2);
+			ModelDataManager obj = (ModelDataManager)ToLua.CheckObject(L, 1, typeof(ModelDataManager));
+			int arg0 = (int)LuaDLL.luaL_checknumber(L, 2);
+			bool o = obj.RemoveModelData(arg0);
+			LuaDLL.lua_pushboolean(L, o);
+			return 1;
+		}
+		catch (Exception e)
+		{
+			return LuaDLL.toluaL_exception(L, e);
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int GetLuaCreateTracee(IntPtr L)
+	{
+		try
+		{
+			ToLua.CheckArgsCount(L, 2);
+			ModelDataManager obj = (ModelDataManager)ToLua.CheckObject(L, 1, typeof(ModelDataManager));
+			int arg0 = (int)LuaDLL.luaL_checknumber(L, 2);
+			string o = obj.GetLuaCreateTracee(arg0);
+			LuaDLL.lua_pushstring(L, o);
+			return 1;
+		}
+		catch (Exception e)
+		{
+			return LuaDLL.toluaL_exception(L, e);
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int GetModelData(IntPtr L)
+	{
+		try
+		{
+			ToLua.CheckArgsCount(L, 2);
+			ModelDataManager obj = (ModelDataManager)ToLua.CheckObject(L, 1, typeof(ModelDataManager));
+			int arg0 = (int)LuaDLL.luaL_checknumber(L, 2);
+			ModelData o = obj.GetModelData(arg0);
+			ToLua.PushObject(L, o);
+			return 1;
+		}
+		catch (Exception e)
+		{
+			return LuaDLL.toluaL_exception(L, e);
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int LinkGameObject2Model(IntPtr L)
+	{
+		try
+		{
+			ToLua.CheckArgsCount(L, 3);
+			ModelDataManager obj = (ModelDataManager)ToLua.CheckObject(L, 1, typeof(ModelDataManager));
+			GameObject arg0 = (GameObject)ToLua.CheckObject(L, 2, typeof(GameObject));
+			int arg1 = (int)LuaDLL.luaL_checknumber(L, 3);
+			obj.LinkGameObject2Model(arg0, arg1);
+			return 0;
+		}
+		catch (Exception e)
+		{
+			return LuaDLL.toluaL_exception(L, e);
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int UnLinkGameObject2Model(IntPtr L)
+	{
+		try
+		{
+			ToLua.CheckArgsCount(L, 2);
+			ModelDataManager obj = (ModelDataManager)ToLua.CheckObject(L, 1, typeof(ModelDataManager));
+			GameObject arg0 = (GameObject)ToLua.CheckObject(L, 2, typeof(GameObject));
+			obj.UnLinkGameObject2Model(arg0);
+			return 0;
+		}
+		catch (Exception e)
+		{
+			return LuaDLL.toluaL_exception(L, e);
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int GetModelDataByObject(IntPtr L)
+	{
+		try
+		{
+			ToLua.CheckArgsCount(L, 2);
+			ModelDataManager obj = (ModelDataManager)ToLua.CheckObject(L, 1, typeof(ModelDataManager));
+			GameObject arg0 = (GameObject)ToLua.CheckObject(L, 2, typeof(GameObject));
+			ModelData o = obj.GetModelDataByObject(arg0);
+			ToLua.PushObject(L, o);
+			return 1;
+		}
+		catch (Exception e)
+		{
+			return LuaDLL.toluaL_exception(L, e);
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int GetModelDataCount(IntPtr L)
+	{
+		try
+		{
+			ToLua.CheckArgsCount(L, 1);
+			ModelDataManager obj = (ModelDataManager)ToLua.CheckObject(L, 1, typeof(ModelDataManager));
+			int o = obj.GetModelDataCount();
+			LuaDLL.lua_pushinteger(L, o);
+			return 1;
+		}
+		catch (Exception e)
+		{
+			return LuaDLL.toluaL_exception(L, e);
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int GetHitEntitysByScreenPos(IntPtr L)
+	{
+		try
+		{
+			ToLua.CheckArgsCount(L, 3);
+			ModelDataManager obj = (ModelDataManager)ToLua.CheckObject(L, 1, typeof(ModelDataManager));
+			Vector3 arg0 = ToLua.ToVector3(L, 2);
+			int[] arg1 = (int[])ToLua.CheckObject(L, 3, typeof(int[]));
+			int[] o = obj.GetHitEntitysByScreenPos(arg0, arg1);
+			ToLua.PushObject(L, o);
+			return 1;
+		}
+		catch (Exception e)
+		{
+			return LuaDLL.toluaL_exception(L, e);
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int SetModelDefaultResPath(IntPtr L)
+	{
+		try
+		{
+			ToLua.CheckArgsCount(L, 3);
+			ModelDataManager obj = (ModelDataManager)ToLua.CheckObject(L, 1, typeof(ModelDataManager));
+			EntityType arg0 = (EntityType)(int)LuaDLL.luaL_checknumber(L, 2);
+			string arg1 = ToLua.CheckString(L, 3);
+			obj.SetModelDefaultResPath(arg0, arg1);
+			return 0;
+		}
+		catch (Exception e)
+		{
+			return LuaDLL.toluaL_exception(L, e);
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int SetModelResPath(IntPtr L)
+	{
+		try
+		{
+			ToLua.CheckArgsCount(L, 3);
+			ModelDataManager obj = (ModelDataManager)ToLua.CheckObject(L, 1, typeof(ModelDataManager));
+			EntityType arg0 = (EntityType)(int)LuaDLL.luaL_checknumber(L, 2);
+			string arg1 = ToLua.CheckString(L, 3);
+			obj.SetModelResPath(arg0, arg1);
+			return 0;
+		}
+		catch (Exception e)
+		{
+			return LuaDLL.toluaL_exception(L, e);
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int AddAsyncTexture(IntPtr L)
+	{
+		try
+		{
+			ToLua.CheckArgsCount(L, 5);
+			ModelDataManager obj = (ModelDataManager)ToLua.CheckObject(L, 1, typeof(ModelDataManager));
+			string arg0 = ToLua.CheckString(L, 2);
+			string arg1 = ToLua.CheckString(L, 3);
+			int arg2 = (int)LuaDLL.luaL_checknumber(L, 4);
+			string arg3 = ToLua.CheckString(L, 5);
+			bool o = obj.AddAsyncTexture(arg0, arg1, arg2, arg3);
+			LuaDLL.lua_pushboolean(L, o);
+			return 1;
+		}
+		catch (Exception e)
+		{
+			return LuaDLL.toluaL_exception(L, e);
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int AsyncTextureBack(IntPtr L)
+	{
+		try
+		{
+			ToLua.CheckArgsCount(L, 2);
+			ModelDataManager obj = (ModelDataManager)ToLua.CheckObject(L, 1, typeof(ModelDataManager));
+			string arg0 = ToLua.CheckString(L, 2);
+			obj.AsyncTextureBack(arg0);
+			return 0;
+		}
+		catch (Exception e)
+		{
+			return LuaDLL.toluaL_exception(L, e);
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int GetTextureUsedModelType(IntPtr L)
+	{
+		try
+		{
+			ToLua.CheckArgsCount(L, 2);
+			ModelDataManager obj = (ModelDataManager)ToLua.CheckObject(L, 1, typeof(ModelDataManager));
+			string arg0 = ToLua.CheckString(L, 2);
+			EntityType o = obj.GetTextureUsedModelType(arg0);
+			LuaDLL.lua_pushinteger(L, (int)o);
+			return 1;
+		}
+		catch (Exception e)
+		{
+			return LuaDLL.toluaL_exception(L, e);
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int ClearAllAsyncMat(IntPtr L)
+	{
+		try
+		{
+			ToLua.CheckArgsCount(L, 1);
+			ModelDataManager obj = (ModelDataManager)ToLua.CheckObject(L, 1, typeof(ModelDataManager));
+			obj.ClearAllAsyncMat();
+			return 0;
+		}
+		catch (Exception e)
+		{
+			return LuaDLL.toluaL_exception(L, e);
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int get_mSkinQualityConfig(IntPtr L)
+	{
+		object o = null;
+
+		try
+		{
+			o = ToLua.ToObject(L, 1);
+			ModelDataManager obj = (ModelDataManager)o;
+			Dictionary<string, SkinQuality> ret = obj.mSkinQualityConfig;
+			ToLua.PushObject(L, ret);
+			return 1;
+		}
+		catch (Exception e)
+		{
+			return LuaDLL.toluaL_exception(L, e, o, "attempt to index mSkinQualityConfig on a nil value");
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int set_mSkinQualityConfig(IntPtr L)
+	{
+		object o = null;
+
+		try
+		{
+			o = ToLua.ToObject(L, 1);
+			ModelDataManager obj = (ModelDataManager)o;
+			Dictionary<string, SkinQuality> arg0 = (Dictionary<string, SkinQuality>)ToLua.CheckObject(L, 2, typeof(Dictionary<string, SkinQuality>));
+			obj.mSkinQualityConfig = arg0;
+			return 0;
+		}
+		catch (Exception e)
+		{
+			return LuaDLL.toluaL_exception(L, e, o, "attempt to index mSkinQualityConfig on a nil value");
 		}
 	}
 }

@@ -1,4 +1,5 @@
 // Lua binding for NGUIMath (ToLua-style wrap).
+using System;
 using LuaInterface;
 
 public class NGUIMathWrap

@@ -1,4 +1,5 @@
 // Lua binding for NGUIText (ToLua-style wrap).
+using System;
 using LuaInterface;
 
 public class NGUITextWrap

@@ -1,4 +1,5 @@
 // Lua binding for NGUITools (ToLua-style wrap).
+using System;
 using LuaInterface;
 
 public class NGUIToolsWrap

@@ -1,6 +1,7 @@
 // Lua binding for NoticePush (ToLua-style wrap).
 using System;
 using LuaInterface;
+using UnityEngine;
 
 public class NoticePushWrap
 {
@@ -9,6 +10,9 @@ public class NoticePushWrap
 		L.BeginClass(typeof(NoticePush), typeof(object));
 		L.RegFunction("New", _CreateNoticePush);
 		L.RegFunction("scheduleNotification", scheduleNotification);
+		L.RegFunction("unscheduleNotification", unscheduleNotification);
+		L.RegFunction("unscheduleAllNotifications", unscheduleAllNotifications);
+		L.RegFunction("readyForNotificationService", readyForNotificationService);
 		L.RegFunction("__tostring", ToLua.op_ToString);
 		L.EndClass();
 	}
@@ -69,6 +73,55 @@ public class NoticePushWrap
 			{
 				return LuaDLL.luaL_throw(L, "invalid arguments to method: NoticePush.scheduleNotification");
 			}
+		}
+		catch (Exception e)
+		{
+			return LuaDLL.toluaL_exception(L, e);
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int unscheduleNotification(IntPtr L)
+	{
+		try
+		{
+			ToLua.CheckArgsCount(L, 2);
+			NoticePush obj = (NoticePush)ToLua.CheckObject(L, 1, typeof(NoticePush));
+			int arg0 = (int)LuaDLL.luaL_checknumber(L, 2);
+			obj.unscheduleNotification(arg0);
+			return 0;
+		}
+		catch (Exception e)
+		{
+			return LuaDLL.toluaL_exception(L, e);
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int unscheduleAllNotifications(IntPtr L)
+	{
+		try
+		{
+			ToLua.CheckArgsCount(L, 1);
+			NoticePush obj = (NoticePush)ToLua.CheckObject(L, 1, typeof(NoticePush));
+			obj.unscheduleAllNotifications();
+			return 0;
+		}
+		catch (Exception e)
+		{
+			return LuaDLL.toluaL_exception(L, e);
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int readyForNotificationService(IntPtr L)
+	{
+		try
+		{
+			ToLua.CheckArgsCount(L, 1);
+			NoticePush obj = (NoticePush)ToLua.CheckObject(L, 1, typeof(NoticePush));
+			obj.readyForNotificationService();
+			return 0;
 		}
 		catch (Exception e)
 		{

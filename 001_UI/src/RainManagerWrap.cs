@@ -1,6 +1,8 @@
 // Lua binding for RainManager (ToLua-style wrap).
 using System;
 using LuaInterface;
+using UnityEngine;
+using System.Collections.Generic;
 
 public class RainManagerWrap
 {
@@ -11,9 +13,18 @@ public class RainManagerWrap
 		L.RegFunction("GetInstance", GetInstance);
 		L.RegFunction("OpenRain", OpenRain);
 		L.RegFunction("CloseRain", CloseRain);
+		L.RegFunction("ForceCloseRain", ForceCloseRain);
+		L.RegFunction("SetRainArg", SetRainArg);
 		L.RegFunction("SetLightScreenArg", SetLightScreenArg);
+		L.RegFunction("SetSplashArg", SetSplashArg);
 		L.RegFunction("SetWindArg", SetWindArg);
+		L.RegFunction("SetFloorWaterStrengthArg", SetFloorWaterStrengthArg);
+		L.RegFunction("RegisterLightSoundFunc", RegisterLightSoundFunc);
 		L.RegFunction("RegisterWindSoundFunc", RegisterWindSoundFunc);
+		L.RegFunction("CreateRainCamera", CreateRainCamera);
+		L.RegFunction("AddTileMapMat", AddTileMapMat);
+		L.RegFunction("RemoveTileMapMat", RemoveTileMapMat);
+		L.RegFunction("ChangeSceneToClear", ChangeSceneToClear);
 		L.RegFunction("__tostring", ToLua.op_ToString);
 		L.EndClass();
 	}
@@ -85,6 +96,39 @@ public class RainManagerWrap
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int ForceCloseRain(IntPtr L)
+	{
+		try
+		{
+			ToLua.CheckArgsCount(L, 0);
+			RainManager.ForceCloseRain();
+			return 0;
+		}
+		catch (Exception e)
+		{
+			return LuaDLL.toluaL_exception(L, e);
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int SetRainArg(IntPtr L)
+	{
+		try
+		{
+			ToLua.CheckArgsCount(L, 3);
+			RainManager obj = (RainManager)ToLua.CheckObject(L, 1, typeof(RainManager));
+			int arg0 = (int)LuaDLL.luaL_checknumber(L, 2);
+			float arg1 = (float)LuaDLL.luaL_checknumber(L, 3);
+			obj.SetRainArg(arg0, arg1);
+			return 0;
+		}
+		catch (Exception e)
+		{
+			return LuaDLL.toluaL_exception(L, e);
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	static int SetLightScreenArg(IntPtr L)
 	{
 		try
@@ -96,6 +140,24 @@ public class RainManagerWrap
 			float arg2 = (float)LuaDLL.luaL_checknumber(L, 4);
 			float arg3 = (float)LuaDLL.luaL_checknumber(L, 5);
 			obj.SetLightScreenArg(arg0, arg1, arg2, arg3);
+			return 0;
+		}
+		catch (Exception e)
+		{
+			return LuaDLL.toluaL_exception(L, e);
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int SetSplashArg(IntPtr L)
+	{
+		try
+		{
+			ToLua.CheckArgsCount(L, 3);
+			RainManager obj = (RainManager)ToLua.CheckObject(L, 1, typeof(RainManager));
+			bool arg0 = LuaDLL.luaL_checkboolean(L, 2);
+			int arg1 = (int)LuaDLL.luaL_checknumber(L, 3);
+			obj.SetSplashArg(arg0, arg1);
 			return 0;
 		}
 		catch (Exception e)
@@ -126,6 +188,42 @@ public class RainManagerWrap
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int SetFloorWaterStrengthArg(IntPtr L)
+	{
+		try
+		{
+			ToLua.CheckArgsCount(L, 4);
+			RainManager obj = (RainManager)ToLua.CheckObject(L, 1, typeof(RainManager));
+			bool arg0 = LuaDLL.luaL_checkboolean(L, 2);
+			float arg1 = (float)LuaDLL.luaL_checknumber(L, 3);
+			float arg2 = (float)LuaDLL.luaL_checknumber(L, 4);
+			obj.SetFloorWaterStrengthArg(arg0, arg1, arg2);
+			return 0;
+		}
+		catch (Exception e)
+		{
+			return LuaDLL.toluaL_exception(L, e);
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int RegisterLightSoundFunc(IntPtr L)
+	{
+		try
+		{
+			ToLua.CheckArgsCount(L, 2);
+			RainManager obj = (RainManager)ToLua.CheckObject(L, 1, typeof(RainManager));
+			LuaFunction arg0 = ToLua.CheckLuaFunction(L, 2);
+			obj.RegisterLightSoundFunc(arg0);
+			return 0;
+		}
+		catch (Exception e)
+		{
+			return LuaDLL.toluaL_exception(L, e);
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	static int RegisterWindSoundFunc(IntPtr L)
 	{
 		try
@@ -134,6 +232,80 @@ public class RainManagerWrap
 			RainManager obj = (RainManager)ToLua.CheckObject(L, 1, typeof(RainManager));
 			LuaFunction arg0 = ToLua.CheckLuaFunction(L, 2);
 			obj.RegisterWindSoundFunc(arg0);
+			return 0;
+		}
+		catch (Exception e)
+		{
+			return LuaDLL.toluaL_exception(L, e);
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int CreateRainCamera(IntPtr L)
+	{
+		try
+		{
+			ToLua.CheckArgsCount(L, 8);
+			RainManager obj = (RainManager)ToLua.CheckObject(L, 1, typeof(RainManager));
+			float arg0 = (float)LuaDLL.luaL_checknumber(L, 2);
+			float arg1 = (float)LuaDLL.luaL_checknumber(L, 3);
+			float arg2 = (float)LuaDLL.luaL_checknumber(L, 4);
+			float arg3 = (float)LuaDLL.luaL_checknumber(L, 5);
+			float arg4 = (float)LuaDLL.luaL_checknumber(L, 6);
+			float arg5 = (float)LuaDLL.luaL_checknumber(L, 7);
+			float arg6 = (float)LuaDLL.luaL_checknumber(L, 8);
+			obj.CreateRainCamera(arg0, arg1, arg2, arg3, arg4, arg5, arg6);
+			return 0;
+		}
+		catch (Exception e)
+		{
+			return LuaDLL.toluaL_exception(L, e);
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int AddTileMapMat(IntPtr L)
+	{
+		try
+		{
+			ToLua.CheckArgsCount(L, 3);
+			RainManager obj = (RainManager)ToLua.CheckObject(L, 1, typeof(RainManager));
+			string arg0 = ToLua.CheckString(L, 2);
+			Material arg1 = (Material)ToLua.CheckObject(L, 3, typeof(Material));
+			obj.AddTileMapMat(arg0, arg1);
+			return 0;
+		}
+		catch (Exception e)
+		{
+			return LuaDLL.toluaL_exception(L, e);
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int RemoveTileMapMat(IntPtr L)
+	{
+		try
+		{
+			ToLua.CheckArgsCount(L, 2);
+			RainManager obj = (RainManager)ToLua.CheckObject(L, 1, typeof(RainManager));
+			string arg0 = ToLua.CheckString(L, 2);
+			obj.RemoveTileMapMat(arg0);
+			return 0;
+		}
+		catch (Exception e)
+		{
+			return LuaDLL.toluaL_exception(L, e);
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int ChangeSceneToClear(IntPtr L)
+	{
+		try
+		{
+			ToLua.CheckArgsCount(L, 1);
+			RainManager obj = (RainManager)ToLua.CheckObject(L, 1, typeof(RainManager));
+			obj.ChangeSceneToClear();
 			return 0;
 		}
 		catch (Exception e)

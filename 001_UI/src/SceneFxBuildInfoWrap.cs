@@ -12,9 +12,14 @@ public class SceneFxBuildInfoWrap
 		L.RegVar("fxName", get_fxName, set_fxName);
 		L.RegVar("spawnPos", get_spawnPos, set_spawnPos);
 		L.RegVar("fxType", get_fxType, set_fxType);
+		L.RegVar("fxWeight", get_fxWeight, set_fxWeight);
+		L.RegVar("sucCallBack", get_sucCallBack, set_sucCallBack);
 		L.RegVar("destroyCallBack", get_destroyCallBack, set_destroyCallBack);
 		L.RegVar("forceCreate", get_forceCreate, set_forceCreate);
+		L.RegVar("repeatTimes", get_repeatTimes, set_repeatTimes);
 		L.RegVar("hideFxStrategy", get_hideFxStrategy, set_hideFxStrategy);
+		L.RegVar("isFitScale", get_isFitScale, set_isFitScale);
+		L.RegVar("mSuccessCallBack", get_mSuccessCallBack, null);
 		L.RegFunction("__tostring", ToLua.op_ToString);
 		L.EndClass();
 	}
@@ -158,6 +163,82 @@ public class SceneFxBuildInfoWrap
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int get_fxWeight(IntPtr L)
+	{
+		object o = null;
+
+		try
+		{
+			o = ToLua.ToObject(L, 1);
+			SceneFxBuildInfo obj = (SceneFxBuildInfo)o;
+			FxWeight ret = obj.fxWeight;
+			LuaDLL.lua_pushinteger(L, (int)ret);
+			return 1;
+		}
+		catch (Exception e)
+		{
+			return LuaDLL.toluaL_exception(L, e, o, "attempt to index fxWeight on a nil value");
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int set_fxWeight(IntPtr L)
+	{
+		object o = null;
+
+		try
+		{
+			o = ToLua.ToObject(L, 1);
+			SceneFxBuildInfo obj = (SceneFxBuildInfo)o;
+			FxWeight arg0 = (FxWeight)(int)LuaDLL.luaL_checknumber(L, 2);
+			obj.fxWeight = arg0;
+			return 0;
+		}
+		catch (Exception e)
+		{
+			return LuaDLL.toluaL_exception(L, e, o, "attempt to index fxWeight on a nil value");
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int get_sucCallBack(IntPtr L)
+	{
+		object o = null;
+
+		try
+		{
+			o = ToLua.ToObject(L, 1);
+			SceneFxBuildInfo obj = (SceneFxBuildInfo)o;
+			LuaFunction ret = obj.sucCallBack;
+			ToLua.PushObject(L, ret);
+			return 1;
+		}
+		catch (Exception e)
+		{
+			return LuaDLL.toluaL_exception(L, e, o, "attempt to index sucCallBack on a nil value");
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int set_sucCallBack(IntPtr L)
+	{
+		object o = null;
+
+		try
+		{
+			o = ToLua.ToObject(L, 1);
+			SceneFxBuildInfo obj = (SceneFxBuildInfo)o;
+			LuaFunction arg0 = ToLua.CheckLuaFunction(L, 2);
+			obj.sucCallBack = arg0;
+			return 0;
+		}
+		catch (Exception e)
+		{
+			return LuaDLL.toluaL_exception(L, e, o, "attempt to index sucCallBack on a nil value");
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	static int get_destroyCallBack(IntPtr L)
 	{
 		object o = null;
@@ -234,6 +315,44 @@ public class SceneFxBuildInfoWrap
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int get_repeatTimes(IntPtr L)
+	{
+		object o = null;
+
+		try
+		{
+			o = ToLua.ToObject(L, 1);
+			SceneFxBuildInfo obj = (SceneFxBuildInfo)o;
+			int ret = obj.repeatTimes;
+			LuaDLL.lua_pushinteger(L, ret);
+			return 1;
+		}
+		catch (Exception e)
+		{
+			return LuaDLL.toluaL_exception(L, e, o, "attempt to index repeatTimes on a nil value");
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int set_repeatTimes(IntPtr L)
+	{
+		object o = null;
+
+		try
+		{
+			o = ToLua.ToObject(L, 1);
+			SceneFxBuildInfo obj = (SceneFxBuildInfo)o;
+			int arg0 = (int)LuaDLL.luaL_checknumber(L, 2);
+			obj.repeatTimes = arg0;
+			return 0;
+		}
+		catch (Exception e)
+		{
+			return LuaDLL.toluaL_exception(L, e, o, "attempt to index repeatTimes on a nil value");
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	static int get_hideFxStrategy(IntPtr L)
 	{
 		object o = null;
@@ -268,6 +387,63 @@ public class SceneFxBuildInfoWrap
 		catch (Exception e)
 		{
 			return LuaDLL.toluaL_exception(L, e, o, "attempt to index hideFxStrategy on a nil value");
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int get_isFitScale(IntPtr L)
+	{
+		object o = null;
+
+		try
+		{
+			o = ToLua.ToObject(L, 1);
+			SceneFxBuildInfo obj = (SceneFxBuildInfo)o;
+			bool ret = obj.isFitScale;
+			LuaDLL.lua_pushboolean(L, ret);
+			return 1;
+		}
+		catch (Exception e)
+		{
+			return LuaDLL.toluaL_exception(L, e, o, "attempt to index isFitScale on a nil value");
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int set_isFitScale(IntPtr L)
+	{
+		object o = null;
+
+		try
+		{
+			o = ToLua.ToObject(L, 1);
+			SceneFxBuildInfo obj = (SceneFxBuildInfo)o;
+			bool arg0 = LuaDLL.luaL_checkboolean(L, 2);
+			obj.isFitScale = arg0;
+			return 0;
+		}
+		catch (Exception e)
+		{
+			return LuaDLL.toluaL_exception(L, e, o, "attempt to index isFitScale on a nil value");
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int get_mSuccessCallBack(IntPtr L)
+	{
+		object o = null;
+
+		try
+		{
+			o = ToLua.ToObject(L, 1);
+			SceneFxBuildInfo obj = (SceneFxBuildInfo)o;
+			SceneFx.mSuccessCallBack ret = obj.mSuccessCallBack;
+			ToLua.Push(L, ret);
+			return 1;
+		}
+		catch (Exception e)
+		{
+			return LuaDLL.toluaL_exception(L, e, o, "attempt to index mSuccessCallBack on a nil value");
 		}
 	}
 }

@@ -1,6 +1,7 @@
 // Lua binding for Singleton<FxManager> (ToLua-style wrap).
 using System;
 using LuaInterface;
+using System.Collections.Generic;
 
 public class Singleton_FxManagerWrap
 {
@@ -8,6 +9,8 @@ public class Singleton_FxManagerWrap
 	{
 		L.BeginClass(typeof(Singleton<FxManager>), typeof(object), "Singleton_FxManager");
 		L.RegFunction("GetInstance", GetInstance);
+		L.RegFunction("CreateInstance", CreateInstance);
+		L.RegFunction("DestroyInstance", DestroyInstance);
 		L.RegVar("Instance", get_Instance, null);
 		L.RegFunction("__tostring", ToLua.op_ToString);
 		L.EndClass();
@@ -37,6 +40,36 @@ public class Singleton_FxManagerWrap
 			{
 				return LuaDLL.luaL_throw(L, "invalid arguments to method: Singleton<FxManager>.GetInstance");
 			}
+		}
+		catch (Exception e)
+		{
+			return LuaDLL.toluaL_exception(L, e);
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int CreateInstance(IntPtr L)
+	{
+		try
+		{
+			ToLua.CheckArgsCount(L, 0);
+			Singleton<FxManager>.CreateInstance();
+			return 0;
+		}
+		catch (Exception e)
+		{
+			return LuaDLL.toluaL_exception(L, e);
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int DestroyInstance(IntPtr L)
+	{
+		try
+		{
+			ToLua.CheckArgsCount(L, 0);
+			Singleton<FxManager>.DestroyInstance();
+			return 0;
 		}
 		catch (Exception e)
 		{

@@ -1,6 +1,7 @@
 // Lua binding for Singleton<InputEventManager> (ToLua-style wrap).
 using System;
 using LuaInterface;
+using System.Collections.Generic;
 
 public class Singleton_InputEventManagerWrap
 {
@@ -8,6 +9,8 @@ public class Singleton_InputEventManagerWrap
 	{
 		L.BeginClass(typeof(Singleton<InputEventManager>), typeof(object), "Singleton_InputEventManager");
 		L.RegFunction("GetInstance", GetInstance);
+		L.RegFunction("CreateInstance", CreateInstance);
+		L.RegFunction("DestroyInstance", DestroyInstance);
 		L.RegVar("Instance", get_Instance, null);
 		L.RegFunction("__tostring", ToLua.op_ToString);
 		L.EndClass();
@@ -37,6 +40,36 @@ public class Singleton_InputEventManagerWrap
 			{
 				return LuaDLL.luaL_throw(L, "invalid arguments to method: Singleton<InputEventManager>.GetInstance");
 			}
+		}
+		catch (Exception e)
+		{
+			return LuaDLL.toluaL_exception(L, e);
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int CreateInstance(IntPtr L)
+	{
+		try
+		{
+			ToLua.CheckArgsCount(L, 0);
+			Singleton<InputEventManager>.CreateInstance();
+			return 0;
+		}
+		catch (Exception e)
+		{
+			return LuaDLL.toluaL_exception(L, e);
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int DestroyInstance(IntPtr L)
+	{
+		try
+		{
+			ToLua.CheckArgsCount(L, 0);
+			Singleton<InputEventManager>.DestroyInstance();
+			return 0;
 		}
 		catch (Exception e)
 		{

@@ -1,6 +1,8 @@
 // Lua binding for SnowManager (ToLua-style wrap).
 using System;
 using LuaInterface;
+using System.Collections.Generic;
+using UnityEngine;
 
 public class SnowManagerWrap
 {
@@ -10,7 +12,10 @@ public class SnowManagerWrap
 		L.RegFunction("__eq", op_Equality);
 		L.RegFunction("GetInstance", GetInstance);
 		L.RegFunction("OpenSnow", OpenSnow);
+		L.RegFunction("CloseSnow", CloseSnow);
 		L.RegFunction("ForceCloseSnow", ForceCloseSnow);
+		L.RegFunction("SetSnowArg", SetSnowArg);
+		L.RegFunction("SetGroundSnowArg", SetGroundSnowArg);
 		L.RegFunction("SetWindArg", SetWindArg);
 		L.RegFunction("RegisterWindSoundFunc", RegisterWindSoundFunc);
 		L.RegFunction("CreateSnowCamera", CreateSnowCamera);
@@ -69,12 +74,64 @@ public class SnowManagerWrap
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int CloseSnow(IntPtr L)
+	{
+		try
+		{
+			ToLua.CheckArgsCount(L, 1);
+			SnowManager obj = (SnowManager)ToLua.CheckObject(L, 1, typeof(SnowManager));
+			obj.CloseSnow();
+			return 0;
+		}
+		catch (Exception e)
+		{
+			return LuaDLL.toluaL_exception(L, e);
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	static int ForceCloseSnow(IntPtr L)
 	{
 		try
 		{
 			ToLua.CheckArgsCount(L, 0);
 			SnowManager.ForceCloseSnow();
+			return 0;
+		}
+		catch (Exception e)
+		{
+			return LuaDLL.toluaL_exception(L, e);
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int SetSnowArg(IntPtr L)
+	{
+		try
+		{
+			ToLua.CheckArgsCount(L, 3);
+			SnowManager obj = (SnowManager)ToLua.CheckObject(L, 1, typeof(SnowManager));
+			int arg0 = (int)LuaDLL.luaL_checknumber(L, 2);
+			float arg1 = (float)LuaDLL.luaL_checknumber(L, 3);
+			obj.SetSnowArg(arg0, arg1);
+			return 0;
+		}
+		catch (Exception e)
+		{
+			return LuaDLL.toluaL_exception(L, e);
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int SetGroundSnowArg(IntPtr L)
+	{
+		try
+		{
+			ToLua.CheckArgsCount(L, 3);
+			SnowManager obj = (SnowManager)ToLua.CheckObject(L, 1, typeof(SnowManager));
+			bool arg0 = LuaDLL.luaL_checkboolean(L, 2);
+			int arg1 = (int)LuaDLL.luaL_checknumber(L, 3);
+			obj.SetGroundSnowArg(arg0, arg1);
 			return 0;
 		}
 		catch (Exception e)

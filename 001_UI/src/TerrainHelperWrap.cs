@@ -2,6 +2,9 @@
 using System;
 using LuaInterface;
 using UnityEngine;
+using System.IO;
+using System.Collections;
+using System.Collections.Generic;
 
 public class TerrainHelperWrap
 {
@@ -10,19 +13,72 @@ public class TerrainHelperWrap
 		L.BeginClass(typeof(TerrainHelper), typeof(UnityEngine.MonoBehaviour));
 		L.RegFunction("__eq", op_Equality);
 		L.RegFunction("GetInstance", GetInstance);
+		L.RegFunction("GetLoadSceneBeginTime", GetLoadSceneBeginTime);
 		L.RegFunction("IsLoadingScene", IsLoadingScene);
 		L.RegFunction("SetIs2DMap", SetIs2DMap);
+		L.RegFunction("OnUpdate", OnUpdate);
+		L.RegFunction("RegisterUnLoadResCompleteCallBack", RegisterUnLoadResCompleteCallBack);
+		L.RegFunction("UnLoadResourceInPool", UnLoadResourceInPool);
+		L.RegFunction("LoadLoadingScene", LoadLoadingScene);
 		L.RegFunction("ChangeScene", ChangeScene);
+		L.RegFunction("ChangeSceneObstacle", ChangeSceneObstacle);
+		L.RegFunction("Load2DComponentConfigComplete", Load2DComponentConfigComplete);
+		L.RegFunction("OnLoadSceneUnityComplete", OnLoadSceneUnityComplete);
+		L.RegFunction("OnLoadSceneConfigComplete", OnLoadSceneConfigComplete);
+		L.RegFunction("OnLoadSceneObstacleComplete", OnLoadSceneObstacleComplete);
 		L.RegFunction("LoadUIScene", LoadUIScene);
 		L.RegFunction("LoadTerrainTile", LoadTerrainTile);
 		L.RegFunction("UnloadTerrainTile", UnloadTerrainTile);
+		L.RegFunction("UnloadPreScene", UnloadPreScene);
 		L.RegFunction("LoadComponentAsync", LoadComponentAsync);
 		L.RegFunction("CreateBackgroundObj", CreateBackgroundObj);
+		L.RegFunction("SetBackgroundAlpha", SetBackgroundAlpha);
+		L.RegFunction("SetBackgroundSpeed", SetBackgroundSpeed);
 		L.RegFunction("SetBackgroundImage", SetBackgroundImage);
+		L.RegFunction("RemoveBackgroundObj", RemoveBackgroundObj);
+		L.RegFunction("ObjShowForSeconds", ObjShowForSeconds);
 		L.RegFunction("CreateMinimapGround", CreateMinimapGround);
+		L.RegFunction("SetTileSize", SetTileSize);
+		L.RegFunction("AddSceneResInfo", AddSceneResInfo);
+		L.RegFunction("SetSceneResPriority", SetSceneResPriority);
+		L.RegFunction("DownloadSceneResEx", DownloadSceneResEx);
+		L.RegFunction("GetResLocalLevel", GetResLocalLevel);
+		L.RegFunction("SetResLevel", SetResLevel);
+		L.RegFunction("AddPriorResInfo", AddPriorResInfo);
 		L.RegFunction("DownloadSceneRes", DownloadSceneRes);
 		L.RegFunction("loadingEnd", loadingEnd);
+		L.RegFunction("GetChangingScenetimeDelayFlag", GetChangingScenetimeDelayFlag);
+		L.RegFunction("GetSceneFileBundle", GetSceneFileBundle);
+		L.RegFunction("GetSceneFilePrefabBundle", GetSceneFilePrefabBundle);
+		L.RegFunction("GetSceneDataFileBundle", GetSceneDataFileBundle);
+		L.RegFunction("GetLightMapFileBundle", GetLightMapFileBundle);
+		L.RegFunction("GetSceneModelAssetFileBundle", GetSceneModelAssetFileBundle);
+		L.RegFunction("GetSceneModelAssetList", GetSceneModelAssetList);
+		L.RegFunction("GetSceneEffectFileBundle", GetSceneEffectFileBundle);
+		L.RegFunction("GetSceneGearFileBundle", GetSceneGearFileBundle);
+		L.RegFunction("GetNeedCacheConfigFileSceneList", GetNeedCacheConfigFileSceneList);
+		L.RegFunction("GetCurrentSceneId", GetCurrentSceneId);
+		L.RegFunction("GetTerrainLoader", GetTerrainLoader);
+		L.RegFunction("SetNeedCacheConfigFileSceneList", SetNeedCacheConfigFileSceneList);
+		L.RegFunction("GetNowPosHeight", GetNowPosHeight);
+		L.RegFunction("SetApplicationBackgroundLoadingPriority", SetApplicationBackgroundLoadingPriority);
+		L.RegVar("mainscene_lightmap_data", get_mainscene_lightmap_data, set_mainscene_lightmap_data);
+		L.RegVar("mLoadUnitySceneComplete", get_mLoadUnitySceneComplete, set_mLoadUnitySceneComplete);
+		L.RegVar("mLoadSceneConfigComplete", get_mLoadSceneConfigComplete, set_mLoadSceneConfigComplete);
+		L.RegVar("NotifyProgressStage", get_NotifyProgressStage, set_NotifyProgressStage);
+		L.RegVar("NotifyTipsStage", get_NotifyTipsStage, set_NotifyTipsStage);
+		L.RegVar("current_load_tips", get_current_load_tips, set_current_load_tips);
 		L.RegVar("Instance", get_Instance, null);
+		L.RegVar("SceneConfigFile", get_SceneConfigFile, set_SceneConfigFile);
+		L.RegVar("UISceneConfigFile", get_UISceneConfigFile, set_UISceneConfigFile);
+		L.RegVar("changingScenetimeDelayFlag", get_changingScenetimeDelayFlag, set_changingScenetimeDelayFlag);
+		L.RegVar("checkUIResource", get_checkUIResource, set_checkUIResource);
+		L.RegVar("DownloadingLevel", get_DownloadingLevel, set_DownloadingLevel);
+		L.RegVar("SceneRoot", get_SceneRoot, set_SceneRoot);
+		L.RegVar("SceneRootTransform", get_SceneRootTransform, set_SceneRootTransform);
+		L.RegVar("SceneEffectRoot", get_SceneEffectRoot, set_SceneEffectRoot);
+		L.RegVar("SceneEffectRootTransform", get_SceneEffectRootTransform, set_SceneEffectRootTransform);
+		L.RegVar("checkType", get_checkType, set_checkType);
 		L.RegFunction("__tostring", ToLua.op_ToString);
 		L.EndClass();
 	}
@@ -53,6 +109,23 @@ public class TerrainHelperWrap
 			ToLua.CheckArgsCount(L, 0);
 			TerrainHelper o = TerrainHelper.GetInstance();
 			ToLua.PushObject(L, o);
+			return 1;
+		}
+		catch (Exception e)
+		{
+			return LuaDLL.toluaL_exception(L, e);
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int GetLoadSceneBeginTime(IntPtr L)
+	{
+		try
+		{
+			ToLua.CheckArgsCount(L, 1);
+			TerrainHelper obj = (TerrainHelper)ToLua.CheckObject(L, 1, typeof(TerrainHelper));
+			float o = obj.GetLoadSceneBeginTime();
+			LuaDLL.lua_pushnumber(L, o);
 			return 1;
 		}
 		catch (Exception e)
@@ -96,6 +169,71 @@ public class TerrainHelperWrap
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int OnUpdate(IntPtr L)
+	{
+		try
+		{
+			ToLua.CheckArgsCount(L, 1);
+			TerrainHelper obj = (TerrainHelper)ToLua.CheckObject(L, 1, typeof(TerrainHelper));
+			obj.OnUpdate();
+			return 0;
+		}
+		catch (Exception e)
+		{
+			return LuaDLL.toluaL_exception(L, e);
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int RegisterUnLoadResCompleteCallBack(IntPtr L)
+	{
+		try
+		{
+			ToLua.CheckArgsCount(L, 2);
+			TerrainHelper obj = (TerrainHelper)ToLua.CheckObject(L, 1, typeof(TerrainHelper));
+			LuaFunction arg0 = ToLua.CheckLuaFunction(L, 2);
+			obj.RegisterUnLoadResCompleteCallBack(arg0);
+			return 0;
+		}
+		catch (Exception e)
+		{
+			return LuaDLL.toluaL_exception(L, e);
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int UnLoadResourceInPool(IntPtr L)
+	{
+		try
+		{
+			ToLua.CheckArgsCount(L, 1);
+			TerrainHelper obj = (TerrainHelper)ToLua.CheckObject(L, 1, typeof(TerrainHelper));
+			obj.UnLoadResourceInPool();
+			return 0;
+		}
+		catch (Exception e)
+		{
+			return LuaDLL.toluaL_exception(L, e);
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int LoadLoadingScene(IntPtr L)
+	{
+		try
+		{
+			ToLua.CheckArgsCount(L, 1);
+			TerrainHelper obj = (TerrainHelper)ToLua.CheckObject(L, 1, typeof(TerrainHelper));
+			obj.LoadLoadingScene();
+			return 0;
+		}
+		catch (Exception e)
+		{
+			return LuaDLL.toluaL_exception(L, e);
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	static int ChangeScene(IntPtr L)
 	{
 		try
@@ -130,6 +268,87 @@ public class TerrainHelperWrap
 			{
 				return LuaDLL.luaL_throw(L, "invalid arguments to method: TerrainHelper.ChangeScene");
 			}
+		}
+		catch (Exception e)
+		{
+			return LuaDLL.toluaL_exception(L, e);
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int ChangeSceneObstacle(IntPtr L)
+	{
+		try
+		{
+			ToLua.CheckArgsCount(L, 2);
+			TerrainHelper obj = (TerrainHelper)ToLua.CheckObject(L, 1, typeof(TerrainHelper));
+			string arg0 = ToLua.CheckString(L, 2);
+			obj.ChangeSceneObstacle(arg0);
+			return 0;
+		}
+		catch (Exception e)
+		{
+			return LuaDLL.toluaL_exception(L, e);
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int Load2DComponentConfigComplete(IntPtr L)
+	{
+		try
+		{
+			ToLua.CheckArgsCount(L, 1);
+			TerrainHelper obj = (TerrainHelper)ToLua.CheckObject(L, 1, typeof(TerrainHelper));
+			obj.Load2DComponentConfigComplete();
+			return 0;
+		}
+		catch (Exception e)
+		{
+			return LuaDLL.toluaL_exception(L, e);
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int OnLoadSceneUnityComplete(IntPtr L)
+	{
+		try
+		{
+			ToLua.CheckArgsCount(L, 1);
+			TerrainHelper obj = (TerrainHelper)ToLua.CheckObject(L, 1, typeof(TerrainHelper));
+			obj.OnLoadSceneUnityComplete();
+			return 0;
+		}
+		catch (Exception e)
+		{
+			return LuaDLL.toluaL_exception(L, e);
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int OnLoadSceneConfigComplete(IntPtr L)
+	{
+		try
+		{
+			ToLua.CheckArgsCount(L, 1);
+			TerrainHelper obj = (TerrainHelper)ToLua.CheckObject(L, 1, typeof(TerrainHelper));
+			obj.OnLoadSceneConfigComplete();
+			return 0;
+		}
+		catch (Exception e)
+		{
+			return LuaDLL.toluaL_exception(L, e);
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int OnLoadSceneObstacleComplete(IntPtr L)
+	{
+		try
+		{
+			ToLua.CheckArgsCount(L, 1);
+			TerrainHelper obj = (TerrainHelper)ToLua.CheckObject(L, 1, typeof(TerrainHelper));
+			obj.OnLoadSceneObstacleComplete();
+			return 0;
 		}
 		catch (Exception e)
 		{
@@ -192,6 +411,22 @@ public class TerrainHelperWrap
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int UnloadPreScene(IntPtr L)
+	{
+		try
+		{
+			ToLua.CheckArgsCount(L, 1);
+			TerrainHelper obj = (TerrainHelper)ToLua.CheckObject(L, 1, typeof(TerrainHelper));
+			obj.UnloadPreScene();
+			return 0;
+		}
+		catch (Exception e)
+		{
+			return LuaDLL.toluaL_exception(L, e);
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	static int LoadComponentAsync(IntPtr L)
 	{
 		try
@@ -243,6 +478,43 @@ public class TerrainHelperWrap
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int SetBackgroundAlpha(IntPtr L)
+	{
+		try
+		{
+			ToLua.CheckArgsCount(L, 3);
+			TerrainHelper obj = (TerrainHelper)ToLua.CheckObject(L, 1, typeof(TerrainHelper));
+			string arg0 = ToLua.CheckString(L, 2);
+			float arg1 = (float)LuaDLL.luaL_checknumber(L, 3);
+			obj.SetBackgroundAlpha(arg0, arg1);
+			return 0;
+		}
+		catch (Exception e)
+		{
+			return LuaDLL.toluaL_exception(L, e);
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int SetBackgroundSpeed(IntPtr L)
+	{
+		try
+		{
+			ToLua.CheckArgsCount(L, 4);
+			TerrainHelper obj = (TerrainHelper)ToLua.CheckObject(L, 1, typeof(TerrainHelper));
+			string arg0 = ToLua.CheckString(L, 2);
+			float arg1 = (float)LuaDLL.luaL_checknumber(L, 3);
+			float arg2 = (float)LuaDLL.luaL_checknumber(L, 4);
+			obj.SetBackgroundSpeed(arg0, arg1, arg2);
+			return 0;
+		}
+		catch (Exception e)
+		{
+			return LuaDLL.toluaL_exception(L, e);
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	static int SetBackgroundImage(IntPtr L)
 	{
 		try
@@ -254,6 +526,41 @@ public class TerrainHelperWrap
 			int arg2 = (int)LuaDLL.luaL_checknumber(L, 4);
 			int arg3 = (int)LuaDLL.luaL_checknumber(L, 5);
 			obj.SetBackgroundImage(arg0, arg1, arg2, arg3);
+			return 0;
+		}
+		catch (Exception e)
+		{
+			return LuaDLL.toluaL_exception(L, e);
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int RemoveBackgroundObj(IntPtr L)
+	{
+		try
+		{
+			ToLua.CheckArgsCount(L, 2);
+			TerrainHelper obj = (TerrainHelper)ToLua.CheckObject(L, 1, typeof(TerrainHelper));
+			GameObject arg0 = (GameObject)ToLua.CheckObject(L, 2, typeof(GameObject));
+			obj.RemoveBackgroundObj(arg0);
+			return 0;
+		}
+		catch (Exception e)
+		{
+			return LuaDLL.toluaL_exception(L, e);
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int ObjShowForSeconds(IntPtr L)
+	{
+		try
+		{
+			ToLua.CheckArgsCount(L, 3);
+			TerrainHelper obj = (TerrainHelper)ToLua.CheckObject(L, 1, typeof(TerrainHelper));
+			GameObject arg0 = (GameObject)ToLua.CheckObject(L, 2, typeof(GameObject));
+			float arg1 = (float)LuaDLL.luaL_checknumber(L, 3);
+			obj.ObjShowForSeconds(arg0, arg1);
 			return 0;
 		}
 		catch (Exception e)
@@ -277,6 +584,128 @@ public class TerrainHelperWrap
 			GameObject o = obj.CreateMinimapGround(arg0, arg1, arg2, arg3, arg4);
 			ToLua.PushObject(L, o);
 			return 1;
+		}
+		catch (Exception e)
+		{
+			return LuaDLL.toluaL_exception(L, e);
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int SetTileSize(IntPtr L)
+	{
+		try
+		{
+			ToLua.CheckArgsCount(L, 2);
+			TerrainHelper obj = (TerrainHelper)ToLua.CheckObject(L, 1, typeof(TerrainHelper));
+			int arg0 = (int)LuaDLL.luaL_checknumber(L, 2);
+			obj.SetTileSize(arg0);
+			return 0;
+		}
+		catch (Exception e)
+		{
+			return LuaDLL.toluaL_exception(L, e);
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int AddSceneResInfo(IntPtr L)
+	{
+		try
+		{
+			ToLua.CheckArgsCount(L, 2);
+			TerrainHelper obj = (TerrainHelper)ToLua.CheckObject(L, 1, typeof(TerrainHelper));
+			string arg0 = ToLua.CheckString(L, 2);
+			obj.AddSceneResInfo(arg0);
+			return 0;
+		}
+		catch (Exception e)
+		{
+			return LuaDLL.toluaL_exception(L, e);
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int SetSceneResPriority(IntPtr L)
+	{
+		try
+		{
+			ToLua.CheckArgsCount(L, 3);
+			TerrainHelper obj = (TerrainHelper)ToLua.CheckObject(L, 1, typeof(TerrainHelper));
+			string arg0 = ToLua.CheckString(L, 2);
+			int arg1 = (int)LuaDLL.luaL_checknumber(L, 3);
+			obj.SetSceneResPriority(arg0, arg1);
+			return 0;
+		}
+		catch (Exception e)
+		{
+			return LuaDLL.toluaL_exception(L, e);
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int DownloadSceneResEx(IntPtr L)
+	{
+		try
+		{
+			ToLua.CheckArgsCount(L, 3);
+			TerrainHelper obj = (TerrainHelper)ToLua.CheckObject(L, 1, typeof(TerrainHelper));
+			LuaFunction arg0 = ToLua.CheckLuaFunction(L, 2);
+			bool arg1 = LuaDLL.luaL_checkboolean(L, 3);
+			obj.DownloadSceneResEx(arg0, arg1);
+			return 0;
+		}
+		catch (Exception e)
+		{
+			return LuaDLL.toluaL_exception(L, e);
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int GetResLocalLevel(IntPtr L)
+	{
+		try
+		{
+			ToLua.CheckArgsCount(L, 1);
+			TerrainHelper obj = (TerrainHelper)ToLua.CheckObject(L, 1, typeof(TerrainHelper));
+			int o = obj.GetResLocalLevel();
+			LuaDLL.lua_pushinteger(L, o);
+			return 1;
+		}
+		catch (Exception e)
+		{
+			return LuaDLL.toluaL_exception(L, e);
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int SetResLevel(IntPtr L)
+	{
+		try
+		{
+			ToLua.CheckArgsCount(L, 3);
+			TerrainHelper obj = (TerrainHelper)ToLua.CheckObject(L, 1, typeof(TerrainHelper));
+			int arg0 = (int)LuaDLL.luaL_checknumber(L, 2);
+			LuaFunction arg1 = ToLua.CheckLuaFunction(L, 3);
+			obj.SetResLevel(arg0, arg1);
+			return 0;
+		}
+		catch (Exception e)
+		{
+			return LuaDLL.toluaL_exception(L, e);
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int AddPriorResInfo(IntPtr L)
+	{
+		try
+		{
+			ToLua.CheckArgsCount(L, 2);
+			TerrainHelper obj = (TerrainHelper)ToLua.CheckObject(L, 1, typeof(TerrainHelper));
+			string arg0 = ToLua.CheckString(L, 2);
+			obj.AddPriorResInfo(arg0);
+			return 0;
 		}
 		catch (Exception e)
 		{
@@ -318,6 +747,490 @@ public class TerrainHelperWrap
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int GetChangingScenetimeDelayFlag(IntPtr L)
+	{
+		try
+		{
+			ToLua.CheckArgsCount(L, 1);
+			TerrainHelper obj = (TerrainHelper)ToLua.CheckObject(L, 1, typeof(TerrainHelper));
+			bool o = obj.GetChangingScenetimeDelayFlag();
+			LuaDLL.lua_pushboolean(L, o);
+			return 1;
+		}
+		catch (Exception e)
+		{
+			return LuaDLL.toluaL_exception(L, e);
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int GetSceneFileBundle(IntPtr L)
+	{
+		try
+		{
+			ToLua.CheckArgsCount(L, 2);
+			TerrainHelper obj = (TerrainHelper)ToLua.CheckObject(L, 1, typeof(TerrainHelper));
+			string arg0 = ToLua.CheckString(L, 2);
+			string o = obj.GetSceneFileBundle(arg0);
+			LuaDLL.lua_pushstring(L, o);
+			return 1;
+		}
+		catch (Exception e)
+		{
+			return LuaDLL.toluaL_exception(L, e);
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int GetSceneFilePrefabBundle(IntPtr L)
+	{
+		try
+		{
+			ToLua.CheckArgsCount(L, 2);
+			TerrainHelper obj = (TerrainHelper)ToLua.CheckObject(L, 1, typeof(TerrainHelper));
+			string arg0 = ToLua.CheckString(L, 2);
+			string o = obj.GetSceneFilePrefabBundle(arg0);
+			LuaDLL.lua_pushstring(L, o);
+			return 1;
+		}
+		catch (Exception e)
+		{
+			return LuaDLL.toluaL_exception(L, e);
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int GetSceneDataFileBundle(IntPtr L)
+	{
+		try
+		{
+			ToLua.CheckArgsCount(L, 2);
+			TerrainHelper obj = (TerrainHelper)ToLua.CheckObject(L, 1, typeof(TerrainHelper));
+			string arg0 = ToLua.CheckString(L, 2);
+			string o = obj.GetSceneDataFileBundle(arg0);
+			LuaDLL.lua_pushstring(L, o);
+			return 1;
+		}
+		catch (Exception e)
+		{
+			return LuaDLL.toluaL_exception(L, e);
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int GetLightMapFileBundle(IntPtr L)
+	{
+		try
+		{
+			ToLua.CheckArgsCount(L, 2);
+			TerrainHelper obj = (TerrainHelper)ToLua.CheckObject(L, 1, typeof(TerrainHelper));
+			string arg0 = ToLua.CheckString(L, 2);
+			string o = obj.GetLightMapFileBundle(arg0);
+			LuaDLL.lua_pushstring(L, o);
+			return 1;
+		}
+		catch (Exception e)
+		{
+			return LuaDLL.toluaL_exception(L, e);
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int GetSceneModelAssetFileBundle(IntPtr L)
+	{
+		try
+		{
+			ToLua.CheckArgsCount(L, 3);
+			TerrainHelper obj = (TerrainHelper)ToLua.CheckObject(L, 1, typeof(TerrainHelper));
+			string arg0 = ToLua.CheckString(L, 2);
+			string arg1 = ToLua.CheckString(L, 3);
+			string o = obj.GetSceneModelAssetFileBundle(arg0, arg1);
+			LuaDLL.lua_pushstring(L, o);
+			return 1;
+		}
+		catch (Exception e)
+		{
+			return LuaDLL.toluaL_exception(L, e);
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int GetSceneModelAssetList(IntPtr L)
+	{
+		try
+		{
+			ToLua.CheckArgsCount(L, 2);
+			TerrainHelper obj = (TerrainHelper)ToLua.CheckObject(L, 1, typeof(TerrainHelper));
+			string arg0 = ToLua.CheckString(L, 2);
+			string[] o = obj.GetSceneModelAssetList(arg0);
+			ToLua.PushObject(L, o);
+			return 1;
+		}
+		catch (Exception e)
+		{
+			return LuaDLL.toluaL_exception(L, e);
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int GetSceneEffectFileBundle(IntPtr L)
+	{
+		try
+		{
+			ToLua.CheckArgsCount(L, 2);
+			TerrainHelper obj = (TerrainHelper)ToLua.CheckObject(L, 1, typeof(TerrainHelper));
+			string arg0 = ToLua.CheckString(L, 2);
+			string[] o = obj.GetSceneEffectFileBundle(arg0);
+			ToLua.PushObject(L, o);
+			return 1;
+		}
+		catch (Exception e)
+		{
+			return LuaDLL.toluaL_exception(L, e);
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int GetSceneGearFileBundle(IntPtr L)
+	{
+		try
+		{
+			ToLua.CheckArgsCount(L, 2);
+			TerrainHelper obj = (TerrainHelper)ToLua.CheckObject(L, 1, typeof(TerrainHelper));
+			string arg0 = ToLua.CheckString(L, 2);
+			string[] o = obj.GetSceneGearFileBundle(arg0);
+			ToLua.PushObject(L, o);
+			return 1;
+		}
+		catch (Exception e)
+		{
+			return LuaDLL.toluaL_exception(L, e);
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int GetNeedCacheConfigFileSceneList(IntPtr L)
+	{
+		try
+		{
+			ToLua.CheckArgsCount(L, 1);
+			TerrainHelper obj = (TerrainHelper)ToLua.CheckObject(L, 1, typeof(TerrainHelper));
+			List<string> o = obj.GetNeedCacheConfigFileSceneList();
+			ToLua.PushObject(L, o);
+			return 1;
+		}
+		catch (Exception e)
+		{
+			return LuaDLL.toluaL_exception(L, e);
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int GetCurrentSceneId(IntPtr L)
+	{
+		try
+		{
+			ToLua.CheckArgsCount(L, 1);
+			TerrainHelper obj = (TerrainHelper)ToLua.CheckObject(L, 1, typeof(TerrainHelper));
+			string o = obj.GetCurrentSceneId();
+			LuaDLL.lua_pushstring(L, o);
+			return 1;
+		}
+		catch (Exception e)
+		{
+			return LuaDLL.toluaL_exception(L, e);
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int GetTerrainLoader(IntPtr L)
+	{
+		try
+		{
+			ToLua.CheckArgsCount(L, 1);
+			TerrainHelper obj = (TerrainHelper)ToLua.CheckObject(L, 1, typeof(TerrainHelper));
+			TerrainLoader o = obj.GetTerrainLoader();
+			ToLua.PushObject(L, o);
+			return 1;
+		}
+		catch (Exception e)
+		{
+			return LuaDLL.toluaL_exception(L, e);
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int SetNeedCacheConfigFileSceneList(IntPtr L)
+	{
+		try
+		{
+			ToLua.CheckArgsCount(L, 2);
+			TerrainHelper obj = (TerrainHelper)ToLua.CheckObject(L, 1, typeof(TerrainHelper));
+			string[] arg0 = ToLua.CheckStringArray(L, 2);
+			obj.SetNeedCacheConfigFileSceneList(arg0);
+			return 0;
+		}
+		catch (Exception e)
+		{
+			return LuaDLL.toluaL_exception(L, e);
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int GetNowPosHeight(IntPtr L)
+	{
+		try
+		{
+			ToLua.CheckArgsCount(L, 3);
+			TerrainHelper obj = (TerrainHelper)ToLua.CheckObject(L, 1, typeof(TerrainHelper));
+			float arg0 = (float)LuaDLL.luaL_checknumber(L, 2);
+			float arg1 = (float)LuaDLL.luaL_checknumber(L, 3);
+			float o = obj.GetNowPosHeight(arg0, arg1);
+			LuaDLL.lua_pushnumber(L, o);
+			return 1;
+		}
+		catch (Exception e)
+		{
+			return LuaDLL.toluaL_exception(L, e);
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int SetApplicationBackgroundLoadingPriority(IntPtr L)
+	{
+		try
+		{
+			ToLua.CheckArgsCount(L, 1);
+			ThreadPriority arg0 = (ThreadPriority)(int)LuaDLL.luaL_checknumber(L, 1);
+			TerrainHelper.SetApplicationBackgroundLoadingPriority(arg0);
+			return 0;
+		}
+		catch (Exception e)
+		{
+			return LuaDLL.toluaL_exception(L, e);
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int get_mainscene_lightmap_data(IntPtr L)
+	{
+		try
+		{
+			ToLua.PushObject(L, TerrainHelper.mainscene_lightmap_data);
+			return 1;
+		}
+		catch (Exception e)
+		{
+			return LuaDLL.toluaL_exception(L, e);
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int set_mainscene_lightmap_data(IntPtr L)
+	{
+		try
+		{
+			LightmapData arg0 = (LightmapData)ToLua.CheckObject(L, 2, typeof(LightmapData));
+			TerrainHelper.mainscene_lightmap_data = arg0;
+			return 0;
+		}
+		catch (Exception e)
+		{
+			return LuaDLL.toluaL_exception(L, e);
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int get_mLoadUnitySceneComplete(IntPtr L)
+	{
+		object o = null;
+
+		try
+		{
+			o = ToLua.ToObject(L, 1);
+			TerrainHelper obj = (TerrainHelper)o;
+			bool ret = obj.mLoadUnitySceneComplete;
+			LuaDLL.lua_pushboolean(L, ret);
+			return 1;
+		}
+		catch (Exception e)
+		{
+			return LuaDLL.toluaL_exception(L, e, o, "attempt to index mLoadUnitySceneComplete on a nil value");
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int set_mLoadUnitySceneComplete(IntPtr L)
+	{
+		object o = null;
+
+		try
+		{
+			o = ToLua.ToObject(L, 1);
+			TerrainHelper obj = (TerrainHelper)o;
+			bool arg0 = LuaDLL.luaL_checkboolean(L, 2);
+			obj.mLoadUnitySceneComplete = arg0;
+			return 0;
+		}
+		catch (Exception e)
+		{
+			return LuaDLL.toluaL_exception(L, e, o, "attempt to index mLoadUnitySceneComplete on a nil value");
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int get_mLoadSceneConfigComplete(IntPtr L)
+	{
+		object o = null;
+
+		try
+		{
+			o = ToLua.ToObject(L, 1);
+			TerrainHelper obj = (TerrainHelper)o;
+			bool ret = obj.mLoadSceneConfigComplete;
+			LuaDLL.lua_pushboolean(L, ret);
+			return 1;
+		}
+		catch (Exception e)
+		{
+			return LuaDLL.toluaL_exception(L, e, o, "attempt to index mLoadSceneConfigComplete on a nil value");
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int set_mLoadSceneConfigComplete(IntPtr L)
+	{
+		object o = null;
+
+		try
+		{
+			o = ToLua.ToObject(L, 1);
+			TerrainHelper obj = (TerrainHelper)o;
+			bool arg0 = LuaDLL.luaL_checkboolean(L, 2);
+			obj.mLoadSceneConfigComplete = arg0;
+			return 0;
+		}
+		catch (Exception e)
+		{
+			return LuaDLL.toluaL_exception(L, e, o, "attempt to index mLoadSceneConfigComplete on a nil value");
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int get_NotifyProgressStage(IntPtr L)
+	{
+		object o = null;
+
+		try
+		{
+			o = ToLua.ToObject(L, 1);
+			TerrainHelper obj = (TerrainHelper)o;
+			LuaFunction ret = obj.NotifyProgressStage;
+			ToLua.PushObject(L, ret);
+			return 1;
+		}
+		catch (Exception e)
+		{
+			return LuaDLL.toluaL_exception(L, e, o, "attempt to index NotifyProgressStage on a nil value");
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int set_NotifyProgressStage(IntPtr L)
+	{
+		object o = null;
+
+		try
+		{
+			o = ToLua.ToObject(L, 1);
+			TerrainHelper obj = (TerrainHelper)o;
+			LuaFunction arg0 = ToLua.CheckLuaFunction(L, 2);
+			obj.NotifyProgressStage = arg0;
+			return 0;
+		}
+		catch (Exception e)
+		{
+			return LuaDLL.toluaL_exception(L, e, o, "attempt to index NotifyProgressStage on a nil value");
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int get_NotifyTipsStage(IntPtr L)
+	{
+		object o = null;
+
+		try
+		{
+			o = ToLua.ToObject(L, 1);
+			TerrainHelper obj = (TerrainHelper)o;
+			LuaFunction ret = obj.NotifyTipsStage;
+			ToLua.PushObject(L, ret);
+			return 1;
+		}
+		catch (Exception e)
+		{
+			return LuaDLL.toluaL_exception(L, e, o, "attempt to index NotifyTipsStage on a nil value");
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int set_NotifyTipsStage(IntPtr L)
+	{
+		object o = null;
+
+		try
+		{
+			o = ToLua.ToObject(L, 1);
+			TerrainHelper obj = (TerrainHelper)o;
+			LuaFunction arg0 = ToLua.CheckLuaFunction(L, 2);
+			obj.NotifyTipsStage = arg0;
+			return 0;
+		}
+		catch (Exception e)
+		{
+			return LuaDLL.toluaL_exception(L, e, o, "attempt to index NotifyTipsStage on a nil value");
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int get_current_load_tips(IntPtr L)
+	{
+		object o = null;
+
+		try
+		{
+			o = ToLua.ToObject(L, 1);
+			TerrainHelper obj = (TerrainHelper)o;
+			string ret = obj.current_load_tips;
+			LuaDLL.lua_pushstring(L, ret);
+			return 1;
+		}
+		catch (Exception e)
+		{
+			return LuaDLL.toluaL_exception(L, e, o, "attempt to index current_load_tips on a nil value");
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int set_current_load_tips(IntPtr L)
+	{
+		object o = null;
+
+		try
+		{
+			o = ToLua.ToObject(L, 1);
+			TerrainHelper obj = (TerrainHelper)o;
+			string arg0 = ToLua.CheckString(L, 2);
+			obj.current_load_tips = arg0;
+			return 0;
+		}
+		catch (Exception e)
+		{
+			return LuaDLL.toluaL_exception(L, e, o, "attempt to index current_load_tips on a nil value");
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	static int get_Instance(IntPtr L)
 	{
 		try
@@ -328,6 +1241,377 @@ public class TerrainHelperWrap
 		catch (Exception e)
 		{
 			return LuaDLL.toluaL_exception(L, e);
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int get_SceneConfigFile(IntPtr L)
+	{
+		object o = null;
+
+		try
+		{
+			o = ToLua.ToObject(L, 1);
+			TerrainHelper obj = (TerrainHelper)o;
+			Dictionary<string, ConfigData> ret = obj.SceneConfigFile;
+			ToLua.PushObject(L, ret);
+			return 1;
+		}
+		catch (Exception e)
+		{
+			return LuaDLL.toluaL_exception(L, e, o, "attempt to index SceneConfigFile on a nil value");
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int set_SceneConfigFile(IntPtr L)
+	{
+		object o = null;
+
+		try
+		{
+			o = ToLua.ToObject(L, 1);
+			TerrainHelper obj = (TerrainHelper)o;
+			Dictionary<string, ConfigData> arg0 = (Dictionary<string, ConfigData>)ToLua.CheckObject(L, 2, typeof(Dictionary<string, ConfigData>));
+			obj.SceneConfigFile = arg0;
+			return 0;
+		}
+		catch (Exception e)
+		{
+			return LuaDLL.toluaL_exception(L, e, o, "attempt to index SceneConfigFile on a nil value");
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int get_UISceneConfigFile(IntPtr L)
+	{
+		object o = null;
+
+		try
+		{
+			o = ToLua.ToObject(L, 1);
+			TerrainHelper obj = (TerrainHelper)o;
+			Dictionary<string, ConfigData> ret = obj.UISceneConfigFile;
+			ToLua.PushObject(L, ret);
+			return 1;
+		}
+		catch (Exception e)
+		{
+			return LuaDLL.toluaL_exception(L, e, o, "attempt to index UISceneConfigFile on a nil value");
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int set_UISceneConfigFile(IntPtr L)
+	{
+		object o = null;
+
+		try
+		{
+			o = ToLua.ToObject(L, 1);
+			TerrainHelper obj = (TerrainHelper)o;
+			Dictionary<string, ConfigData> arg0 = (Dictionary<string, ConfigData>)ToLua.CheckObject(L, 2, typeof(Dictionary<string, ConfigData>));
+			obj.UISceneConfigFile = arg0;
+			return 0;
+		}
+		catch (Exception e)
+		{
+			return LuaDLL.toluaL_exception(L, e, o, "attempt to index UISceneConfigFile on a nil value");
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int get_changingScenetimeDelayFlag(IntPtr L)
+	{
+		try
+		{
+			LuaDLL.lua_pushboolean(L, TerrainHelper.changingScenetimeDelayFlag);
+			return 1;
+		}
+		catch (Exception e)
+		{
+			return LuaDLL.toluaL_exception(L, e);
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int set_changingScenetimeDelayFlag(IntPtr L)
+	{
+		try
+		{
+			bool arg0 = LuaDLL.luaL_checkboolean(L, 2);
+			TerrainHelper.changingScenetimeDelayFlag = arg0;
+			return 0;
+		}
+		catch (Exception e)
+		{
+			return LuaDLL.toluaL_exception(L, e);
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int get_checkUIResource(IntPtr L)
+	{
+		object o = null;
+
+		try
+		{
+			o = ToLua.ToObject(L, 1);
+			TerrainHelper obj = (TerrainHelper)o;
+			bool ret = obj.checkUIResource;
+			LuaDLL.lua_pushboolean(L, ret);
+			return 1;
+		}
+		catch (Exception e)
+		{
+			return LuaDLL.toluaL_exception(L, e, o, "attempt to index checkUIResource on a nil value");
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int set_checkUIResource(IntPtr L)
+	{
+		object o = null;
+
+		try
+		{
+			o = ToLua.ToObject(L, 1);
+			TerrainHelper obj = (TerrainHelper)o;
+			bool arg0 = LuaDLL.luaL_checkboolean(L, 2);
+			obj.checkUIResource = arg0;
+			return 0;
+		}
+		catch (Exception e)
+		{
+			return LuaDLL.toluaL_exception(L, e, o, "attempt to index checkUIResource on a nil value");
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int get_DownloadingLevel(IntPtr L)
+	{
+		object o = null;
+
+		try
+		{
+			o = ToLua.ToObject(L, 1);
+			TerrainHelper obj = (TerrainHelper)o;
+			int ret = obj.DownloadingLevel;
+			LuaDLL.lua_pushinteger(L, ret);
+			return 1;
+		}
+		catch (Exception e)
+		{
+			return LuaDLL.toluaL_exception(L, e, o, "attempt to index DownloadingLevel on a nil value");
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int set_DownloadingLevel(IntPtr L)
+	{
+		object o = null;
+
+		try
+		{
+			o = ToLua.ToObject(L, 1);
+			TerrainHelper obj = (TerrainHelper)o;
+			int arg0 = (int)LuaDLL.luaL_checknumber(L, 2);
+			obj.DownloadingLevel = arg0;
+			return 0;
+		}
+		catch (Exception e)
+		{
+			return LuaDLL.toluaL_exception(L, e, o, "attempt to index DownloadingLevel on a nil value");
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int get_SceneRoot(IntPtr L)
+	{
+		object o = null;
+
+		try
+		{
+			o = ToLua.ToObject(L, 1);
+			TerrainHelper obj = (TerrainHelper)o;
+			GameObject ret = obj.SceneRoot;
+			ToLua.PushObject(L, ret);
+			return 1;
+		}
+		catch (Exception e)
+		{
+			return LuaDLL.toluaL_exception(L, e, o, "attempt to index SceneRoot on a nil value");
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int set_SceneRoot(IntPtr L)
+	{
+		object o = null;
+
+		try
+		{
+			o = ToLua.ToObject(L, 1);
+			TerrainHelper obj = (TerrainHelper)o;
+			GameObject arg0 = (GameObject)ToLua.CheckObject(L, 2, typeof(GameObject));
+			obj.SceneRoot = arg0;
+			return 0;
+		}
+		catch (Exception e)
+		{
+			return LuaDLL.toluaL_exception(L, e, o, "attempt to index SceneRoot on a nil value");
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int get_SceneRootTransform(IntPtr L)
+	{
+		object o = null;
+
+		try
+		{
+			o = ToLua.ToObject(L, 1);
+			TerrainHelper obj = (TerrainHelper)o;
+			Transform ret = obj.SceneRootTransform;
+			ToLua.PushObject(L, ret);
+			return 1;
+		}
+		catch (Exception e)
+		{
+			return LuaDLL.toluaL_exception(L, e, o, "attempt to index SceneRootTransform on a nil value");
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int set_SceneRootTransform(IntPtr L)
+	{
+		object o = null;
+
+		try
+		{
+			o = ToLua.ToObject(L, 1);
+			TerrainHelper obj = (TerrainHelper)o;
+			Transform arg0 = (Transform)ToLua.CheckObject(L, 2, typeof(Transform));
+			obj.SceneRootTransform = arg0;
+			return 0;
+		}
+		catch (Exception e)
+		{
+			return LuaDLL.toluaL_exception(L, e, o, "attempt to index SceneRootTransform on a nil value");
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int get_SceneEffectRoot(IntPtr L)
+	{
+		object o = null;
+
+		try
+		{
+			o = ToLua.ToObject(L, 1);
+			TerrainHelper obj = (TerrainHelper)o;
+			GameObject ret = obj.SceneEffectRoot;
+			ToLua.PushObject(L, ret);
+			return 1;
+		}
+		catch (Exception e)
+		{
+			return LuaDLL.toluaL_exception(L, e, o, "attempt to index SceneEffectRoot on a nil value");
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int set_SceneEffectRoot(IntPtr L)
+	{
+		object o = null;
+
+		try
+		{
+			o = ToLua.ToObject(L, 1);
+			TerrainHelper obj = (TerrainHelper)o;
+			GameObject arg0 = (GameObject)ToLua.CheckObject(L, 2, typeof(GameObject));
+			obj.SceneEffectRoot = arg0;
+			return 0;
+		}
+		catch (Exception e)
+		{
+			return LuaDLL.toluaL_exception(L, e, o, "attempt to index SceneEffectRoot on a nil value");
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int get_SceneEffectRootTransform(IntPtr L)
+	{
+		object o = null;
+
+		try
+		{
+			o = ToLua.ToObject(L, 1);
+			TerrainHelper obj = (TerrainHelper)o;
+			Transform ret = obj.SceneEffectRootTransform;
+			ToLua.PushObject(L, ret);
+			return 1;
+		}
+		catch (Exception e)
+		{
+			return LuaDLL.toluaL_exception(L, e, o, "attempt to index SceneEffectRootTransform on a nil value");
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int set_SceneEffectRootTransform(IntPtr L)
+	{
+		object o = null;
+
+		try
+		{
+			o = ToLua.ToObject(L, 1);
+			TerrainHelper obj = (TerrainHelper)o;
+			Transform arg0 = (Transform)ToLua.CheckObject(L, 2, typeof(Transform));
+			obj.SceneEffectRootTransform = arg0;
+			return 0;
+		}
+		catch (Exception e)
+		{
+			return LuaDLL.toluaL_exception(L, e, o, "attempt to index SceneEffectRootTransform on a nil value");
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int get_checkType(IntPtr L)
+	{
+		object o = null;
+
+		try
+		{
+			o = ToLua.ToObject(L, 1);
+			TerrainHelper obj = (TerrainHelper)o;
+			TerrainHelper.ResCheckType ret = obj.checkType;
+			LuaDLL.lua_pushinteger(L, (int)ret);
+			return 1;
+		}
+		catch (Exception e)
+		{
+			return LuaDLL.toluaL_exception(L, e, o, "attempt to index checkType on a nil value");
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int set_checkType(IntPtr L)
+	{
+		object o = null;
+
+		try
+		{
+			o = ToLua.ToObject(L, 1);
+			TerrainHelper obj = (TerrainHelper)o;
+			TerrainHelper.ResCheckType arg0 = (TerrainHelper.ResCheckType)(int)LuaDLL.luaL_checknumber(L, 2);
+			obj.checkType = arg0;
+			return 0;
+		}
+		catch (Exception e)
+		{
+			return LuaDLL.toluaL_exception(L, e, o, "attempt to index checkType on a nil value");
 		}
 	}
 }

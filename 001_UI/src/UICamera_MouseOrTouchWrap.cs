@@ -1,4 +1,5 @@
 // Lua binding for UICamera.MouseOrTouch (ToLua-style wrap).
+using System;
 using LuaInterface;
 
 public class UICamera_MouseOrTouchWrap

@@ -1,6 +1,7 @@
 // Lua binding for UIExFrameASprite (ToLua-style wrap).
 using System;
 using LuaInterface;
+using System.Collections.Generic;
 using UnityEngine;
 
 public class UIExFrameASpriteWrap
@@ -10,10 +11,30 @@ public class UIExFrameASpriteWrap
 		L.BeginClass(typeof(UIExFrameASprite), typeof(UISprite));
 		L.RegFunction("__eq", op_Equality);
 		L.RegFunction("Create", Create);
+		L.RegFunction("Clear", Clear);
 		L.RegFunction("OnInit", OnInit);
+		L.RegFunction("ChangeSprite", ChangeSprite);
+		L.RegFunction("AddSprite", AddSprite);
+		L.RegFunction("RemoveSprite", RemoveSprite);
+		L.RegFunction("SetIntervalSec", SetIntervalSec);
+		L.RegFunction("Play", Play);
+		L.RegFunction("Stop", Stop);
+		L.RegFunction("InitAfterLoadAtlas", InitAfterLoadAtlas);
+		L.RegFunction("InitAtlas", InitAtlas);
+		L.RegFunction("ResetToBegin", ResetToBegin);
+		L.RegVar("ReduceAtlasCountHandler", get_ReduceAtlasCountHandler, null);
+		L.RegVar("ResLoadCallback", get_ResLoadCallback, null);
+		L.RegVar("resLoadCallback", get_resLoadCallback, set_resLoadCallback);
+		L.RegVar("mSprites", get_mSprites, set_mSprites);
+		L.RegVar("mIntervalSec", get_mIntervalSec, set_mIntervalSec);
+		L.RegVar("dirty", get_dirty, set_dirty);
+		L.RegVar("ignoreBatch", get_ignoreBatch, set_ignoreBatch);
 		L.RegVar("Gray", get_Gray, set_Gray);
 		L.RegVar("material", get_material, null);
+		L.RegVar("playStyle", get_playStyle, set_playStyle);
+		L.RegVar("spriteCount", get_spriteCount, null);
 		L.RegVar("AtlasName", get_AtlasName, set_AtlasName);
+		L.RegVar("SpriteName", get_SpriteName, set_SpriteName);
 		L.RegFunction("__tostring", ToLua.op_ToString);
 		L.EndClass();
 	}
@@ -73,6 +94,22 @@ public class UIExFrameASpriteWrap
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int Clear(IntPtr L)
+	{
+		try
+		{
+			ToLua.CheckArgsCount(L, 1);
+			UIExFrameASprite obj = (UIExFrameASprite)ToLua.CheckObject(L, 1, typeof(UIExFrameASprite));
+			obj.Clear();
+			return 0;
+		}
+		catch (Exception e)
+		{
+			return LuaDLL.toluaL_exception(L, e);
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	static int OnInit(IntPtr L)
 	{
 		try
@@ -85,6 +122,378 @@ public class UIExFrameASpriteWrap
 		catch (Exception e)
 		{
 			return LuaDLL.toluaL_exception(L, e);
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int ChangeSprite(IntPtr L)
+	{
+		try
+		{
+			ToLua.CheckArgsCount(L, 3);
+			UIExFrameASprite obj = (UIExFrameASprite)ToLua.CheckObject(L, 1, typeof(UIExFrameASprite));
+			int arg0 = (int)LuaDLL.luaL_checknumber(L, 2);
+			string arg1 = ToLua.CheckString(L, 3);
+			obj.ChangeSprite(arg0, arg1);
+			return 0;
+		}
+		catch (Exception e)
+		{
+			return LuaDLL.toluaL_exception(L, e);
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int AddSprite(IntPtr L)
+	{
+		try
+		{
+			ToLua.CheckArgsCount(L, 2);
+			UIExFrameASprite obj = (UIExFrameASprite)ToLua.CheckObject(L, 1, typeof(UIExFrameASprite));
+			string arg0 = ToLua.CheckString(L, 2);
+			obj.AddSprite(arg0);
+			return 0;
+		}
+		catch (Exception e)
+		{
+			return LuaDLL.toluaL_exception(L, e);
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int RemoveSprite(IntPtr L)
+	{
+		try
+		{
+			ToLua.CheckArgsCount(L, 2);
+			UIExFrameASprite obj = (UIExFrameASprite)ToLua.CheckObject(L, 1, typeof(UIExFrameASprite));
+			string arg0 = ToLua.CheckString(L, 2);
+			obj.RemoveSprite(arg0);
+			return 0;
+		}
+		catch (Exception e)
+		{
+			return LuaDLL.toluaL_exception(L, e);
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int SetIntervalSec(IntPtr L)
+	{
+		try
+		{
+			ToLua.CheckArgsCount(L, 2);
+			UIExFrameASprite obj = (UIExFrameASprite)ToLua.CheckObject(L, 1, typeof(UIExFrameASprite));
+			float arg0 = (float)LuaDLL.luaL_checknumber(L, 2);
+			obj.SetIntervalSec(arg0);
+			return 0;
+		}
+		catch (Exception e)
+		{
+			return LuaDLL.toluaL_exception(L, e);
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int Play(IntPtr L)
+	{
+		try
+		{
+			ToLua.CheckArgsCount(L, 1);
+			UIExFrameASprite obj = (UIExFrameASprite)ToLua.CheckObject(L, 1, typeof(UIExFrameASprite));
+			obj.Play();
+			return 0;
+		}
+		catch (Exception e)
+		{
+			return LuaDLL.toluaL_exception(L, e);
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int Stop(IntPtr L)
+	{
+		try
+		{
+			ToLua.CheckArgsCount(L, 1);
+			UIExFrameASprite obj = (UIExFrameASprite)ToLua.CheckObject(L, 1, typeof(UIExFrameASprite));
+			obj.Stop();
+			return 0;
+		}
+		catch (Exception e)
+		{
+			return LuaDLL.toluaL_exception(L, e);
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int InitAfterLoadAtlas(IntPtr L)
+	{
+		try
+		{
+			ToLua.CheckArgsCount(L, 1);
+			UIExFrameASprite obj = (UIExFrameASprite)ToLua.CheckObject(L, 1, typeof(UIExFrameASprite));
+			obj.InitAfterLoadAtlas();
+			return 0;
+		}
+		catch (Exception e)
+		{
+			return LuaDLL.toluaL_exception(L, e);
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int InitAtlas(IntPtr L)
+	{
+		try
+		{
+			ToLua.CheckArgsCount(L, 1);
+			UIExFrameASprite obj = (UIExFrameASprite)ToLua.CheckObject(L, 1, typeof(UIExFrameASprite));
+			obj.InitAtlas();
+			return 0;
+		}
+		catch (Exception e)
+		{
+			return LuaDLL.toluaL_exception(L, e);
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int ResetToBegin(IntPtr L)
+	{
+		try
+		{
+			ToLua.CheckArgsCount(L, 1);
+			UIExFrameASprite obj = (UIExFrameASprite)ToLua.CheckObject(L, 1, typeof(UIExFrameASprite));
+			obj.ResetToBegin();
+			return 0;
+		}
+		catch (Exception e)
+		{
+			return LuaDLL.toluaL_exception(L, e);
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int get_ReduceAtlasCountHandler(IntPtr L)
+	{
+		try
+		{
+			ToLua.Push(L, UIExFrameASprite.ReduceAtlasCountHandler);
+			return 1;
+		}
+		catch (Exception e)
+		{
+			return LuaDLL.toluaL_exception(L, e);
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int get_ResLoadCallback(IntPtr L)
+	{
+		object o = null;
+
+		try
+		{
+			o = ToLua.ToObject(L, 1);
+			UIExFrameASprite obj = (UIExFrameASprite)o;
+			voidDelegate ret = obj.ResLoadCallback;
+			ToLua.Push(L, ret);
+			return 1;
+		}
+		catch (Exception e)
+		{
+			return LuaDLL.toluaL_exception(L, e, o, "attempt to index ResLoadCallback on a nil value");
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int get_resLoadCallback(IntPtr L)
+	{
+		object o = null;
+
+		try
+		{
+			o = ToLua.ToObject(L, 1);
+			UIExFrameASprite obj = (UIExFrameASprite)o;
+			LuaFunction ret = obj.resLoadCallback;
+			ToLua.PushObject(L, ret);
+			return 1;
+		}
+		catch (Exception e)
+		{
+			return LuaDLL.toluaL_exception(L, e, o, "attempt to index resLoadCallback on a nil value");
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int set_resLoadCallback(IntPtr L)
+	{
+		object o = null;
+
+		try
+		{
+			o = ToLua.ToObject(L, 1);
+			UIExFrameASprite obj = (UIExFrameASprite)o;
+			LuaFunction arg0 = ToLua.CheckLuaFunction(L, 2);
+			obj.resLoadCallback = arg0;
+			return 0;
+		}
+		catch (Exception e)
+		{
+			return LuaDLL.toluaL_exception(L, e, o, "attempt to index resLoadCallback on a nil value");
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int get_mSprites(IntPtr L)
+	{
+		object o = null;
+
+		try
+		{
+			o = ToLua.ToObject(L, 1);
+			UIExFrameASprite obj = (UIExFrameASprite)o;
+			List<string> ret = obj.mSprites;
+			ToLua.PushObject(L, ret);
+			return 1;
+		}
+		catch (Exception e)
+		{
+			return LuaDLL.toluaL_exception(L, e, o, "attempt to index mSprites on a nil value");
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int set_mSprites(IntPtr L)
+	{
+		object o = null;
+
+		try
+		{
+			o = ToLua.ToObject(L, 1);
+			UIExFrameASprite obj = (UIExFrameASprite)o;
+			List<string> arg0 = (List<string>)ToLua.CheckObject(L, 2, typeof(List<string>));
+			obj.mSprites = arg0;
+			return 0;
+		}
+		catch (Exception e)
+		{
+			return LuaDLL.toluaL_exception(L, e, o, "attempt to index mSprites on a nil value");
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int get_mIntervalSec(IntPtr L)
+	{
+		object o = null;
+
+		try
+		{
+			o = ToLua.ToObject(L, 1);
+			UIExFrameASprite obj = (UIExFrameASprite)o;
+			float ret = obj.mIntervalSec;
+			LuaDLL.lua_pushnumber(L, ret);
+			return 1;
+		}
+		catch (Exception e)
+		{
+			return LuaDLL.toluaL_exception(L, e, o, "attempt to index mIntervalSec on a nil value");
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int set_mIntervalSec(IntPtr L)
+	{
+		object o = null;
+
+		try
+		{
+			o = ToLua.ToObject(L, 1);
+			UIExFrameASprite obj = (UIExFrameASprite)o;
+			float arg0 = (float)LuaDLL.luaL_checknumber(L, 2);
+			obj.mIntervalSec = arg0;
+			return 0;
+		}
+		catch (Exception e)
+		{
+			return LuaDLL.toluaL_exception(L, e, o, "attempt to index mIntervalSec on a nil value");
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int get_dirty(IntPtr L)
+	{
+		object o = null;
+
+		try
+		{
+			o = ToLua.ToObject(L, 1);
+			UIExFrameASprite obj = (UIExFrameASprite)o;
+			bool ret = obj.dirty;
+			LuaDLL.lua_pushboolean(L, ret);
+			return 1;
+		}
+		catch (Exception e)
+		{
+			return LuaDLL.toluaL_exception(L, e, o, "attempt to index dirty on a nil value");
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int set_dirty(IntPtr L)
+	{
+		object o = null;
+
+		try
+		{
+			o = ToLua.ToObject(L, 1);
+			UIExFrameASprite obj = (UIExFrameASprite)o;
+			bool arg0 = LuaDLL.luaL_checkboolean(L, 2);
+			obj.dirty = arg0;
+			return 0;
+		}
+		catch (Exception e)
+		{
+			return LuaDLL.toluaL_exception(L, e, o, "attempt to index dirty on a nil value");
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int get_ignoreBatch(IntPtr L)
+	{
+		object o = null;
+
+		try
+		{
+			o = ToLua.ToObject(L, 1);
+			UIExFrameASprite obj = (UIExFrameASprite)o;
+			bool ret = obj.ignoreBatch;
+			LuaDLL.lua_pushboolean(L, ret);
+			return 1;
+		}
+		catch (Exception e)
+		{
+			return LuaDLL.toluaL_exception(L, e, o, "attempt to index ignoreBatch on a nil value");
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int set_ignoreBatch(IntPtr L)
+	{
+		object o = null;
+
+		try
+		{
+			o = ToLua.ToObject(L, 1);
+			UIExFrameASprite obj = (UIExFrameASprite)o;
+			bool arg0 = LuaDLL.luaL_checkboolean(L, 2);
+			obj.ignoreBatch = arg0;
+			return 0;
+		}
+		catch (Exception e)
+		{
+			return LuaDLL.toluaL_exception(L, e, o, "attempt to index ignoreBatch on a nil value");
 		}
 	}
 
@@ -146,6 +555,63 @@ public class UIExFrameASpriteWrap
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int get_playStyle(IntPtr L)
+	{
+		object o = null;
+
+		try
+		{
+			o = ToLua.ToObject(L, 1);
+			UIExFrameASprite obj = (UIExFrameASprite)o;
+			UIExFrameASprite.PlayStyle ret = obj.playStyle;
+			LuaDLL.lua_pushinteger(L, (int)ret);
+			return 1;
+		}
+		catch (Exception e)
+		{
+			return LuaDLL.toluaL_exception(L, e, o, "attempt to index playStyle on a nil value");
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int set_playStyle(IntPtr L)
+	{
+		object o = null;
+
+		try
+		{
+			o = ToLua.ToObject(L, 1);
+			UIExFrameASprite obj = (UIExFrameASprite)o;
+			UIExFrameASprite.PlayStyle arg0 = (UIExFrameASprite.PlayStyle)(int)LuaDLL.luaL_checknumber(L, 2);
+			obj.playStyle = arg0;
+			return 0;
+		}
+		catch (Exception e)
+		{
+			return LuaDLL.toluaL_exception(L, e, o, "attempt to index playStyle on a nil value");
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int get_spriteCount(IntPtr L)
+	{
+		object o = null;
+
+		try
+		{
+			o = ToLua.ToObject(L, 1);
+			UIExFrameASprite obj = (UIExFrameASprite)o;
+			int ret = obj.spriteCount;
+			LuaDLL.lua_pushinteger(L, ret);
+			return 1;
+		}
+		catch (Exception e)
+		{
+			return LuaDLL.toluaL_exception(L, e, o, "attempt to index spriteCount on a nil value");
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	static int get_AtlasName(IntPtr L)
 	{
 		object o = null;
@@ -180,6 +646,44 @@ public class UIExFrameASpriteWrap
 		catch (Exception e)
 		{
 			return LuaDLL.toluaL_exception(L, e, o, "attempt to index AtlasName on a nil value");
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int get_SpriteName(IntPtr L)
+	{
+		object o = null;
+
+		try
+		{
+			o = ToLua.ToObject(L, 1);
+			UIExFrameASprite obj = (UIExFrameASprite)o;
+			string ret = obj.SpriteName;
+			LuaDLL.lua_pushstring(L, ret);
+			return 1;
+		}
+		catch (Exception e)
+		{
+			return LuaDLL.toluaL_exception(L, e, o, "attempt to index SpriteName on a nil value");
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int set_SpriteName(IntPtr L)
+	{
+		object o = null;
+
+		try
+		{
+			o = ToLua.ToObject(L, 1);
+			UIExFrameASprite obj = (UIExFrameASprite)o;
+			string arg0 = ToLua.CheckString(L, 2);
+			obj.SpriteName = arg0;
+			return 0;
+		}
+		catch (Exception e)
+		{
+			return LuaDLL.toluaL_exception(L, e, o, "attempt to index SpriteName on a nil value");
 		}
 	}
 }

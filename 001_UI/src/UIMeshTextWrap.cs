@@ -1,6 +1,7 @@
 // Lua binding for UIMeshText (ToLua-style wrap).
 using System;
 using LuaInterface;
+using UnityEngine;
 
 public class UIMeshTextWrap
 {

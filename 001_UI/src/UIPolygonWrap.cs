@@ -1,6 +1,7 @@
 // Lua binding for UIPolygon (ToLua-style wrap).
 using System;
 using LuaInterface;
+using UnityEngine;
 
 public class UIPolygonWrap
 {

@@ -1,4 +1,5 @@
 // Lua binding for UIRect.AnchorPoint (ToLua-style wrap).
+using System;
 using LuaInterface;
 
 public class UIRect_AnchorPointWrap

@@ -1,4 +1,5 @@
 // Lua binding for UISpriteData (ToLua-style wrap).
+using System;
 using LuaInterface;
 
 public class UISpriteDataWrap

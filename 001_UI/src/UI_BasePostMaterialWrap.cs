@@ -1,6 +1,8 @@
 // Lua binding for UI.BasePostMaterial (ToLua-style wrap).
 using System;
 using LuaInterface;
+using UnityEngine;
+using UI;
 
 public class UI_BasePostMaterialWrap
 {

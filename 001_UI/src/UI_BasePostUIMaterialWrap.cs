@@ -1,6 +1,9 @@
 // Lua binding for UI.BasePostUIMaterial (ToLua-style wrap).
 using System;
 using LuaInterface;
+using UnityEngine;
+using UnityEngine.UI;
+using UI;
 
 public class UI_BasePostUIMaterialWrap
 {

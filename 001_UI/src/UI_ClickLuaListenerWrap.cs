@@ -2,6 +2,8 @@
 using System;
 using LuaInterface;
 using UnityEngine;
+using UnityEngine.EventSystems;
+using UnityEngine.Events;
 using UI;
 
 public class UI_ClickLuaListenerWrap
@@ -11,12 +13,20 @@ public class UI_ClickLuaListenerWrap
 		L.BeginClass(typeof(UI.ClickLuaListener), typeof(UnityEngine.MonoBehaviour));
 		L.RegFunction("__eq", op_Equality);
 		L.RegFunction("Get", Get);
+		L.RegFunction("OnPointerClick", OnPointerClick);
+		L.RegFunction("OnPointerDown", OnPointerDown);
+		L.RegFunction("OnPointerUp", OnPointerUp);
+		L.RegFunction("OnPointerEnter", OnPointerEnter);
+		L.RegFunction("OnPointerExit", OnPointerExit);
+		L.RegVar("onPointerEnter", get_onPointerEnter, set_onPointerEnter);
+		L.RegVar("onPointerExit", get_onPointerExit, set_onPointerExit);
 		L.RegVar("onClickDown", get_onClickDown, set_onClickDown);
 		L.RegVar("onClickUp", get_onClickUp, set_onClickUp);
 		L.RegVar("onClick", get_onClick, set_onClick);
 		L.RegVar("onDblClick", get_onDblClick, set_onDblClick);
 		L.RegVar("onLongPress", get_onLongPress, set_onLongPress);
 		L.RegVar("onLongPressUp", get_onLongPressUp, set_onLongPressUp);
+		L.RegVar("longPressDuration", get_longPressDuration, set_longPressDuration);
 		L.RegFunction("__tostring", ToLua.op_ToString);
 		L.EndClass();
 	}
@@ -53,6 +63,167 @@ public class UI_ClickLuaListenerWrap
 		catch (Exception e)
 		{
 			return LuaDLL.toluaL_exception(L, e);
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int OnPointerClick(IntPtr L)
+	{
+		try
+		{
+			ToLua.CheckArgsCount(L, 2);
+			UI.ClickLuaListener obj = (UI.ClickLuaListener)ToLua.CheckObject(L, 1, typeof(UI.ClickLuaListener));
+			PointerEventData arg0 = (PointerEventData)ToLua.CheckObject(L, 2, typeof(PointerEventData));
+			obj.OnPointerClick(arg0);
+			return 0;
+		}
+		catch (Exception e)
+		{
+			return LuaDLL.toluaL_exception(L, e);
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int OnPointerDown(IntPtr L)
+	{
+		try
+		{
+			ToLua.CheckArgsCount(L, 2);
+			UI.ClickLuaListener obj = (UI.ClickLuaListener)ToLua.CheckObject(L, 1, typeof(UI.ClickLuaListener));
+			PointerEventData arg0 = (PointerEventData)ToLua.CheckObject(L, 2, typeof(PointerEventData));
+			obj.OnPointerDown(arg0);
+			return 0;
+		}
+		catch (Exception e)
+		{
+			return LuaDLL.toluaL_exception(L, e);
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int OnPointerUp(IntPtr L)
+	{
+		try
+		{
+			ToLua.CheckArgsCount(L, 2);
+			UI.ClickLuaListener obj = (UI.ClickLuaListener)ToLua.CheckObject(L, 1, typeof(UI.ClickLuaListener));
+			PointerEventData arg0 = (PointerEventData)ToLua.CheckObject(L, 2, typeof(PointerEventData));
+			obj.OnPointerUp(arg0);
+			return 0;
+		}
+		catch (Exception e)
+		{
+			return LuaDLL.toluaL_exception(L, e);
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int OnPointerEnter(IntPtr L)
+	{
+		try
+		{
+			ToLua.CheckArgsCount(L, 2);
+			UI.ClickLuaListener obj = (UI.ClickLuaListener)ToLua.CheckObject(L, 1, typeof(UI.ClickLuaListener));
+			PointerEventData arg0 = (PointerEventData)ToLua.CheckObject(L, 2, typeof(PointerEventData));
+			obj.OnPointerEnter(arg0);
+			return 0;
+		}
+		catch (Exception e)
+		{
+			return LuaDLL.toluaL_exception(L, e);
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int OnPointerExit(IntPtr L)
+	{
+		try
+		{
+			ToLua.CheckArgsCount(L, 2);
+			UI.ClickLuaListener obj = (UI.ClickLuaListener)ToLua.CheckObject(L, 1, typeof(UI.ClickLuaListener));
+			PointerEventData arg0 = (PointerEventData)ToLua.CheckObject(L, 2, typeof(PointerEventData));
+			obj.OnPointerExit(arg0);
+			return 0;
+		}
+		catch (Exception e)
+		{
+			return LuaDLL.toluaL_exception(L, e);
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int get_onPointerEnter(IntPtr L)
+	{
+		object o = null;
+
+		try
+		{
+			o = ToLua.ToObject(L, 1);
+			UI.ClickLuaListener obj = (UI.ClickLuaListener)o;
+			LuaFunction ret = obj.onPointerEnter;
+			ToLua.PushObject(L, ret);
+			return 1;
+		}
+		catch (Exception e)
+		{
+			return LuaDLL.toluaL_exception(L, e, o, "attempt to index onPointerEnter on a nil value");
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int set_onPointerEnter(IntPtr L)
+	{
+		object o = null;
+
+		try
+		{
+			o = ToLua.ToObject(L, 1);
+			UI.ClickLuaListener obj = (UI.ClickLuaListener)o;
+			LuaFunction arg0 = ToLua.CheckLuaFunction(L, 2);
+			obj.onPointerEnter = arg0;
+			return 0;
+		}
+		catch (Exception e)
+		{
+			return LuaDLL.toluaL_exception(L, e, o, "attempt to index onPointerEnter on a nil value");
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int get_onPointerExit(IntPtr L)
+	{
+		object o = null;
+
+		try
+		{
+			o = ToLua.ToObject(L, 1);
+			UI.ClickLuaListener obj = (UI.ClickLuaListener)o;
+			LuaFunction ret = obj.onPointerExit;
+			ToLua.PushObject(L, ret);
+			return 1;
+		}
+		catch (Exception e)
+		{
+			return LuaDLL.toluaL_exception(L, e, o, "attempt to index onPointerExit on a nil value");
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int set_onPointerExit(IntPtr L)
+	{
+		object o = null;
+
+		try
+		{
+			o = ToLua.ToObject(L, 1);
+			UI.ClickLuaListener obj = (UI.ClickLuaListener)o;
+			LuaFunction arg0 = ToLua.CheckLuaFunction(L, 2);
+			obj.onPointerExit = arg0;
+			return 0;
+		}
+		catch (Exception e)
+		{
+			return LuaDLL.toluaL_exception(L, e, o, "attempt to index onPointerExit on a nil value");
 		}
 	}
 
@@ -281,6 +452,44 @@ public class UI_ClickLuaListenerWrap
 		catch (Exception e)
 		{
 			return LuaDLL.toluaL_exception(L, e, o, "attempt to index onLongPressUp on a nil value");
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int get_longPressDuration(IntPtr L)
+	{
+		object o = null;
+
+		try
+		{
+			o = ToLua.ToObject(L, 1);
+			UI.ClickLuaListener obj = (UI.ClickLuaListener)o;
+			float ret = obj.longPressDuration;
+			LuaDLL.lua_pushnumber(L, ret);
+			return 1;
+		}
+		catch (Exception e)
+		{
+			return LuaDLL.toluaL_exception(L, e, o, "attempt to index longPressDuration on a nil value");
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int set_longPressDuration(IntPtr L)
+	{
+		object o = null;
+
+		try
+		{
+			o = ToLua.ToObject(L, 1);
+			UI.ClickLuaListener obj = (UI.ClickLuaListener)o;
+			float arg0 = (float)LuaDLL.luaL_checknumber(L, 2);
+			obj.longPressDuration = arg0;
+			return 0;
+		}
+		catch (Exception e)
+		{
+			return LuaDLL.toluaL_exception(L, e, o, "attempt to index longPressDuration on a nil value");
 		}
 	}
 }

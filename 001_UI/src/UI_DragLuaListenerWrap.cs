@@ -3,6 +3,7 @@ using System;
 using LuaInterface;
 using UnityEngine;
 using UnityEngine.EventSystems;
+using UnityEngine.Events;
 using UI;
 
 public class UI_DragLuaListenerWrap
@@ -12,7 +13,9 @@ public class UI_DragLuaListenerWrap
 		L.BeginClass(typeof(UI.DragLuaListener), typeof(UnityEngine.MonoBehaviour));
 		L.RegFunction("__eq", op_Equality);
 		L.RegFunction("Get", Get);
+		L.RegFunction("OnBeginDrag", OnBeginDrag);
 		L.RegFunction("OnDrag", OnDrag);
+		L.RegFunction("OnEndDrag", OnEndDrag);
 		L.RegVar("onBeginDrag", get_onBeginDrag, set_onBeginDrag);
 		L.RegVar("onDrag", get_onDrag, set_onDrag);
 		L.RegVar("onEndDrag", get_onEndDrag, set_onEndDrag);
@@ -56,6 +59,23 @@ public class UI_DragLuaListenerWrap
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int OnBeginDrag(IntPtr L)
+	{
+		try
+		{
+			ToLua.CheckArgsCount(L, 2);
+			UI.DragLuaListener obj = (UI.DragLuaListener)ToLua.CheckObject(L, 1, typeof(UI.DragLuaListener));
+			PointerEventData arg0 = (PointerEventData)ToLua.CheckObject(L, 2, typeof(PointerEventData));
+			obj.OnBeginDrag(arg0);
+			return 0;
+		}
+		catch (Exception e)
+		{
+			return LuaDLL.toluaL_exception(L, e);
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	static int OnDrag(IntPtr L)
 	{
 		try
@@ -64,6 +84,23 @@ public class UI_DragLuaListenerWrap
 			UI.DragLuaListener obj = (UI.DragLuaListener)ToLua.CheckObject(L, 1, typeof(UI.DragLuaListener));
 			PointerEventData arg0 = (PointerEventData)ToLua.CheckObject(L, 2, typeof(PointerEventData));
 			obj.OnDrag(arg0);
+			return 0;
+		}
+		catch (Exception e)
+		{
+			return LuaDLL.toluaL_exception(L, e);
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int OnEndDrag(IntPtr L)
+	{
+		try
+		{
+			ToLua.CheckArgsCount(L, 2);
+			UI.DragLuaListener obj = (UI.DragLuaListener)ToLua.CheckObject(L, 1, typeof(UI.DragLuaListener));
+			PointerEventData arg0 = (PointerEventData)ToLua.CheckObject(L, 2, typeof(PointerEventData));
+			obj.OnEndDrag(arg0);
 			return 0;
 		}
 		catch (Exception e)

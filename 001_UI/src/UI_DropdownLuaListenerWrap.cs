@@ -2,6 +2,7 @@
 using System;
 using LuaInterface;
 using UnityEngine;
+using UnityEngine.Events;
 using UI;
 
 public class UI_DropdownLuaListenerWrap
@@ -11,6 +12,8 @@ public class UI_DropdownLuaListenerWrap
 		L.BeginClass(typeof(UI.DropdownLuaListener), typeof(UnityEngine.MonoBehaviour));
 		L.RegFunction("__eq", op_Equality);
 		L.RegFunction("Get", Get);
+		L.RegFunction("SetDropdown", SetDropdown);
+		L.RegFunction("OnValueChanged", OnValueChanged);
 		L.RegVar("onValueChanged", get_onValueChanged, set_onValueChanged);
 		L.RegFunction("__tostring", ToLua.op_ToString);
 		L.EndClass();
@@ -44,6 +47,39 @@ public class UI_DropdownLuaListenerWrap
 			DropdownLuaListener o = UI.DropdownLuaListener.Get(arg0);
 			ToLua.PushObject(L, o);
 			return 1;
+		}
+		catch (Exception e)
+		{
+			return LuaDLL.toluaL_exception(L, e);
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int SetDropdown(IntPtr L)
+	{
+		try
+		{
+			ToLua.CheckArgsCount(L, 1);
+			UI.DropdownLuaListener obj = (UI.DropdownLuaListener)ToLua.CheckObject(L, 1, typeof(UI.DropdownLuaListener));
+			obj.SetDropdown();
+			return 0;
+		}
+		catch (Exception e)
+		{
+			return LuaDLL.toluaL_exception(L, e);
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int OnValueChanged(IntPtr L)
+	{
+		try
+		{
+			ToLua.CheckArgsCount(L, 2);
+			UI.DropdownLuaListener obj = (UI.DropdownLuaListener)ToLua.CheckObject(L, 1, typeof(UI.DropdownLuaListener));
+			int arg0 = (int)LuaDLL.luaL_checknumber(L, 2);
+			obj.OnValueChanged(arg0);
+			return 0;
 		}
 		catch (Exception e)
 		{

@@ -1,7 +1,10 @@
 // Lua binding for UI.PenetrateEventer (ToLua-style wrap).
 using System;
 using LuaInterface;
+using UnityEngine;
 using UnityEngine.EventSystems;
+using UnityEngine.UI;
+using UI;
 
 public class UI_PenetrateEventerWrap
 {
@@ -9,7 +12,13 @@ public class UI_PenetrateEventerWrap
 	{
 		L.BeginClass(typeof(UI.PenetrateEventer), typeof(UnityEngine.MonoBehaviour));
 		L.RegFunction("__eq", op_Equality);
+		L.RegFunction("OnPointerDown", OnPointerDown);
+		L.RegFunction("OnPointerUp", OnPointerUp);
+		L.RegFunction("OnPointerClick", OnPointerClick);
+		L.RegFunction("OnBeginDrag", OnBeginDrag);
 		L.RegFunction("OnDrag", OnDrag);
+		L.RegFunction("OnEndDrag", OnEndDrag);
+		L.RegVar("isPenetrateOnce", get_isPenetrateOnce, set_isPenetrateOnce);
 		L.RegFunction("__tostring", ToLua.op_ToString);
 		L.EndClass();
 	}
@@ -33,6 +42,74 @@ public class UI_PenetrateEventerWrap
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int OnPointerDown(IntPtr L)
+	{
+		try
+		{
+			ToLua.CheckArgsCount(L, 2);
+			UI.PenetrateEventer obj = (UI.PenetrateEventer)ToLua.CheckObject(L, 1, typeof(UI.PenetrateEventer));
+			PointerEventData arg0 = (PointerEventData)ToLua.CheckObject(L, 2, typeof(PointerEventData));
+			obj.OnPointerDown(arg0);
+			return 0;
+		}
+		catch (Exception e)
+		{
+			return LuaDLL.toluaL_exception(L, e);
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int OnPointerUp(IntPtr L)
+	{
+		try
+		{
+			ToLua.CheckArgsCount(L, 2);
+			UI.PenetrateEventer obj = (UI.PenetrateEventer)ToLua.CheckObject(L, 1, typeof(UI.PenetrateEventer));
+			PointerEventData arg0 = (PointerEventData)ToLua.CheckObject(L, 2, typeof(PointerEventData));
+			obj.OnPointerUp(arg0);
+			return 0;
+		}
+		catch (Exception e)
+		{
+			return LuaDLL.toluaL_exception(L, e);
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int OnPointerClick(IntPtr L)
+	{
+		try
+		{
+			ToLua.CheckArgsCount(L, 2);
+			UI.PenetrateEventer obj = (UI.PenetrateEventer)ToLua.CheckObject(L, 1, typeof(UI.PenetrateEventer));
+			PointerEventData arg0 = (PointerEventData)ToLua.CheckObject(L, 2, typeof(PointerEventData));
+			obj.OnPointerClick(arg0);
+			return 0;
+		}
+		catch (Exception e)
+		{
+			return LuaDLL.toluaL_exception(L, e);
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int OnBeginDrag(IntPtr L)
+	{
+		try
+		{
+			ToLua.CheckArgsCount(L, 2);
+			UI.PenetrateEventer obj = (UI.PenetrateEventer)ToLua.CheckObject(L, 1, typeof(UI.PenetrateEventer));
+			PointerEventData arg0 = (PointerEventData)ToLua.CheckObject(L, 2, typeof(PointerEventData));
+			obj.OnBeginDrag(arg0);
+			return 0;
+		}
+		catch (Exception e)
+		{
+			return LuaDLL.toluaL_exception(L, e);
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	static int OnDrag(IntPtr L)
 	{
 		try
@@ -46,6 +123,61 @@ public class UI_PenetrateEventerWrap
 		catch (Exception e)
 		{
 			return LuaDLL.toluaL_exception(L, e);
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int OnEndDrag(IntPtr L)
+	{
+		try
+		{
+			ToLua.CheckArgsCount(L, 2);
+			UI.PenetrateEventer obj = (UI.PenetrateEventer)ToLua.CheckObject(L, 1, typeof(UI.PenetrateEventer));
+			PointerEventData arg0 = (PointerEventData)ToLua.CheckObject(L, 2, typeof(PointerEventData));
+			obj.OnEndDrag(arg0);
+			return 0;
+		}
+		catch (Exception e)
+		{
+			return LuaDLL.toluaL_exception(L, e);
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int get_isPenetrateOnce(IntPtr L)
+	{
+		object o = null;
+
+		try
+		{
+			o = ToLua.ToObject(L, 1);
+			UI.PenetrateEventer obj = (UI.PenetrateEventer)o;
+			bool ret = obj.isPenetrateOnce;
+			LuaDLL.lua_pushboolean(L, ret);
+			return 1;
+		}
+		catch (Exception e)
+		{
+			return LuaDLL.toluaL_exception(L, e, o, "attempt to index isPenetrateOnce on a nil value");
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int set_isPenetrateOnce(IntPtr L)
+	{
+		object o = null;
+
+		try
+		{
+			o = ToLua.ToObject(L, 1);
+			UI.PenetrateEventer obj = (UI.PenetrateEventer)o;
+			bool arg0 = LuaDLL.luaL_checkboolean(L, 2);
+			obj.isPenetrateOnce = arg0;
+			return 0;
+		}
+		catch (Exception e)
+		{
+			return LuaDLL.toluaL_exception(L, e, o, "attempt to index isPenetrateOnce on a nil value");
 		}
 	}
 }

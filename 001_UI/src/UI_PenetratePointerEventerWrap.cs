@@ -1,6 +1,10 @@
 // Lua binding for UI.PenetratePointerEventer (ToLua-style wrap).
 using System;
 using LuaInterface;
+using UnityEngine;
+using UnityEngine.EventSystems;
+using UnityEngine.UI;
+using UI;
 
 public class UI_PenetratePointerEventerWrap
 {
@@ -8,6 +12,10 @@ public class UI_PenetratePointerEventerWrap
 	{
 		L.BeginClass(typeof(UI.PenetratePointerEventer), typeof(UnityEngine.MonoBehaviour));
 		L.RegFunction("__eq", op_Equality);
+		L.RegFunction("OnPointerDown", OnPointerDown);
+		L.RegFunction("OnPointerUp", OnPointerUp);
+		L.RegFunction("OnPointerClick", OnPointerClick);
+		L.RegVar("isPenetrateOnce", get_isPenetrateOnce, set_isPenetrateOnce);
 		L.RegFunction("__tostring", ToLua.op_ToString);
 		L.EndClass();
 	}
@@ -27,6 +35,95 @@ public class UI_PenetratePointerEventerWrap
 		catch (Exception e)
 		{
 			return LuaDLL.toluaL_exception(L, e);
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int OnPointerDown(IntPtr L)
+	{
+		try
+		{
+			ToLua.CheckArgsCount(L, 2);
+			UI.PenetratePointerEventer obj = (UI.PenetratePointerEventer)ToLua.CheckObject(L, 1, typeof(UI.PenetratePointerEventer));
+			PointerEventData arg0 = (PointerEventData)ToLua.CheckObject(L, 2, typeof(PointerEventData));
+			obj.OnPointerDown(arg0);
+			return 0;
+		}
+		catch (Exception e)
+		{
+			return LuaDLL.toluaL_exception(L, e);
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int OnPointerUp(IntPtr L)
+	{
+		try
+		{
+			ToLua.CheckArgsCount(L, 2);
+			UI.PenetratePointerEventer obj = (UI.PenetratePointerEventer)ToLua.CheckObject(L, 1, typeof(UI.PenetratePointerEventer));
+			PointerEventData arg0 = (PointerEventData)ToLua.CheckObject(L, 2, typeof(PointerEventData));
+			obj.OnPointerUp(arg0);
+			return 0;
+		}
+		catch (Exception e)
+		{
+			return LuaDLL.toluaL_exception(L, e);
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int OnPointerClick(IntPtr L)
+	{
+		try
+		{
+			ToLua.CheckArgsCount(L, 2);
+			UI.PenetratePointerEventer obj = (UI.PenetratePointerEventer)ToLua.CheckObject(L, 1, typeof(UI.PenetratePointerEventer));
+			PointerEventData arg0 = (PointerEventData)ToLua.CheckObject(L, 2, typeof(PointerEventData));
+			obj.OnPointerClick(arg0);
+			return 0;
+		}
+		catch (Exception e)
+		{
+			return LuaDLL.toluaL_exception(L, e);
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int get_isPenetrateOnce(IntPtr L)
+	{
+		object o = null;
+
+		try
+		{
+			o = ToLua.ToObject(L, 1);
+			UI.PenetratePointerEventer obj = (UI.PenetratePointerEventer)o;
+			bool ret = obj.isPenetrateOnce;
+			LuaDLL.lua_pushboolean(L, ret);
+			return 1;
+		}
+		catch (Exception e)
+		{
+			return LuaDLL.toluaL_exception(L, e, o, "attempt to index isPenetrateOnce on a nil value");
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int set_isPenetrateOnce(IntPtr L)
+	{
+		object o = null;
+
+		try
+		{
+			o = ToLua.ToObject(L, 1);
+			UI.PenetratePointerEventer obj = (UI.PenetratePointerEventer)o;
+			bool arg0 = LuaDLL.luaL_checkboolean(L, 2);
+			obj.isPenetrateOnce = arg0;
+			return 0;
+		}
+		catch (Exception e)
+		{
+			return LuaDLL.toluaL_exception(L, e, o, "attempt to index isPenetrateOnce on a nil value");
 		}
 	}
 }

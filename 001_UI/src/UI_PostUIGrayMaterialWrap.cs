@@ -1,6 +1,8 @@
 // Lua binding for UI.PostUIGrayMaterial (ToLua-style wrap).
 using System;
 using LuaInterface;
+using UnityEngine;
+using UI;
 
 public class UI_PostUIGrayMaterialWrap
 {
@@ -8,6 +10,7 @@ public class UI_PostUIGrayMaterialWrap
 	{
 		L.BeginClass(typeof(UI.PostUIGrayMaterial), typeof(UI.BasePostUIMaterial));
 		L.RegFunction("__eq", op_Equality);
+		L.RegVar("luminance", get_luminance, set_luminance);
 		L.RegFunction("__tostring", ToLua.op_ToString);
 		L.EndClass();
 	}
@@ -27,6 +30,44 @@ public class UI_PostUIGrayMaterialWrap
 		catch (Exception e)
 		{
 			return LuaDLL.toluaL_exception(L, e);
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int get_luminance(IntPtr L)
+	{
+		object o = null;
+
+		try
+		{
+			o = ToLua.ToObject(L, 1);
+			UI.PostUIGrayMaterial obj = (UI.PostUIGrayMaterial)o;
+			float ret = obj.luminance;
+			LuaDLL.lua_pushnumber(L, ret);
+			return 1;
+		}
+		catch (Exception e)
+		{
+			return LuaDLL.toluaL_exception(L, e, o, "attempt to index luminance on a nil value");
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int set_luminance(IntPtr L)
+	{
+		object o = null;
+
+		try
+		{
+			o = ToLua.ToObject(L, 1);
+			UI.PostUIGrayMaterial obj = (UI.PostUIGrayMaterial)o;
+			float arg0 = (float)LuaDLL.luaL_checknumber(L, 2);
+			obj.luminance = arg0;
+			return 0;
+		}
+		catch (Exception e)
+		{
+			return LuaDLL.toluaL_exception(L, e, o, "attempt to index luminance on a nil value");
 		}
 	}
 }

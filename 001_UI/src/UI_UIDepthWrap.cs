@@ -1,6 +1,8 @@
 // Lua binding for UI.UIDepth (ToLua-style wrap).
 using System;
 using LuaInterface;
+using UnityEngine;
+using UI;
 
 public class UI_UIDepthWrap
 {
@@ -10,6 +12,7 @@ public class UI_UIDepthWrap
 		L.RegFunction("__eq", op_Equality);
 		L.RegFunction("SetDepth", SetDepth);
 		L.RegVar("type", get_type, set_type);
+		L.RegVar("layerName", get_layerName, set_layerName);
 		L.RegVar("sortingOrder", get_sortingOrder, set_sortingOrder);
 		L.RegFunction("__tostring", ToLua.op_ToString);
 		L.EndClass();
@@ -87,6 +90,44 @@ public class UI_UIDepthWrap
 		catch (Exception e)
 		{
 			return LuaDLL.toluaL_exception(L, e, o, "attempt to index type on a nil value");
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int get_layerName(IntPtr L)
+	{
+		object o = null;
+
+		try
+		{
+			o = ToLua.ToObject(L, 1);
+			UI.UIDepth obj = (UI.UIDepth)o;
+			string ret = obj.layerName;
+			LuaDLL.lua_pushstring(L, ret);
+			return 1;
+		}
+		catch (Exception e)
+		{
+			return LuaDLL.toluaL_exception(L, e, o, "attempt to index layerName on a nil value");
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int set_layerName(IntPtr L)
+	{
+		object o = null;
+
+		try
+		{
+			o = ToLua.ToObject(L, 1);
+			UI.UIDepth obj = (UI.UIDepth)o;
+			string arg0 = ToLua.CheckString(L, 2);
+			obj.layerName = arg0;
+			return 0;
+		}
+		catch (Exception e)
+		{
+			return LuaDLL.toluaL_exception(L, e, o, "attempt to index layerName on a nil value");
 		}
 	}
 

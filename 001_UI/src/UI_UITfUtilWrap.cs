@@ -2,18 +2,41 @@
 using System;
 using LuaInterface;
 using UnityEngine;
+using UI;
 
 public class UI_UITfUtilWrap
 {
 	public static void Register(LuaState L)
 	{
 		L.BeginStaticLibs("UITfUtil");
+		L.RegFunction("SetName", SetName);
 		L.RegFunction("SetActive", SetActive);
 		L.RegFunction("FindObject", FindObject);
 		L.RegFunction("SetParent", SetParent);
+		L.RegFunction("SetPos", SetPos);
+		L.RegFunction("SetPosV3", SetPosV3);
 		L.RegFunction("SetLocalPos", SetLocalPos);
+		L.RegFunction("SetLocalPosV3", SetLocalPosV3);
+		L.RegFunction("SetRotation", SetRotation);
 		L.RegFunction("SetScale", SetScale);
 		L.EndStaticLibs();
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int SetName(IntPtr L)
+	{
+		try
+		{
+			ToLua.CheckArgsCount(L, 2);
+			Transform arg0 = (Transform)ToLua.CheckObject(L, 1, typeof(Transform));
+			string arg1 = ToLua.CheckString(L, 2);
+			UI.UITfUtil.SetName(arg0, arg1);
+			return 0;
+		}
+		catch (Exception e)
+		{
+			return LuaDLL.toluaL_exception(L, e);
+		}
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
@@ -69,6 +92,43 @@ public class UI_UITfUtilWrap
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int SetPos(IntPtr L)
+	{
+		try
+		{
+			ToLua.CheckArgsCount(L, 3);
+			Transform arg0 = (Transform)ToLua.CheckObject(L, 1, typeof(Transform));
+			float arg1 = (float)LuaDLL.luaL_checknumber(L, 2);
+			float arg2 = (float)LuaDLL.luaL_checknumber(L, 3);
+			UI.UITfUtil.SetPos(arg0, arg1, arg2);
+			return 0;
+		}
+		catch (Exception e)
+		{
+			return LuaDLL.toluaL_exception(L, e);
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int SetPosV3(IntPtr L)
+	{
+		try
+		{
+			ToLua.CheckArgsCount(L, 4);
+			Transform arg0 = (Transform)ToLua.CheckObject(L, 1, typeof(Transform));
+			float arg1 = (float)LuaDLL.luaL_checknumber(L, 2);
+			float arg2 = (float)LuaDLL.luaL_checknumber(L, 3);
+			float arg3 = (float)LuaDLL.luaL_checknumber(L, 4);
+			UI.UITfUtil.SetPosV3(arg0, arg1, arg2, arg3);
+			return 0;
+		}
+		catch (Exception e)
+		{
+			return LuaDLL.toluaL_exception(L, e);
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	static int SetLocalPos(IntPtr L)
 	{
 		try
@@ -78,6 +138,44 @@ public class UI_UITfUtilWrap
 			float arg1 = (float)LuaDLL.luaL_checknumber(L, 2);
 			float arg2 = (float)LuaDLL.luaL_checknumber(L, 3);
 			UI.UITfUtil.SetLocalPos(arg0, arg1, arg2);
+			return 0;
+		}
+		catch (Exception e)
+		{
+			return LuaDLL.toluaL_exception(L, e);
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int SetLocalPosV3(IntPtr L)
+	{
+		try
+		{
+			ToLua.CheckArgsCount(L, 4);
+			Transform arg0 = (Transform)ToLua.CheckObject(L, 1, typeof(Transform));
+			float arg1 = (float)LuaDLL.luaL_checknumber(L, 2);
+			float arg2 = (float)LuaDLL.luaL_checknumber(L, 3);
+			float arg3 = (float)LuaDLL.luaL_checknumber(L, 4);
+			UI.UITfUtil.SetLocalPosV3(arg0, arg1, arg2, arg3);
+			return 0;
+		}
+		catch (Exception e)
+		{
+			return LuaDLL.toluaL_exception(L, e);
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int SetRotation(IntPtr L)
+	{
+		try
+		{
+			ToLua.CheckArgsCount(L, 4);
+			Transform arg0 = (Transform)ToLua.CheckObject(L, 1, typeof(Transform));
+			float arg1 = (float)LuaDLL.luaL_checknumber(L, 2);
+			float arg2 = (float)LuaDLL.luaL_checknumber(L, 3);
+			float arg3 = (float)LuaDLL.luaL_checknumber(L, 4);
+			UI.UITfUtil.SetRotation(arg0, arg1, arg2, arg3);
 			return 0;
 		}
 		catch (Exception e)

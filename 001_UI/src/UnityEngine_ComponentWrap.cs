@@ -13,6 +13,7 @@ public class UnityEngine_ComponentWrap
 		L.RegVar("name", get_name, set_name);
 		L.RegVar("gameObject", get_gameObject, null);
 		L.RegVar("transform", get_transform, null);
+		L.RegVar("tag", get_tag, set_tag);
 		L.RegFunction("__tostring", ToLua.op_ToString);
 		L.EndClass();
 	}
@@ -126,6 +127,44 @@ public class UnityEngine_ComponentWrap
 		catch (Exception e)
 		{
 			return LuaDLL.toluaL_exception(L, e, o, "attempt to index transform on a nil value");
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int get_tag(IntPtr L)
+	{
+		object o = null;
+
+		try
+		{
+			o = ToLua.ToObject(L, 1);
+			UnityEngine.Component obj = (UnityEngine.Component)o;
+			string ret = obj.tag;
+			LuaDLL.lua_pushstring(L, ret);
+			return 1;
+		}
+		catch (Exception e)
+		{
+			return LuaDLL.toluaL_exception(L, e, o, "attempt to index tag on a nil value");
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int set_tag(IntPtr L)
+	{
+		object o = null;
+
+		try
+		{
+			o = ToLua.ToObject(L, 1);
+			UnityEngine.Component obj = (UnityEngine.Component)o;
+			string arg0 = ToLua.CheckString(L, 2);
+			obj.tag = arg0;
+			return 0;
+		}
+		catch (Exception e)
+		{
+			return LuaDLL.toluaL_exception(L, e, o, "attempt to index tag on a nil value");
 		}
 	}
 }

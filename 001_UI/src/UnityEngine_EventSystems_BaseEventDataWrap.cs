@@ -1,4 +1,5 @@
 // Lua binding for UnityEngine.EventSystems.BaseEventData (ToLua-style wrap).
+using System;
 using LuaInterface;
 
 public class UnityEngine_EventSystems_BaseEventDataWrap

@@ -12,11 +12,14 @@ public class UnityEngine_GameObjectWrap
 		L.RegFunction("Find", Find);
 		L.RegFunction("SetActive", SetActive);
 		L.RegFunction("Destroy", Destroy);
+		L.RegFunction("DontDestroyOnLoad", DontDestroyOnLoad);
 		L.RegFunction("GetComponent", GetComponent);
 		L.RegVar("name", get_name, set_name);
 		L.RegVar("transform", get_transform, null);
 		L.RegVar("activeSelf", get_activeSelf, null);
+		L.RegVar("activeInHierarchy", get_activeInHierarchy, null);
 		L.RegVar("layer", get_layer, set_layer);
+		L.RegVar("tag", get_tag, set_tag);
 		L.RegFunction("__tostring", ToLua.op_ToString);
 		L.EndClass();
 	}
@@ -81,6 +84,22 @@ public class UnityEngine_GameObjectWrap
 			ToLua.CheckArgsCount(L, 1);
 			UnityEngine.Object arg0 = (UnityEngine.Object)ToLua.CheckObject(L, 1, typeof(UnityEngine.Object));
 			UnityEngine.GameObject.Destroy(arg0);
+			return 0;
+		}
+		catch (Exception e)
+		{
+			return LuaDLL.toluaL_exception(L, e);
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int DontDestroyOnLoad(IntPtr L)
+	{
+		try
+		{
+			ToLua.CheckArgsCount(L, 1);
+			UnityEngine.Object arg0 = (UnityEngine.Object)ToLua.CheckObject(L, 1, typeof(UnityEngine.Object));
+			UnityEngine.GameObject.DontDestroyOnLoad(arg0);
 			return 0;
 		}
 		catch (Exception e)
@@ -184,6 +203,25 @@ public class UnityEngine_GameObjectWrap
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int get_activeInHierarchy(IntPtr L)
+	{
+		object o = null;
+
+		try
+		{
+			o = ToLua.ToObject(L, 1);
+			UnityEngine.GameObject obj = (UnityEngine.GameObject)o;
+			bool ret = obj.activeInHierarchy;
+			LuaDLL.lua_pushboolean(L, ret);
+			return 1;
+		}
+		catch (Exception e)
+		{
+			return LuaDLL.toluaL_exception(L, e, o, "attempt to index activeInHierarchy on a nil value");
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	static int get_layer(IntPtr L)
 	{
 		object o = null;
@@ -218,6 +256,44 @@ public class UnityEngine_GameObjectWrap
 		catch (Exception e)
 		{
 			return LuaDLL.toluaL_exception(L, e, o, "attempt to index layer on a nil value");
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int get_tag(IntPtr L)
+	{
+		object o = null;
+
+		try
+		{
+			o = ToLua.ToObject(L, 1);
+			UnityEngine.GameObject obj = (UnityEngine.GameObject)o;
+			string ret = obj.tag;
+			LuaDLL.lua_pushstring(L, ret);
+			return 1;
+		}
+		catch (Exception e)
+		{
+			return LuaDLL.toluaL_exception(L, e, o, "attempt to index tag on a nil value");
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int set_tag(IntPtr L)
+	{
+		object o = null;
+
+		try
+		{
+			o = ToLua.ToObject(L, 1);
+			UnityEngine.GameObject obj = (UnityEngine.GameObject)o;
+			string arg0 = ToLua.CheckString(L, 2);
+			obj.tag = arg0;
+			return 0;
+		}
+		catch (Exception e)
+		{
+			return LuaDLL.toluaL_exception(L, e, o, "attempt to index tag on a nil value");
 		}
 	}
 }

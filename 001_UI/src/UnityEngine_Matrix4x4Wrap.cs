@@ -1,4 +1,5 @@
 // Lua binding for UnityEngine.Matrix4x4 (ToLua-style wrap).
+using System;
 using LuaInterface;
 
 public class UnityEngine_Matrix4x4Wrap

@@ -1,4 +1,5 @@
 // Lua binding for UnityEngine.Physics (ToLua-style wrap).
+using System;
 using LuaInterface;
 
 public class UnityEngine_PhysicsWrap

@@ -1,6 +1,7 @@
 // Lua binding for UnityEngine.Screen (ToLua-style wrap).
 using System;
 using LuaInterface;
+using UnityEngine;
 
 public class UnityEngine_ScreenWrap
 {

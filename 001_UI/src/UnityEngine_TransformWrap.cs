@@ -14,6 +14,10 @@ public class UnityEngine_TransformWrap
 		L.RegFunction("SetParent", SetParent);
 		L.RegVar("position", get_position, set_position);
 		L.RegVar("localPosition", get_localPosition, set_localPosition);
+		L.RegVar("eulerAngles", get_eulerAngles, set_eulerAngles);
+		L.RegVar("localEulerAngles", get_localEulerAngles, set_localEulerAngles);
+		L.RegVar("localScale", get_localScale, set_localScale);
+		L.RegVar("parent", get_parent, set_parent);
 		L.RegVar("childCount", get_childCount, null);
 		L.RegFunction("__tostring", ToLua.op_ToString);
 		L.EndClass();
@@ -179,6 +183,158 @@ public class UnityEngine_TransformWrap
 		catch (Exception e)
 		{
 			return LuaDLL.toluaL_exception(L, e, o, "attempt to index localPosition on a nil value");
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int get_eulerAngles(IntPtr L)
+	{
+		object o = null;
+
+		try
+		{
+			o = ToLua.ToObject(L, 1);
+			UnityEngine.Transform obj = (UnityEngine.Transform)o;
+			Vector3 ret = obj.eulerAngles;
+			ToLua.Push(L, ret);
+			return 1;
+		}
+		catch (Exception e)
+		{
+			return LuaDLL.toluaL_exception(L, e, o, "attempt to index eulerAngles on a nil value");
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int set_eulerAngles(IntPtr L)
+	{
+		object o = null;
+
+		try
+		{
+			o = ToLua.ToObject(L, 1);
+			UnityEngine.Transform obj = (UnityEngine.Transform)o;
+			Vector3 arg0 = ToLua.ToVector3(L, 2);
+			obj.eulerAngles = arg0;
+			return 0;
+		}
+		catch (Exception e)
+		{
+			return LuaDLL.toluaL_exception(L, e, o, "attempt to index eulerAngles on a nil value");
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int get_localEulerAngles(IntPtr L)
+	{
+		object o = null;
+
+		try
+		{
+			o = ToLua.ToObject(L, 1);
+			UnityEngine.Transform obj = (UnityEngine.Transform)o;
+			Vector3 ret = obj.localEulerAngles;
+			ToLua.Push(L, ret);
+			return 1;
+		}
+		catch (Exception e)
+		{
+			return LuaDLL.toluaL_exception(L, e, o, "attempt to index localEulerAngles on a nil value");
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int set_localEulerAngles(IntPtr L)
+	{
+		object o = null;
+
+		try
+		{
+			o = ToLua.ToObject(L, 1);
+			UnityEngine.Transform obj = (UnityEngine.Transform)o;
+			Vector3 arg0 = ToLua.ToVector3(L, 2);
+			obj.localEulerAngles = arg0;
+			return 0;
+		}
+		catch (Exception e)
+		{
+			return LuaDLL.toluaL_exception(L, e, o, "attempt to index localEulerAngles on a nil value");
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int get_localScale(IntPtr L)
+	{
+		object o = null;
+
+		try
+		{
+			o = ToLua.ToObject(L, 1);
+			UnityEngine.Transform obj = (UnityEngine.Transform)o;
+			Vector3 ret = obj.localScale;
+			ToLua.Push(L, ret);
+			return 1;
+		}
+		catch (Exception e)
+		{
+			return LuaDLL.toluaL_exception(L, e, o, "attempt to index localScale on a nil value");
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int set_localScale(IntPtr L)
+	{
+		object o = null;
+
+		try
+		{
+			o = ToLua.ToObject(L, 1);
+			UnityEngine.Transform obj = (UnityEngine.Transform)o;
+			Vector3 arg0 = ToLua.ToVector3(L, 2);
+			obj.localScale = arg0;
+			return 0;
+		}
+		catch (Exception e)
+		{
+			return LuaDLL.toluaL_exception(L, e, o, "attempt to index localScale on a nil value");
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int get_parent(IntPtr L)
+	{
+		object o = null;
+
+		try
+		{
+			o = ToLua.ToObject(L, 1);
+			UnityEngine.Transform obj = (UnityEngine.Transform)o;
+			Transform ret = obj.parent;
+			ToLua.PushObject(L, ret);
+			return 1;
+		}
+		catch (Exception e)
+		{
+			return LuaDLL.toluaL_exception(L, e, o, "attempt to index parent on a nil value");
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int set_parent(IntPtr L)
+	{
+		object o = null;
+
+		try
+		{
+			o = ToLua.ToObject(L, 1);
+			UnityEngine.Transform obj = (UnityEngine.Transform)o;
+			Transform arg0 = (Transform)ToLua.CheckObject(L, 2, typeof(Transform));
+			obj.parent = arg0;
+			return 0;
+		}
+		catch (Exception e)
+		{
+			return LuaDLL.toluaL_exception(L, e, o, "attempt to index parent on a nil value");
 		}
 	}
 

@@ -1,4 +1,5 @@
 // Lua binding for UnityEngine.UI.Dropdown.OptionDataList (ToLua-style wrap).
+using System;
 using LuaInterface;
 
 public class UnityEngine_UI_Dropdown_OptionDataListWrap
