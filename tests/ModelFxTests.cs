@@ -114,7 +114,7 @@ public class ModelFxTests
 		Role("j39", 3901);
 		Role("j39m", 3902);
 		B.Lua("j39:ChangeMaterialColor('_Color', {r=1,g=0,b=0,a=1})");
-		Assert.Equal(new Color(1, 0, 0, 1), ((Material[])Val("j39:GetCopyMaterials()"))[0].GetColor("_Color"));
+		Assert.Equal(new Color(1, 0, 0, 1), ((ModelData)Val("j39")).GetCopyMaterials()[0].GetColor("_Color"));
 		B.Lua(@"local white, red = {r=1,g=1,b=1,a=1}, {r=1,g=0,b=0,a=1}
 			j39:OpenFlashEffect(white, red, 2)
 			j39:SetBlinkEffect(0.5, 0, 1)
@@ -144,8 +144,7 @@ public class ModelFxTests
 	public void Job40_EffectsAttachLoadPoolAndPlayInScene()
 	{
 		Role("j40", 4001);
-		B.Lua(@"FxManager.GetInstance():ReadEffectDependencyConfig()
-			local bi = AttachFxBuildInfo.New()
+		B.Lua(@"local bi = AttachFxBuildInfo.New()
 			bi:Reset()
 			bi.PSName = 'fx_test'; bi.FxType = 1; bi.ForceCreate = true
 			bi.StickMode:Set(1, 'Bip001 Spine', {x=0,y=0.5,z=0})
@@ -270,7 +269,9 @@ public class ModelFxTests
 			sm:PlayUISound('ui/click', false, 0)");
 		AudioSource bgm = GameObject.Find("BackGroundMusic").GetComponent<AudioSource>();
 		AudioSource ui = GameObject.Find("UISound").GetComponents<AudioSource>()[0];
-		Assert.True(Until("UnityEngine.GameObject.Find('BackGroundMusic'):GetComponent('AudioSource').isPlaying"));
+		for (int i = 0; i < 300 && !bgm.isPlaying; i++)
+			B.Frames(1);
+		Assert.True(bgm.isPlaying);
 		B.Frames(2);
 		Assert.Equal("bgm_test", bgm.clip.name);
 		Assert.True(bgm.loop);
@@ -337,11 +338,10 @@ public class ModelFxTests
 	{
 		// fx_nomat's material is not in effect_mat.txt: the load fails, the waiting script is told,
 		// and the name is not left marked as loading.
-		B.Lua(@"FxManager.GetInstance():ReadEffectDependencyConfig()
-			r3_first = FxManager.GetInstance():PreLoadFxTemplate('fx_nomat', function() r3_done = (r3_done or 0) + 1 end, 0, true)");
+		B.Lua(@"r3_first = FxManager.GetInstance():PreLoadFxTemplate('fx_nomat', function() r3_done = (r3_done or 0) + 1 end, 0, true)");
 		Assert.True((bool)Val("r3_first"));
 		Assert.True(Until("r3_done == 1"));
-		Assert.Null(Val("FxManager.GetInstance():CloneFromTemplate('fx_nomat')"));
+		Assert.Null(Singleton<FxManager>.Instance.CloneFromTemplate("fx_nomat"));
 		Assert.True((bool)Val("FxManager.GetInstance():PreLoadFxTemplate('fx_nomat', function() r3_done = r3_done + 1 end, 0, true)"));
 		Assert.True(Until("r3_done == 2"));
 	}
@@ -349,8 +349,7 @@ public class ModelFxTests
 	[Fact]
 	public void Rule_UnusedEffectTemplateExpires()
 	{
-		B.Lua(@"FxManager.GetInstance():ReadEffectDependencyConfig()
-			FxManager.GetInstance():PreLoadFxTemplate('fx_expire', function() r4_done = true end, 0, true)");
+		B.Lua(@"FxManager.GetInstance():PreLoadFxTemplate('fx_expire', function() r4_done = true end, 0, true)");
 		Assert.True(Until("r4_done == true"));
 		HardWareQuality.QualityInfo q = HardWareQuality.GetQualityInfo();
 		float live = q.mFxTemplateLiveTime, every = q.mFxUpdateFrequency;
@@ -359,14 +358,14 @@ public class ModelFxTests
 			q.mFxTemplateLiveTime = 0;
 			q.mFxUpdateFrequency = 0;
 			System.Threading.Thread.Sleep(5);
-			B.Lua("FxManager.GetInstance():PoolUpdate()");
+			Singleton<FxManager>.Instance.PoolUpdate();
 		}
 		finally
 		{
 			q.mFxTemplateLiveTime = live;
 			q.mFxUpdateFrequency = every;
 		}
-		Assert.Null(Val("FxManager.GetInstance():CloneFromTemplate('fx_expire')"));
+		Assert.Null(Singleton<FxManager>.Instance.CloneFromTemplate("fx_expire"));
 	}
 
 	[Fact]

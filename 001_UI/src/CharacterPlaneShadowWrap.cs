@@ -12,15 +12,11 @@ public class CharacterPlaneShadowWrap
 		L.RegFunction("__eq", op_Equality);
 		L.RegFunction("CreatePlaneShadow", CreatePlaneShadow);
 		L.RegFunction("GetPlaneShadowCamera", GetPlaneShadowCamera);
-		L.RegFunction("GetOpenPlaneShadow", GetOpenPlaneShadow);
 		L.RegFunction("OpenPlaneShadow", OpenPlaneShadow);
 		L.RegFunction("ResetLightColor", ResetLightColor);
 		L.RegFunction("HandlePlaneShadowCamForPostEffect", HandlePlaneShadowCamForPostEffect);
 		L.RegVar("PlaneShadowCam", get_PlaneShadowCam, set_PlaneShadowCam);
-		L.RegVar("EnabledShadow", get_EnabledShadow, set_EnabledShadow);
 		L.RegVar("mLightDir", get_mLightDir, set_mLightDir);
-		L.RegVar("mShadowColor", get_mShadowColor, set_mShadowColor);
-		L.RegVar("OpenDebug", get_OpenDebug, set_OpenDebug);
 		L.RegVar("OpenHandlePostEffect", get_OpenHandlePostEffect, set_OpenHandlePostEffect);
 		L.RegFunction("__tostring", ToLua.op_ToString);
 		L.EndClass();
@@ -68,22 +64,6 @@ public class CharacterPlaneShadowWrap
 			ToLua.CheckArgsCount(L, 0);
 			Camera o = CharacterPlaneShadow.GetPlaneShadowCamera();
 			ToLua.PushObject(L, o);
-			return 1;
-		}
-		catch (Exception e)
-		{
-			return LuaDLL.toluaL_exception(L, e);
-		}
-	}
-
-	[MonoPInvokeCallback(typeof(LuaCSFunction))]
-	static int GetOpenPlaneShadow(IntPtr L)
-	{
-		try
-		{
-			ToLua.CheckArgsCount(L, 0);
-			bool o = CharacterPlaneShadow.GetOpenPlaneShadow();
-			LuaDLL.lua_pushboolean(L, o);
 			return 1;
 		}
 		catch (Exception e)
@@ -177,35 +157,6 @@ public class CharacterPlaneShadowWrap
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
-	static int get_EnabledShadow(IntPtr L)
-	{
-		try
-		{
-			LuaDLL.lua_pushboolean(L, CharacterPlaneShadow.EnabledShadow);
-			return 1;
-		}
-		catch (Exception e)
-		{
-			return LuaDLL.toluaL_exception(L, e);
-		}
-	}
-
-	[MonoPInvokeCallback(typeof(LuaCSFunction))]
-	static int set_EnabledShadow(IntPtr L)
-	{
-		try
-		{
-			bool arg0 = LuaDLL.luaL_checkboolean(L, 2);
-			CharacterPlaneShadow.EnabledShadow = arg0;
-			return 0;
-		}
-		catch (Exception e)
-		{
-			return LuaDLL.toluaL_exception(L, e);
-		}
-	}
-
-	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	static int get_mLightDir(IntPtr L)
 	{
 		object o = null;
@@ -240,82 +191,6 @@ public class CharacterPlaneShadowWrap
 		catch (Exception e)
 		{
 			return LuaDLL.toluaL_exception(L, e, o, "attempt to index mLightDir on a nil value");
-		}
-	}
-
-	[MonoPInvokeCallback(typeof(LuaCSFunction))]
-	static int get_mShadowColor(IntPtr L)
-	{
-		object o = null;
-
-		try
-		{
-			o = ToLua.ToObject(L, 1);
-			CharacterPlaneShadow obj = (CharacterPlaneShadow)o;
-			Color ret = obj.mShadowColor;
-			ToLua.Push(L, ret);
-			return 1;
-		}
-		catch (Exception e)
-		{
-			return LuaDLL.toluaL_exception(L, e, o, "attempt to index mShadowColor on a nil value");
-		}
-	}
-
-	[MonoPInvokeCallback(typeof(LuaCSFunction))]
-	static int set_mShadowColor(IntPtr L)
-	{
-		object o = null;
-
-		try
-		{
-			o = ToLua.ToObject(L, 1);
-			CharacterPlaneShadow obj = (CharacterPlaneShadow)o;
-			Color arg0 = ToLua.ToColor(L, 2);
-			obj.mShadowColor = arg0;
-			return 0;
-		}
-		catch (Exception e)
-		{
-			return LuaDLL.toluaL_exception(L, e, o, "attempt to index mShadowColor on a nil value");
-		}
-	}
-
-	[MonoPInvokeCallback(typeof(LuaCSFunction))]
-	static int get_OpenDebug(IntPtr L)
-	{
-		object o = null;
-
-		try
-		{
-			o = ToLua.ToObject(L, 1);
-			CharacterPlaneShadow obj = (CharacterPlaneShadow)o;
-			bool ret = obj.OpenDebug;
-			LuaDLL.lua_pushboolean(L, ret);
-			return 1;
-		}
-		catch (Exception e)
-		{
-			return LuaDLL.toluaL_exception(L, e, o, "attempt to index OpenDebug on a nil value");
-		}
-	}
-
-	[MonoPInvokeCallback(typeof(LuaCSFunction))]
-	static int set_OpenDebug(IntPtr L)
-	{
-		object o = null;
-
-		try
-		{
-			o = ToLua.ToObject(L, 1);
-			CharacterPlaneShadow obj = (CharacterPlaneShadow)o;
-			bool arg0 = LuaDLL.luaL_checkboolean(L, 2);
-			obj.OpenDebug = arg0;
-			return 0;
-		}
-		catch (Exception e)
-		{
-			return LuaDLL.toluaL_exception(L, e, o, "attempt to index OpenDebug on a nil value");
 		}
 	}
 

@@ -25,6 +25,7 @@ public partial class DelegateFactory
         dict.Add(typeof(UnityEngine.Application.LowMemoryCallback), new DelegateFactory.DelegateCreate(factory.UnityEngine_Application_LowMemoryCallback));
         dict.Add(typeof(UnityEngine.Application.LogCallback), new DelegateFactory.DelegateCreate(factory.UnityEngine_Application_LogCallback));
         dict.Add(typeof(UnityEngine.Events.UnityAction), new DelegateFactory.DelegateCreate(factory.UnityEngine_Events_UnityAction));
+        dict.Add(typeof(UnityEngine.Events.UnityAction<System.Boolean>), new DelegateFactory.DelegateCreate(factory.UnityEngine_Events_UnityAction_bool));
         // System.Action<bool>, System.Func<bool> and System.Action are three separate types, so
         // each needs its own entry and its own factory method, even though they share a generic
         // family.
@@ -234,6 +235,7 @@ public partial class DelegateFactory
         DelegateTraits<UnityEngine.Application.LowMemoryCallback>.Init(new LuaInterface.DelegateFactory.DelegateCreate(factory.UnityEngine_Application_LowMemoryCallback));
         DelegateTraits<UnityEngine.Application.LogCallback>.Init(new LuaInterface.DelegateFactory.DelegateCreate(factory.UnityEngine_Application_LogCallback));
         DelegateTraits<UnityEngine.Events.UnityAction>.Init(new LuaInterface.DelegateFactory.DelegateCreate(factory.UnityEngine_Events_UnityAction));
+        DelegateTraits<UnityEngine.Events.UnityAction<System.Boolean>>.Init(new LuaInterface.DelegateFactory.DelegateCreate(factory.UnityEngine_Events_UnityAction_bool));
         DelegateTraits<System.Action<System.Boolean>>.Init(new LuaInterface.DelegateFactory.DelegateCreate(factory.System_Action_bool));
         DelegateTraits<System.Func<System.Boolean>>.Init(new LuaInterface.DelegateFactory.DelegateCreate(factory.System_Func_bool));
         // Each DelegateTraits<T> is a separate static instantiation. Initialising Action<bool>
@@ -399,6 +401,7 @@ public partial class DelegateFactory
         TypeTraits<UnityEngine.Application.LowMemoryCallback>.Init(factory.Check_UnityEngine_Application_LowMemoryCallback);
         TypeTraits<UnityEngine.Application.LogCallback>.Init(factory.Check_UnityEngine_Application_LogCallback);
         TypeTraits<UnityEngine.Events.UnityAction>.Init(factory.Check_UnityEngine_Events_UnityAction);
+        TypeTraits<UnityEngine.Events.UnityAction<System.Boolean>>.Init(factory.Check_UnityEngine_Events_UnityAction_bool);
         TypeTraits<System.Action<System.Boolean>>.Init(factory.Check_System_Action_bool);
         TypeTraits<System.Func<System.Boolean>>.Init(factory.Check_System_Func_bool);
         TypeTraits<System.Action>.Init(factory.Check_System_Action);
@@ -564,6 +567,7 @@ public partial class DelegateFactory
         StackTraits<UnityEngine.Application.LowMemoryCallback>.Push = factory.Push_UnityEngine_Application_LowMemoryCallback;
         StackTraits<UnityEngine.Application.LogCallback>.Push = factory.Push_UnityEngine_Application_LogCallback;
         StackTraits<UnityEngine.Events.UnityAction>.Push = factory.Push_UnityEngine_Events_UnityAction;
+        StackTraits<UnityEngine.Events.UnityAction<System.Boolean>>.Push = factory.Push_UnityEngine_Events_UnityAction_bool;
         StackTraits<System.Action<System.Boolean>>.Push = factory.Push_System_Action_bool;
         StackTraits<System.Func<System.Boolean>>.Push = factory.Push_System_Func_bool;
         StackTraits<System.Action>.Push = factory.Push_System_Action;

@@ -354,6 +354,63 @@ public partial class DelegateFactory
         ToLua.Push(L, o);
     }
 
+    class UnityEngine_Events_UnityAction_bool_Event : LuaDelegate
+    {
+        public UnityEngine_Events_UnityAction_bool_Event(LuaFunction func) : base(func) { }
+        public UnityEngine_Events_UnityAction_bool_Event(LuaFunction func, LuaTable self) : base(func, self) { }
+
+        public void Call(bool param0)
+        {
+            func.BeginPCall();
+            func.Push(param0);
+            func.PCall();
+            func.EndPCall();
+        }
+
+        public void CallWithSelf(bool param0)
+        {
+            func.BeginPCall();
+            func.Push(self);
+            func.Push(param0);
+            func.PCall();
+            func.EndPCall();
+        }
+    }
+
+    public UnityEngine.Events.UnityAction<System.Boolean> UnityEngine_Events_UnityAction_bool(LuaFunction func, LuaTable self, bool flag)
+    {
+        if (func == null)
+        {
+            UnityEngine.Events.UnityAction<System.Boolean> fn = (bool param0) => { };
+            return fn;
+        }
+
+        if (!flag)
+        {
+            UnityEngine_Events_UnityAction_bool_Event target = new UnityEngine_Events_UnityAction_bool_Event(func);
+            UnityEngine.Events.UnityAction<System.Boolean> d = target.Call;
+            target.method = d.Method;
+            return d;
+        }
+        else
+        {
+            UnityEngine_Events_UnityAction_bool_Event target = new UnityEngine_Events_UnityAction_bool_Event(func, self);
+            UnityEngine.Events.UnityAction<System.Boolean> d = target.CallWithSelf;
+            target.method = d.Method;
+            return d;
+        }
+    }
+
+    bool Check_UnityEngine_Events_UnityAction_bool(IntPtr L, int pos)
+    {
+        return TypeChecker.CheckDelegateType(typeof(UnityEngine.Events.UnityAction<System.Boolean>), L, pos);
+    }
+
+    void Push_UnityEngine_Events_UnityAction_bool(IntPtr L, UnityEngine.Events.UnityAction<System.Boolean> o)
+    {
+        ToLua.Push(L, o);
+    }
+
     class System_Func_bool_Event : LuaDelegate
     {
         public System_Func_bool_Event(LuaFunction func) : base(func) { }

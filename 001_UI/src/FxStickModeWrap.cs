@@ -14,6 +14,7 @@ public class FxStickModeWrap
 		L.RegVar("Mode", get_Mode, set_Mode);
 		L.RegVar("BoneName", get_BoneName, set_BoneName);
 		L.RegVar("Offset", get_Offset, set_Offset);
+		L.RegFunction("Reset", Reset);
 		L.RegFunction("__tostring", ToLua.op_ToString);
 		L.EndClass();
 	}
@@ -189,6 +190,22 @@ public class FxStickModeWrap
 		catch (Exception e)
 		{
 			return LuaDLL.toluaL_exception(L, e, o, "attempt to index Offset on a nil value");
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int Reset(IntPtr L)
+	{
+		try
+		{
+			ToLua.CheckArgsCount(L, 1);
+			FxStickMode obj = (FxStickMode)ToLua.CheckObject(L, 1, typeof(FxStickMode));
+			obj.Reset();
+			return 0;
+		}
+		catch (Exception e)
+		{
+			return LuaDLL.toluaL_exception(L, e);
 		}
 	}
 }

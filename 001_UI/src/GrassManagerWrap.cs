@@ -14,6 +14,7 @@ public class GrassManagerWrap
 		L.RegFunction("ChangeNewScene", ChangeNewScene);
 		L.RegFunction("CreateGrass", CreateGrass);
 		L.RegFunction("AddForce", AddForce);
+		L.RegFunction("Update", Update);
 		L.RegFunction("__tostring", ToLua.op_ToString);
 		L.EndClass();
 	}
@@ -102,6 +103,22 @@ public class GrassManagerWrap
 			int arg1 = (int)LuaDLL.luaL_checknumber(L, 3);
 			float arg2 = (float)LuaDLL.luaL_checknumber(L, 4);
 			obj.AddForce(arg0, arg1, arg2);
+			return 0;
+		}
+		catch (Exception e)
+		{
+			return LuaDLL.toluaL_exception(L, e);
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int Update(IntPtr L)
+	{
+		try
+		{
+			ToLua.CheckArgsCount(L, 1);
+			GrassManager obj = (GrassManager)ToLua.CheckObject(L, 1, typeof(GrassManager));
+			obj.Update();
 			return 0;
 		}
 		catch (Exception e)

@@ -15,9 +15,7 @@ public class InputEventManagerWrap
 		L.RegFunction("New", _CreateInputEventManager);
 		L.RegFunction("GetInstance", GetInstance);
 		L.RegFunction("getTouchPos", getTouchPos);
-		L.RegFunction("OnUpdate", OnUpdate);
 		L.RegFunction("GetHitTerrianPos", GetHitTerrianPos);
-		L.RegFunction("PrintObjectLog", PrintObjectLog);
 		L.RegFunction("GetNearnestAvailablePos", GetNearnestAvailablePos);
 		L.RegFunction("IsCanReach", IsCanReach);
 		L.RegFunction("GetAcceleration", GetAcceleration);
@@ -90,23 +88,6 @@ public class InputEventManagerWrap
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
-	static int OnUpdate(IntPtr L)
-	{
-		try
-		{
-			ToLua.CheckArgsCount(L, 2);
-			InputEventManager obj = (InputEventManager)ToLua.CheckObject(L, 1, typeof(InputEventManager));
-			float arg0 = (float)LuaDLL.luaL_checknumber(L, 2);
-			obj.OnUpdate(arg0);
-			return 0;
-		}
-		catch (Exception e)
-		{
-			return LuaDLL.toluaL_exception(L, e);
-		}
-	}
-
-	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	static int GetHitTerrianPos(IntPtr L)
 	{
 		try
@@ -117,22 +98,6 @@ public class InputEventManagerWrap
 			Vector3 o = obj.GetHitTerrianPos(arg0);
 			ToLua.Push(L, o);
 			return 1;
-		}
-		catch (Exception e)
-		{
-			return LuaDLL.toluaL_exception(L, e);
-		}
-	}
-
-	[MonoPInvokeCallback(typeof(LuaCSFunction))]
-	static int PrintObjectLog(IntPtr L)
-	{
-		try
-		{
-			ToLua.CheckArgsCount(L, 1);
-			InputEventManager obj = (InputEventManager)ToLua.CheckObject(L, 1, typeof(InputEventManager));
-			obj.PrintObjectLog();
-			return 0;
 		}
 		catch (Exception e)
 		{

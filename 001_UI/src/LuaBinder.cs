@@ -281,6 +281,7 @@ public static partial class LuaBinder
 		UnityEngine_BoxColliderWrap.Register(L);
 		UnityEngine_TextureWrap.Register(L);
 		UnityEngine_Texture2DWrap.Register(L);
+		UnityEngine_SpriteWrap.Register(L);
 		UnityEngine_Matrix4x4Wrap.Register(L);
 		UnityEngine_RectTransformWrap.Register(L);
 		UnityEngine_RectTransformUtilityWrap.Register(L);

@@ -34,7 +34,6 @@ public class LuaHelperWrap
 		L.RegFunction("SetGCDelayTime", SetGCDelayTime);
 		L.RegFunction("SetGCWeightThreshold", SetGCWeightThreshold);
 		L.RegFunction("UnloadUnusedAssets", UnloadUnusedAssets);
-		L.RegVar("functionExistDic", get_functionExistDic, set_functionExistDic);
 		L.EndStaticLibs();
 	}
 
@@ -417,35 +416,6 @@ public class LuaHelperWrap
 		{
 			ToLua.CheckArgsCount(L, 0);
 			LuaHelper.UnloadUnusedAssets();
-			return 0;
-		}
-		catch (Exception e)
-		{
-			return LuaDLL.toluaL_exception(L, e);
-		}
-	}
-
-	[MonoPInvokeCallback(typeof(LuaCSFunction))]
-	static int get_functionExistDic(IntPtr L)
-	{
-		try
-		{
-			ToLua.PushObject(L, LuaHelper.functionExistDic);
-			return 1;
-		}
-		catch (Exception e)
-		{
-			return LuaDLL.toluaL_exception(L, e);
-		}
-	}
-
-	[MonoPInvokeCallback(typeof(LuaCSFunction))]
-	static int set_functionExistDic(IntPtr L)
-	{
-		try
-		{
-			Dictionary<string, bool> arg0 = (Dictionary<string, bool>)ToLua.CheckObject(L, 2, typeof(Dictionary<string, bool>));
-			LuaHelper.functionExistDic = arg0;
 			return 0;
 		}
 		catch (Exception e)

@@ -18,7 +18,6 @@ public class MapInstanceWrap
 		L.RegFunction("SetMaxMapSize", SetMaxMapSize);
 		L.RegFunction("CreateZoneInfo", CreateZoneInfo);
 		L.RegFunction("CreateAreaNoInfo", CreateAreaNoInfo);
-		L.RegFunction("AllocNewArray", AllocNewArray);
 		L.RegFunction("GetAreaNoOfPosition", GetAreaNoOfPosition);
 		L.RegFunction("FindWay", FindWay);
 		L.RegFunction("IsStraightLine", IsStraightLine);
@@ -173,24 +172,6 @@ public class MapInstanceWrap
 			int arg1 = (int)LuaDLL.luaL_checknumber(L, 3);
 			int arg2 = (int)LuaDLL.luaL_checknumber(L, 4);
 			obj.CreateAreaNoInfo(arg0, arg1, arg2);
-			return 0;
-		}
-		catch (Exception e)
-		{
-			return LuaDLL.toluaL_exception(L, e);
-		}
-	}
-
-	[MonoPInvokeCallback(typeof(LuaCSFunction))]
-	static int AllocNewArray(IntPtr L)
-	{
-		try
-		{
-			ToLua.CheckArgsCount(L, 3);
-			MapInstance obj = (MapInstance)ToLua.CheckObject(L, 1, typeof(MapInstance));
-			int arg0 = (int)LuaDLL.luaL_checknumber(L, 2);
-			int arg1 = (int)LuaDLL.luaL_checknumber(L, 3);
-			obj.AllocNewArray(arg0, arg1);
 			return 0;
 		}
 		catch (Exception e)

@@ -13,7 +13,6 @@ public class ModelDataManagerWrap
 		L.RegFunction("New", _CreateModelDataManager);
 		L.RegFunction("GetModelMap", GetModelMap);
 		L.RegFunction("Init", Init);
-		L.RegFunction("ReadModelDataSkinQuality", ReadModelDataSkinQuality);
 		L.RegFunction("GetInstance", GetInstance);
 		L.RegFunction("Clear", Clear);
 		L.RegFunction("OnUpdate", OnUpdate);
@@ -21,7 +20,6 @@ public class ModelDataManagerWrap
 		L.RegFunction("CreateModelData", CreateModelData);
 		L.RegFunction("AddDelayCallBackModel", AddDelayCallBackModel);
 		L.RegFunction("RemoveModelData", RemoveModelData);
-		L.RegFunction("GetLuaCreateTracee", GetLuaCreateTracee);
 		L.RegFunction("GetModelData", GetModelData);
 		L.RegFunction("LinkGameObject2Model", LinkGameObject2Model);
 		L.RegFunction("UnLinkGameObject2Model", UnLinkGameObject2Model);
@@ -30,11 +28,7 @@ public class ModelDataManagerWrap
 		L.RegFunction("GetHitEntitysByScreenPos", GetHitEntitysByScreenPos);
 		L.RegFunction("SetModelDefaultResPath", SetModelDefaultResPath);
 		L.RegFunction("SetModelResPath", SetModelResPath);
-		L.RegFunction("AddAsyncTexture", AddAsyncTexture);
-		L.RegFunction("AsyncTextureBack", AsyncTextureBack);
-		L.RegFunction("GetTextureUsedModelType", GetTextureUsedModelType);
-		L.RegFunction("ClearAllAsyncMat", ClearAllAsyncMat);
-		L.RegVar("mSkinQualityConfig", get_mSkinQualityConfig, set_mSkinQualityConfig);
+		L.RegFunction("GetSceneKeyByObject", GetSceneKeyByObject);
 		L.RegFunction("__tostring", ToLua.op_ToString);
 		L.EndClass();
 	}
@@ -88,22 +82,6 @@ public class ModelDataManagerWrap
 			ToLua.CheckArgsCount(L, 1);
 			ModelDataManager obj = (ModelDataManager)ToLua.CheckObject(L, 1, typeof(ModelDataManager));
 			obj.Init();
-			return 0;
-		}
-		catch (Exception e)
-		{
-			return LuaDLL.toluaL_exception(L, e);
-		}
-	}
-
-	[MonoPInvokeCallback(typeof(LuaCSFunction))]
-	static int ReadModelDataSkinQuality(IntPtr L)
-	{
-		try
-		{
-			ToLua.CheckArgsCount(L, 1);
-			ModelDataManager obj = (ModelDataManager)ToLua.CheckObject(L, 1, typeof(ModelDataManager));
-			obj.ReadModelDataSkinQuality();
 			return 0;
 		}
 		catch (Exception e)
@@ -266,24 +244,6 @@ public class ModelDataManagerWrap
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
-	static int GetLuaCreateTracee(IntPtr L)
-	{
-		try
-		{
-			ToLua.CheckArgsCount(L, 2);
-			ModelDataManager obj = (ModelDataManager)ToLua.CheckObject(L, 1, typeof(ModelDataManager));
-			int arg0 = (int)LuaDLL.luaL_checknumber(L, 2);
-			string o = obj.GetLuaCreateTracee(arg0);
-			LuaDLL.lua_pushstring(L, o);
-			return 1;
-		}
-		catch (Exception e)
-		{
-			return LuaDLL.toluaL_exception(L, e);
-		}
-	}
-
-	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	static int GetModelData(IntPtr L)
 	{
 		try
@@ -427,112 +387,22 @@ public class ModelDataManagerWrap
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
-	static int AddAsyncTexture(IntPtr L)
+	static int GetSceneKeyByObject(IntPtr L)
 	{
 		try
 		{
-			ToLua.CheckArgsCount(L, 5);
+			ToLua.CheckArgsCount(L, 3);
 			ModelDataManager obj = (ModelDataManager)ToLua.CheckObject(L, 1, typeof(ModelDataManager));
-			string arg0 = ToLua.CheckString(L, 2);
-			string arg1 = ToLua.CheckString(L, 3);
-			int arg2 = (int)LuaDLL.luaL_checknumber(L, 4);
-			string arg3 = ToLua.CheckString(L, 5);
-			bool o = obj.AddAsyncTexture(arg0, arg1, arg2, arg3);
+			GameObject arg0 = (GameObject)ToLua.CheckObject(L, 2, typeof(GameObject));
+			int arg1;
+			bool o = obj.GetSceneKeyByObject(arg0, out arg1);
 			LuaDLL.lua_pushboolean(L, o);
-			return 1;
+			LuaDLL.lua_pushinteger(L, arg1);
+			return 2;
 		}
 		catch (Exception e)
 		{
 			return LuaDLL.toluaL_exception(L, e);
-		}
-	}
-
-	[MonoPInvokeCallback(typeof(LuaCSFunction))]
-	static int AsyncTextureBack(IntPtr L)
-	{
-		try
-		{
-			ToLua.CheckArgsCount(L, 2);
-			ModelDataManager obj = (ModelDataManager)ToLua.CheckObject(L, 1, typeof(ModelDataManager));
-			string arg0 = ToLua.CheckString(L, 2);
-			obj.AsyncTextureBack(arg0);
-			return 0;
-		}
-		catch (Exception e)
-		{
-			return LuaDLL.toluaL_exception(L, e);
-		}
-	}
-
-	[MonoPInvokeCallback(typeof(LuaCSFunction))]
-	static int GetTextureUsedModelType(IntPtr L)
-	{
-		try
-		{
-			ToLua.CheckArgsCount(L, 2);
-			ModelDataManager obj = (ModelDataManager)ToLua.CheckObject(L, 1, typeof(ModelDataManager));
-			string arg0 = ToLua.CheckString(L, 2);
-			EntityType o = obj.GetTextureUsedModelType(arg0);
-			LuaDLL.lua_pushinteger(L, (int)o);
-			return 1;
-		}
-		catch (Exception e)
-		{
-			return LuaDLL.toluaL_exception(L, e);
-		}
-	}
-
-	[MonoPInvokeCallback(typeof(LuaCSFunction))]
-	static int ClearAllAsyncMat(IntPtr L)
-	{
-		try
-		{
-			ToLua.CheckArgsCount(L, 1);
-			ModelDataManager obj = (ModelDataManager)ToLua.CheckObject(L, 1, typeof(ModelDataManager));
-			obj.ClearAllAsyncMat();
-			return 0;
-		}
-		catch (Exception e)
-		{
-			return LuaDLL.toluaL_exception(L, e);
-		}
-	}
-
-	[MonoPInvokeCallback(typeof(LuaCSFunction))]
-	static int get_mSkinQualityConfig(IntPtr L)
-	{
-		object o = null;
-
-		try
-		{
-			o = ToLua.ToObject(L, 1);
-			ModelDataManager obj = (ModelDataManager)o;
-			Dictionary<string, SkinQuality> ret = obj.mSkinQualityConfig;
-			ToLua.PushObject(L, ret);
-			return 1;
-		}
-		catch (Exception e)
-		{
-			return LuaDLL.toluaL_exception(L, e, o, "attempt to index mSkinQualityConfig on a nil value");
-		}
-	}
-
-	[MonoPInvokeCallback(typeof(LuaCSFunction))]
-	static int set_mSkinQualityConfig(IntPtr L)
-	{
-		object o = null;
-
-		try
-		{
-			o = ToLua.ToObject(L, 1);
-			ModelDataManager obj = (ModelDataManager)o;
-			Dictionary<string, SkinQuality> arg0 = (Dictionary<string, SkinQuality>)ToLua.CheckObject(L, 2, typeof(Dictionary<string, SkinQuality>));
-			obj.mSkinQualityConfig = arg0;
-			return 0;
-		}
-		catch (Exception e)
-		{
-			return LuaDLL.toluaL_exception(L, e, o, "attempt to index mSkinQualityConfig on a nil value");
 		}
 	}
 }

@@ -16,14 +16,8 @@ public class ModelDataWrap
 		L.RegFunction("GetId", GetId);
 		L.RegFunction("GetCircleShadow", GetCircleShadow);
 		L.RegFunction("SetCircleShadowScale", SetCircleShadowScale);
-		L.RegFunction("GetVPI", GetVPI);
-		L.RegFunction("SetInitData", SetInitData);
-		L.RegFunction("DoSucCallBack", DoSucCallBack);
-		L.RegFunction("CreateWithConfig", CreateWithConfig);
 		L.RegFunction("UseBackNormalRes", UseBackNormalRes);
 		L.RegFunction("ChangeElement", ChangeElement);
-		L.RegFunction("OnChangeElementFailed", OnChangeElementFailed);
-		L.RegFunction("OnChangeElementComplete", OnChangeElementComplete);
 		L.RegFunction("HaveChangedFashion", HaveChangedFashion);
 		L.RegFunction("ChangeToPhysicWorld", ChangeToPhysicWorld);
 		L.RegFunction("ChangeToNormalWorld", ChangeToNormalWorld);
@@ -41,15 +35,11 @@ public class ModelDataWrap
 		L.RegFunction("SetAnimateCrossFade", SetAnimateCrossFade);
 		L.RegFunction("RegisterAnimCallback", RegisterAnimCallback);
 		L.RegFunction("UnRegisterAnimCallback", UnRegisterAnimCallback);
-		L.RegFunction("OnAnimationChanged", OnAnimationChanged);
 		L.RegFunction("GetInstance", GetInstance);
 		L.RegFunction("GetInstanceObj", GetInstanceObj);
-		L.RegFunction("GetRootObj", GetRootObj);
 		L.RegFunction("IsUsingDummy", IsUsingDummy);
-		L.RegFunction("GetSingleRender", GetSingleRender);
 		L.RegFunction("GetTransform", GetTransform);
 		L.RegFunction("GetSceneKey", GetSceneKey);
-		L.RegFunction("GetCurrentGameObjectCopy", GetCurrentGameObjectCopy);
 		L.RegFunction("GetPosition", GetPosition);
 		L.RegFunction("SetPosition", SetPosition);
 		L.RegFunction("SetPositionByDistance", SetPositionByDistance);
@@ -74,20 +64,12 @@ public class ModelDataWrap
 		L.RegFunction("GetWantedEulerAngle", GetWantedEulerAngle);
 		L.RegFunction("GetWantedEulerAngleWithoutAdjustAngle", GetWantedEulerAngleWithoutAdjustAngle);
 		L.RegFunction("GetEntityType", GetEntityType);
-		L.RegFunction("IsMainRole", IsMainRole);
-		L.RegFunction("IsOtherRole", IsOtherRole);
-		L.RegFunction("IsPlayer", IsPlayer);
-		L.RegFunction("GetVisualInfo", GetVisualInfo);
 		L.RegFunction("GetBoneByName", GetBoneByName);
 		L.RegFunction("SetHideObject", SetHideObject);
 		L.RegFunction("GetModelHeight", GetModelHeight);
 		L.RegFunction("SetFlyMountModel", SetFlyMountModel);
 		L.RegFunction("SetNormalEffect", SetNormalEffect);
 		L.RegFunction("AddComponent", AddComponent);
-		L.RegFunction("GetCurrentMaterials", GetCurrentMaterials);
-		L.RegFunction("SetCurrentMaterials", SetCurrentMaterials);
-		L.RegFunction("GetCurrentMaterialPropertyBlock", GetCurrentMaterialPropertyBlock);
-		L.RegFunction("GetCopyMaterials", GetCopyMaterials);
 		L.RegFunction("ChangeMaterial", ChangeMaterial);
 		L.RegFunction("MaterialHasProperty", MaterialHasProperty);
 		L.RegFunction("ChangeMaterialShader", ChangeMaterialShader);
@@ -136,10 +118,6 @@ public class ModelDataWrap
 		L.RegFunction("ConstantHighLightOff", ConstantHighLightOff);
 		L.RegFunction("FlashHighLightOn", FlashHighLightOn);
 		L.RegFunction("FlashHighLightOff", FlashHighLightOff);
-		L.RegFunction("GetCurrentAnimList", GetCurrentAnimList);
-		L.RegFunction("GetPlayOnceFxList", GetPlayOnceFxList);
-		L.RegFunction("GetStaticFxList", GetStaticFxList);
-		L.RegVar("mObjectSpawn", get_mObjectSpawn, set_mObjectSpawn);
 		L.RegVar("AdjustAngleFor2D", get_AdjustAngleFor2D, set_AdjustAngleFor2D);
 		L.RegFunction("__tostring", ToLua.op_ToString);
 		L.EndClass();
@@ -252,78 +230,6 @@ public class ModelDataWrap
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
-	static int GetVPI(IntPtr L)
-	{
-		try
-		{
-			ToLua.CheckArgsCount(L, 1);
-			ModelData obj = (ModelData)ToLua.CheckObject(L, 1, typeof(ModelData));
-			VisualPropertyInfo o = obj.GetVPI();
-			ToLua.PushObject(L, o);
-			return 1;
-		}
-		catch (Exception e)
-		{
-			return LuaDLL.toluaL_exception(L, e);
-		}
-	}
-
-	[MonoPInvokeCallback(typeof(LuaCSFunction))]
-	static int SetInitData(IntPtr L)
-	{
-		try
-		{
-			ToLua.CheckArgsCount(L, 8);
-			ModelData obj = (ModelData)ToLua.CheckObject(L, 1, typeof(ModelData));
-			int arg0 = (int)LuaDLL.luaL_checknumber(L, 2);
-			int arg1 = (int)LuaDLL.luaL_checknumber(L, 3);
-			EntityType arg2 = (EntityType)(int)LuaDLL.luaL_checknumber(L, 4);
-			LuaFunction arg3 = ToLua.CheckLuaFunction(L, 5);
-			VisualPropertyInfo arg4 = (VisualPropertyInfo)ToLua.CheckObject(L, 6, typeof(VisualPropertyInfo));
-			bool arg5 = LuaDLL.luaL_checkboolean(L, 7);
-			LuaFunction arg6 = ToLua.CheckLuaFunction(L, 8);
-			obj.SetInitData(arg0, arg1, arg2, arg3, arg4, arg5, arg6);
-			return 0;
-		}
-		catch (Exception e)
-		{
-			return LuaDLL.toluaL_exception(L, e);
-		}
-	}
-
-	[MonoPInvokeCallback(typeof(LuaCSFunction))]
-	static int DoSucCallBack(IntPtr L)
-	{
-		try
-		{
-			ToLua.CheckArgsCount(L, 1);
-			ModelData obj = (ModelData)ToLua.CheckObject(L, 1, typeof(ModelData));
-			obj.DoSucCallBack();
-			return 0;
-		}
-		catch (Exception e)
-		{
-			return LuaDLL.toluaL_exception(L, e);
-		}
-	}
-
-	[MonoPInvokeCallback(typeof(LuaCSFunction))]
-	static int CreateWithConfig(IntPtr L)
-	{
-		try
-		{
-			ToLua.CheckArgsCount(L, 1);
-			ModelData obj = (ModelData)ToLua.CheckObject(L, 1, typeof(ModelData));
-			obj.CreateWithConfig();
-			return 0;
-		}
-		catch (Exception e)
-		{
-			return LuaDLL.toluaL_exception(L, e);
-		}
-	}
-
-	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	static int UseBackNormalRes(IntPtr L)
 	{
 		try
@@ -350,38 +256,6 @@ public class ModelDataWrap
 			VisualPropertyInfo arg0 = (VisualPropertyInfo)ToLua.CheckObject(L, 2, typeof(VisualPropertyInfo));
 			LuaFunction arg1 = ToLua.CheckLuaFunction(L, 3);
 			obj.ChangeElement(arg0, arg1);
-			return 0;
-		}
-		catch (Exception e)
-		{
-			return LuaDLL.toluaL_exception(L, e);
-		}
-	}
-
-	[MonoPInvokeCallback(typeof(LuaCSFunction))]
-	static int OnChangeElementFailed(IntPtr L)
-	{
-		try
-		{
-			ToLua.CheckArgsCount(L, 1);
-			ModelData obj = (ModelData)ToLua.CheckObject(L, 1, typeof(ModelData));
-			obj.OnChangeElementFailed();
-			return 0;
-		}
-		catch (Exception e)
-		{
-			return LuaDLL.toluaL_exception(L, e);
-		}
-	}
-
-	[MonoPInvokeCallback(typeof(LuaCSFunction))]
-	static int OnChangeElementComplete(IntPtr L)
-	{
-		try
-		{
-			ToLua.CheckArgsCount(L, 1);
-			ModelData obj = (ModelData)ToLua.CheckObject(L, 1, typeof(ModelData));
-			obj.OnChangeElementComplete();
 			return 0;
 		}
 		catch (Exception e)
@@ -754,24 +628,6 @@ public class ModelDataWrap
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
-	static int OnAnimationChanged(IntPtr L)
-	{
-		try
-		{
-			ToLua.CheckArgsCount(L, 3);
-			ModelData obj = (ModelData)ToLua.CheckObject(L, 1, typeof(ModelData));
-			string arg0 = ToLua.CheckString(L, 2);
-			string arg1 = ToLua.CheckString(L, 3);
-			obj.OnAnimationChanged(arg0, arg1);
-			return 0;
-		}
-		catch (Exception e)
-		{
-			return LuaDLL.toluaL_exception(L, e);
-		}
-	}
-
-	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	static int GetInstance(IntPtr L)
 	{
 		try
@@ -806,23 +662,6 @@ public class ModelDataWrap
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
-	static int GetRootObj(IntPtr L)
-	{
-		try
-		{
-			ToLua.CheckArgsCount(L, 1);
-			ModelData obj = (ModelData)ToLua.CheckObject(L, 1, typeof(ModelData));
-			GameObject o = obj.GetRootObj();
-			ToLua.PushObject(L, o);
-			return 1;
-		}
-		catch (Exception e)
-		{
-			return LuaDLL.toluaL_exception(L, e);
-		}
-	}
-
-	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	static int IsUsingDummy(IntPtr L)
 	{
 		try
@@ -831,23 +670,6 @@ public class ModelDataWrap
 			ModelData obj = (ModelData)ToLua.CheckObject(L, 1, typeof(ModelData));
 			bool o = obj.IsUsingDummy();
 			LuaDLL.lua_pushboolean(L, o);
-			return 1;
-		}
-		catch (Exception e)
-		{
-			return LuaDLL.toluaL_exception(L, e);
-		}
-	}
-
-	[MonoPInvokeCallback(typeof(LuaCSFunction))]
-	static int GetSingleRender(IntPtr L)
-	{
-		try
-		{
-			ToLua.CheckArgsCount(L, 1);
-			ModelData obj = (ModelData)ToLua.CheckObject(L, 1, typeof(ModelData));
-			Renderer o = obj.GetSingleRender();
-			ToLua.PushObject(L, o);
 			return 1;
 		}
 		catch (Exception e)
@@ -882,23 +704,6 @@ public class ModelDataWrap
 			ModelData obj = (ModelData)ToLua.CheckObject(L, 1, typeof(ModelData));
 			int o = obj.GetSceneKey();
 			LuaDLL.lua_pushinteger(L, o);
-			return 1;
-		}
-		catch (Exception e)
-		{
-			return LuaDLL.toluaL_exception(L, e);
-		}
-	}
-
-	[MonoPInvokeCallback(typeof(LuaCSFunction))]
-	static int GetCurrentGameObjectCopy(IntPtr L)
-	{
-		try
-		{
-			ToLua.CheckArgsCount(L, 1);
-			ModelData obj = (ModelData)ToLua.CheckObject(L, 1, typeof(ModelData));
-			GameObject o = obj.GetCurrentGameObjectCopy();
-			ToLua.PushObject(L, o);
 			return 1;
 		}
 		catch (Exception e)
@@ -1337,74 +1142,6 @@ public class ModelDataWrap
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
-	static int IsMainRole(IntPtr L)
-	{
-		try
-		{
-			ToLua.CheckArgsCount(L, 1);
-			ModelData obj = (ModelData)ToLua.CheckObject(L, 1, typeof(ModelData));
-			bool o = obj.IsMainRole();
-			LuaDLL.lua_pushboolean(L, o);
-			return 1;
-		}
-		catch (Exception e)
-		{
-			return LuaDLL.toluaL_exception(L, e);
-		}
-	}
-
-	[MonoPInvokeCallback(typeof(LuaCSFunction))]
-	static int IsOtherRole(IntPtr L)
-	{
-		try
-		{
-			ToLua.CheckArgsCount(L, 1);
-			ModelData obj = (ModelData)ToLua.CheckObject(L, 1, typeof(ModelData));
-			bool o = obj.IsOtherRole();
-			LuaDLL.lua_pushboolean(L, o);
-			return 1;
-		}
-		catch (Exception e)
-		{
-			return LuaDLL.toluaL_exception(L, e);
-		}
-	}
-
-	[MonoPInvokeCallback(typeof(LuaCSFunction))]
-	static int IsPlayer(IntPtr L)
-	{
-		try
-		{
-			ToLua.CheckArgsCount(L, 1);
-			ModelData obj = (ModelData)ToLua.CheckObject(L, 1, typeof(ModelData));
-			bool o = obj.IsPlayer();
-			LuaDLL.lua_pushboolean(L, o);
-			return 1;
-		}
-		catch (Exception e)
-		{
-			return LuaDLL.toluaL_exception(L, e);
-		}
-	}
-
-	[MonoPInvokeCallback(typeof(LuaCSFunction))]
-	static int GetVisualInfo(IntPtr L)
-	{
-		try
-		{
-			ToLua.CheckArgsCount(L, 1);
-			ModelData obj = (ModelData)ToLua.CheckObject(L, 1, typeof(ModelData));
-			string o = obj.GetVisualInfo();
-			LuaDLL.lua_pushstring(L, o);
-			return 1;
-		}
-		catch (Exception e)
-		{
-			return LuaDLL.toluaL_exception(L, e);
-		}
-	}
-
-	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	static int GetBoneByName(IntPtr L)
 	{
 		try
@@ -1516,74 +1253,6 @@ public class ModelDataWrap
 			string arg0 = ToLua.CheckString(L, 2);
 			bool arg1 = LuaDLL.luaL_checkboolean(L, 3);
 			Component o = obj.AddComponent(arg0, arg1);
-			ToLua.PushObject(L, o);
-			return 1;
-		}
-		catch (Exception e)
-		{
-			return LuaDLL.toluaL_exception(L, e);
-		}
-	}
-
-	[MonoPInvokeCallback(typeof(LuaCSFunction))]
-	static int GetCurrentMaterials(IntPtr L)
-	{
-		try
-		{
-			ToLua.CheckArgsCount(L, 1);
-			ModelData obj = (ModelData)ToLua.CheckObject(L, 1, typeof(ModelData));
-			Material[] o = obj.GetCurrentMaterials();
-			ToLua.PushObject(L, o);
-			return 1;
-		}
-		catch (Exception e)
-		{
-			return LuaDLL.toluaL_exception(L, e);
-		}
-	}
-
-	[MonoPInvokeCallback(typeof(LuaCSFunction))]
-	static int SetCurrentMaterials(IntPtr L)
-	{
-		try
-		{
-			ToLua.CheckArgsCount(L, 2);
-			ModelData obj = (ModelData)ToLua.CheckObject(L, 1, typeof(ModelData));
-			Material[] arg0 = (Material[])ToLua.CheckObject(L, 2, typeof(Material[]));
-			obj.SetCurrentMaterials(arg0);
-			return 0;
-		}
-		catch (Exception e)
-		{
-			return LuaDLL.toluaL_exception(L, e);
-		}
-	}
-
-	[MonoPInvokeCallback(typeof(LuaCSFunction))]
-	static int GetCurrentMaterialPropertyBlock(IntPtr L)
-	{
-		try
-		{
-			ToLua.CheckArgsCount(L, 1);
-			ModelData obj = (ModelData)ToLua.CheckObject(L, 1, typeof(ModelData));
-			MaterialPropertyBlock o = obj.GetCurrentMaterialPropertyBlock();
-			ToLua.PushObject(L, o);
-			return 1;
-		}
-		catch (Exception e)
-		{
-			return LuaDLL.toluaL_exception(L, e);
-		}
-	}
-
-	[MonoPInvokeCallback(typeof(LuaCSFunction))]
-	static int GetCopyMaterials(IntPtr L)
-	{
-		try
-		{
-			ToLua.CheckArgsCount(L, 1);
-			ModelData obj = (ModelData)ToLua.CheckObject(L, 1, typeof(ModelData));
-			Material[] o = obj.GetCopyMaterials();
 			ToLua.PushObject(L, o);
 			return 1;
 		}
@@ -2470,95 +2139,6 @@ public class ModelDataWrap
 		catch (Exception e)
 		{
 			return LuaDLL.toluaL_exception(L, e);
-		}
-	}
-
-	[MonoPInvokeCallback(typeof(LuaCSFunction))]
-	static int GetCurrentAnimList(IntPtr L)
-	{
-		try
-		{
-			ToLua.CheckArgsCount(L, 1);
-			ModelData obj = (ModelData)ToLua.CheckObject(L, 1, typeof(ModelData));
-			List<AttachedFX> o = obj.GetCurrentAnimList();
-			ToLua.PushObject(L, o);
-			return 1;
-		}
-		catch (Exception e)
-		{
-			return LuaDLL.toluaL_exception(L, e);
-		}
-	}
-
-	[MonoPInvokeCallback(typeof(LuaCSFunction))]
-	static int GetPlayOnceFxList(IntPtr L)
-	{
-		try
-		{
-			ToLua.CheckArgsCount(L, 1);
-			ModelData obj = (ModelData)ToLua.CheckObject(L, 1, typeof(ModelData));
-			List<AttachedFX> o = obj.GetPlayOnceFxList();
-			ToLua.PushObject(L, o);
-			return 1;
-		}
-		catch (Exception e)
-		{
-			return LuaDLL.toluaL_exception(L, e);
-		}
-	}
-
-	[MonoPInvokeCallback(typeof(LuaCSFunction))]
-	static int GetStaticFxList(IntPtr L)
-	{
-		try
-		{
-			ToLua.CheckArgsCount(L, 1);
-			ModelData obj = (ModelData)ToLua.CheckObject(L, 1, typeof(ModelData));
-			List<AttachedFX> o = obj.GetStaticFxList();
-			ToLua.PushObject(L, o);
-			return 1;
-		}
-		catch (Exception e)
-		{
-			return LuaDLL.toluaL_exception(L, e);
-		}
-	}
-
-	[MonoPInvokeCallback(typeof(LuaCSFunction))]
-	static int get_mObjectSpawn(IntPtr L)
-	{
-		object o = null;
-
-		try
-		{
-			o = ToLua.ToObject(L, 1);
-			ModelData obj = (ModelData)o;
-			ObjectSpawn ret = obj.mObjectSpawn;
-			ToLua.PushObject(L, ret);
-			return 1;
-		}
-		catch (Exception e)
-		{
-			return LuaDLL.toluaL_exception(L, e, o, "attempt to index mObjectSpawn on a nil value");
-		}
-	}
-
-	[MonoPInvokeCallback(typeof(LuaCSFunction))]
-	static int set_mObjectSpawn(IntPtr L)
-	{
-		object o = null;
-
-		try
-		{
-			o = ToLua.ToObject(L, 1);
-			ModelData obj = (ModelData)o;
-			ObjectSpawn arg0 = (ObjectSpawn)ToLua.CheckObject(L, 2, typeof(ObjectSpawn));
-			obj.mObjectSpawn = arg0;
-			return 0;
-		}
-		catch (Exception e)
-		{
-			return LuaDLL.toluaL_exception(L, e, o, "attempt to index mObjectSpawn on a nil value");
 		}
 	}
 

@@ -12,7 +12,6 @@ public class MyAvatarWrap
 		L.RegFunction("DestroyFromMgr", DestroyFromMgr);
 		L.RegFunction("Destroy", Destroy);
 		L.RegFunction("Clear", Clear);
-		L.RegFunction("DestroyAvatar", DestroyAvatar);
 		L.RegFunction("SetUiSprite", SetUiSprite);
 		L.RegFunction("SetBoxColliderInfo", SetBoxColliderInfo);
 		L.RegFunction("GetEventListener", GetEventListener);
@@ -99,22 +98,6 @@ public class MyAvatarWrap
 			ToLua.CheckArgsCount(L, 1);
 			MyAvatar obj = (MyAvatar)ToLua.CheckObject(L, 1, typeof(MyAvatar));
 			obj.Clear();
-			return 0;
-		}
-		catch (Exception e)
-		{
-			return LuaDLL.toluaL_exception(L, e);
-		}
-	}
-
-	[MonoPInvokeCallback(typeof(LuaCSFunction))]
-	static int DestroyAvatar(IntPtr L)
-	{
-		try
-		{
-			ToLua.CheckArgsCount(L, 1);
-			MyAvatar obj = (MyAvatar)ToLua.CheckObject(L, 1, typeof(MyAvatar));
-			obj.DestroyAvatar();
 			return 0;
 		}
 		catch (Exception e)

@@ -22,9 +22,6 @@ public class RainManagerWrap
 		L.RegFunction("RegisterLightSoundFunc", RegisterLightSoundFunc);
 		L.RegFunction("RegisterWindSoundFunc", RegisterWindSoundFunc);
 		L.RegFunction("CreateRainCamera", CreateRainCamera);
-		L.RegFunction("AddTileMapMat", AddTileMapMat);
-		L.RegFunction("RemoveTileMapMat", RemoveTileMapMat);
-		L.RegFunction("ChangeSceneToClear", ChangeSceneToClear);
 		L.RegFunction("__tostring", ToLua.op_ToString);
 		L.EndClass();
 	}
@@ -255,57 +252,6 @@ public class RainManagerWrap
 			float arg5 = (float)LuaDLL.luaL_checknumber(L, 7);
 			float arg6 = (float)LuaDLL.luaL_checknumber(L, 8);
 			obj.CreateRainCamera(arg0, arg1, arg2, arg3, arg4, arg5, arg6);
-			return 0;
-		}
-		catch (Exception e)
-		{
-			return LuaDLL.toluaL_exception(L, e);
-		}
-	}
-
-	[MonoPInvokeCallback(typeof(LuaCSFunction))]
-	static int AddTileMapMat(IntPtr L)
-	{
-		try
-		{
-			ToLua.CheckArgsCount(L, 3);
-			RainManager obj = (RainManager)ToLua.CheckObject(L, 1, typeof(RainManager));
-			string arg0 = ToLua.CheckString(L, 2);
-			Material arg1 = (Material)ToLua.CheckObject(L, 3, typeof(Material));
-			obj.AddTileMapMat(arg0, arg1);
-			return 0;
-		}
-		catch (Exception e)
-		{
-			return LuaDLL.toluaL_exception(L, e);
-		}
-	}
-
-	[MonoPInvokeCallback(typeof(LuaCSFunction))]
-	static int RemoveTileMapMat(IntPtr L)
-	{
-		try
-		{
-			ToLua.CheckArgsCount(L, 2);
-			RainManager obj = (RainManager)ToLua.CheckObject(L, 1, typeof(RainManager));
-			string arg0 = ToLua.CheckString(L, 2);
-			obj.RemoveTileMapMat(arg0);
-			return 0;
-		}
-		catch (Exception e)
-		{
-			return LuaDLL.toluaL_exception(L, e);
-		}
-	}
-
-	[MonoPInvokeCallback(typeof(LuaCSFunction))]
-	static int ChangeSceneToClear(IntPtr L)
-	{
-		try
-		{
-			ToLua.CheckArgsCount(L, 1);
-			RainManager obj = (RainManager)ToLua.CheckObject(L, 1, typeof(RainManager));
-			obj.ChangeSceneToClear();
 			return 0;
 		}
 		catch (Exception e)

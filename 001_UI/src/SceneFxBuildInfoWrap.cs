@@ -20,6 +20,7 @@ public class SceneFxBuildInfoWrap
 		L.RegVar("hideFxStrategy", get_hideFxStrategy, set_hideFxStrategy);
 		L.RegVar("isFitScale", get_isFitScale, set_isFitScale);
 		L.RegVar("mSuccessCallBack", get_mSuccessCallBack, null);
+		L.RegFunction("Reset", Reset);
 		L.RegFunction("__tostring", ToLua.op_ToString);
 		L.EndClass();
 	}
@@ -444,6 +445,22 @@ public class SceneFxBuildInfoWrap
 		catch (Exception e)
 		{
 			return LuaDLL.toluaL_exception(L, e, o, "attempt to index mSuccessCallBack on a nil value");
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int Reset(IntPtr L)
+	{
+		try
+		{
+			ToLua.CheckArgsCount(L, 1);
+			SceneFxBuildInfo obj = (SceneFxBuildInfo)ToLua.CheckObject(L, 1, typeof(SceneFxBuildInfo));
+			obj.Reset();
+			return 0;
+		}
+		catch (Exception e)
+		{
+			return LuaDLL.toluaL_exception(L, e);
 		}
 	}
 }

@@ -12,6 +12,7 @@ public class Singleton_AvatarManagerWrap
 		L.RegFunction("CreateInstance", CreateInstance);
 		L.RegFunction("DestroyInstance", DestroyInstance);
 		L.RegVar("Instance", get_Instance, null);
+		L.RegFunction("New", _CreateSingleton_AvatarManager);
 		L.RegFunction("__tostring", ToLua.op_ToString);
 		L.EndClass();
 	}
@@ -84,6 +85,30 @@ public class Singleton_AvatarManagerWrap
 		{
 			ToLua.PushObject(L, Singleton<AvatarManager>.Instance);
 			return 1;
+		}
+		catch (Exception e)
+		{
+			return LuaDLL.toluaL_exception(L, e);
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int _CreateSingleton_AvatarManager(IntPtr L)
+	{
+		try
+		{
+			int count = LuaDLL.lua_gettop(L);
+
+			if (count == 0)
+			{
+				Singleton<AvatarManager> obj = new Singleton<AvatarManager>();
+				ToLua.PushObject(L, obj);
+				return 1;
+			}
+			else
+			{
+				return LuaDLL.luaL_throw(L, "invalid arguments to ctor method: Singleton<AvatarManager>.New");
+			}
 		}
 		catch (Exception e)
 		{

@@ -12,6 +12,7 @@ public class Singleton_LevelZipManagerWrap
 		L.RegFunction("CreateInstance", CreateInstance);
 		L.RegFunction("DestroyInstance", DestroyInstance);
 		L.RegVar("Instance", get_Instance, null);
+		L.RegFunction("New", _CreateSingleton_LevelZipManager);
 		L.RegFunction("__tostring", ToLua.op_ToString);
 		L.EndClass();
 	}
@@ -84,6 +85,30 @@ public class Singleton_LevelZipManagerWrap
 		{
 			ToLua.PushObject(L, Singleton<LevelZipManager>.Instance);
 			return 1;
+		}
+		catch (Exception e)
+		{
+			return LuaDLL.toluaL_exception(L, e);
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int _CreateSingleton_LevelZipManager(IntPtr L)
+	{
+		try
+		{
+			int count = LuaDLL.lua_gettop(L);
+
+			if (count == 0)
+			{
+				Singleton<LevelZipManager> obj = new Singleton<LevelZipManager>();
+				ToLua.PushObject(L, obj);
+				return 1;
+			}
+			else
+			{
+				return LuaDLL.luaL_throw(L, "invalid arguments to ctor method: Singleton<LevelZipManager>.New");
+			}
 		}
 		catch (Exception e)
 		{

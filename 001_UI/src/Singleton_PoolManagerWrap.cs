@@ -12,6 +12,7 @@ public class Singleton_PoolManagerWrap
 		L.RegFunction("CreateInstance", CreateInstance);
 		L.RegFunction("DestroyInstance", DestroyInstance);
 		L.RegVar("Instance", get_Instance, null);
+		L.RegFunction("New", _CreateSingleton_PoolManager);
 		L.RegFunction("__tostring", ToLua.op_ToString);
 		L.EndClass();
 	}
@@ -84,6 +85,30 @@ public class Singleton_PoolManagerWrap
 		{
 			ToLua.PushObject(L, Singleton<PoolManager>.Instance);
 			return 1;
+		}
+		catch (Exception e)
+		{
+			return LuaDLL.toluaL_exception(L, e);
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int _CreateSingleton_PoolManager(IntPtr L)
+	{
+		try
+		{
+			int count = LuaDLL.lua_gettop(L);
+
+			if (count == 0)
+			{
+				Singleton<PoolManager> obj = new Singleton<PoolManager>();
+				ToLua.PushObject(L, obj);
+				return 1;
+			}
+			else
+			{
+				return LuaDLL.luaL_throw(L, "invalid arguments to ctor method: Singleton<PoolManager>.New");
+			}
 		}
 		catch (Exception e)
 		{

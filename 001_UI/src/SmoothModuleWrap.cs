@@ -10,8 +10,6 @@ public class SmoothModuleWrap
 		L.BeginClass(typeof(SmoothModule), typeof(Singleton<SmoothModule>));
 		L.RegFunction("New", _CreateSmoothModule);
 		L.RegFunction("GetInstance", GetInstance);
-		L.RegFunction("OnUpdate", OnUpdate);
-		L.RegFunction("CaculateSmoothLevel", CaculateSmoothLevel);
 		L.RegFunction("SetSmoothFpsConfig", SetSmoothFpsConfig);
 		L.RegFunction("GetSmoothLevel", GetSmoothLevel);
 		L.RegFunction("__tostring", ToLua.op_ToString);
@@ -51,38 +49,6 @@ public class SmoothModuleWrap
 			SmoothModule o = SmoothModule.GetInstance();
 			ToLua.PushObject(L, o);
 			return 1;
-		}
-		catch (Exception e)
-		{
-			return LuaDLL.toluaL_exception(L, e);
-		}
-	}
-
-	[MonoPInvokeCallback(typeof(LuaCSFunction))]
-	static int OnUpdate(IntPtr L)
-	{
-		try
-		{
-			ToLua.CheckArgsCount(L, 1);
-			SmoothModule obj = (SmoothModule)ToLua.CheckObject(L, 1, typeof(SmoothModule));
-			obj.OnUpdate();
-			return 0;
-		}
-		catch (Exception e)
-		{
-			return LuaDLL.toluaL_exception(L, e);
-		}
-	}
-
-	[MonoPInvokeCallback(typeof(LuaCSFunction))]
-	static int CaculateSmoothLevel(IntPtr L)
-	{
-		try
-		{
-			ToLua.CheckArgsCount(L, 1);
-			SmoothModule obj = (SmoothModule)ToLua.CheckObject(L, 1, typeof(SmoothModule));
-			obj.CaculateSmoothLevel();
-			return 0;
 		}
 		catch (Exception e)
 		{

@@ -19,11 +19,6 @@ public class StatManager_PerformanceModuleWrap
 		L.BeginClass(typeof(StatManager.PerformanceModule), typeof(object));
 		L.RegFunction("New", _CreateStatManager_PerformanceModule);
 		L.RegFunction("PrintLog", PrintLog);
-		L.RegFunction("StatTextureCnt", StatTextureCnt);
-		L.RegFunction("StatTextureMem", StatTextureMem);
-		L.RegFunction("ListQueue", ListQueue);
-		L.RegFunction("ListShader", ListShader);
-		L.RegFunction("ListTexture", ListTexture);
 		L.RegFunction("StatTotalMem", StatTotalMem);
 		L.RegFunction("StatMonoMem", StatMonoMem);
 		L.RegFunction("StatMeshCnt", StatMeshCnt);
@@ -33,8 +28,6 @@ public class StatManager_PerformanceModuleWrap
 		L.RegFunction("StatSceneGameObjects", StatSceneGameObjects);
 		L.RegFunction("StatSceneObjects", StatSceneObjects);
 		L.RegFunction("StatTotalObjects", StatTotalObjects);
-		L.RegFunction("GetQueue", GetQueue);
-		L.RegFunction("RecordQueue", RecordQueue);
 		L.RegFunction("StatFontMem", StatFontMem);
 		L.RegFunction("StatPSMem", StatPSMem);
 		L.RegFunction("StatPSCnt", StatPSCnt);
@@ -43,13 +36,9 @@ public class StatManager_PerformanceModuleWrap
 		L.RegFunction("ListModel", ListModel);
 		L.RegFunction("StatLuaMem", StatLuaMem);
 		L.RegFunction("GetLuaCount", GetLuaCount);
-		L.RegFunction("GetTotalAllocatedMemory", GetTotalAllocatedMemory);
-		L.RegFunction("GetTotalReservedMemory", GetTotalReservedMemory);
 		L.RegFunction("StatLuaScriptMem", StatLuaScriptMem);
 		L.RegFunction("StatShaderMem", StatShaderMem);
 		L.RegFunction("StatAnimationClipsMem", StatAnimationClipsMem);
-		L.RegFunction("StatManagedHeapReservedUnusedSize", StatManagedHeapReservedUnusedSize);
-		L.RegFunction("StatManagedHeapUsedSize", StatManagedHeapUsedSize);
 		L.RegFunction("GetCurrentMem", GetCurrentMem);
 		L.RegFunction("ProccessMemMark", ProccessMemMark);
 		L.RegFunction("GetLuaBindMem", GetLuaBindMem);
@@ -63,19 +52,8 @@ public class StatManager_PerformanceModuleWrap
 		L.RegFunction("StartLuaMarkTime", StartLuaMarkTime);
 		L.RegFunction("EndLuaMarkTime", EndLuaMarkTime);
 		L.RegFunction("PushMarkTime", PushMarkTime);
-		L.RegFunction("GetTimeMarkInfo", GetTimeMarkInfo);
 		L.RegFunction("BeginObjectLeakChecks", BeginObjectLeakChecks);
 		L.RegFunction("EndObjectLeakChecks", EndObjectLeakChecks);
-		L.RegVar("print_performance_log", get_print_performance_log, set_print_performance_log);
-		L.RegVar("fame_static_flag", get_fame_static_flag, set_fame_static_flag);
-		L.RegVar("mem_static_flag", get_mem_static_flag, set_mem_static_flag);
-		L.RegVar("time_interval", get_time_interval, set_time_interval);
-		L.RegVar("m_start_managedheapreservedunused_mem", get_m_start_managedheapreservedunused_mem, set_m_start_managedheapreservedunused_mem);
-		L.RegVar("m_start_managedheapused_mem", get_m_start_managedheapused_mem, set_m_start_managedheapused_mem);
-		L.RegVar("m_start_mem", get_m_start_mem, set_m_start_mem);
-		L.RegVar("m_vertices", get_m_vertices, set_m_vertices);
-		L.RegVar("m_meshTriangles", get_m_meshTriangles, set_m_meshTriangles);
-		L.RegVar("m_skinnedMeshTriangles", get_m_skinnedMeshTriangles, set_m_skinnedMeshTriangles);
 		L.RegVar("Instance", get_Instance, null);
 		L.RegFunction("__tostring", ToLua.op_ToString);
 		L.EndClass();
@@ -129,88 +107,6 @@ public class StatManager_PerformanceModuleWrap
 			{
 				return LuaDLL.luaL_throw(L, "invalid arguments to method: StatManager.PerformanceModule.PrintLog");
 			}
-		}
-		catch (Exception e)
-		{
-			return LuaDLL.toluaL_exception(L, e);
-		}
-	}
-
-	[MonoPInvokeCallback(typeof(LuaCSFunction))]
-	static int StatTextureCnt(IntPtr L)
-	{
-		try
-		{
-			ToLua.CheckArgsCount(L, 1);
-			StatManager.PerformanceModule obj = (StatManager.PerformanceModule)ToLua.CheckObject(L, 1, typeof(StatManager.PerformanceModule));
-			int o = obj.StatTextureCnt();
-			LuaDLL.lua_pushinteger(L, o);
-			return 1;
-		}
-		catch (Exception e)
-		{
-			return LuaDLL.toluaL_exception(L, e);
-		}
-	}
-
-	[MonoPInvokeCallback(typeof(LuaCSFunction))]
-	static int StatTextureMem(IntPtr L)
-	{
-		try
-		{
-			ToLua.CheckArgsCount(L, 1);
-			StatManager.PerformanceModule obj = (StatManager.PerformanceModule)ToLua.CheckObject(L, 1, typeof(StatManager.PerformanceModule));
-			float o = obj.StatTextureMem();
-			LuaDLL.lua_pushnumber(L, o);
-			return 1;
-		}
-		catch (Exception e)
-		{
-			return LuaDLL.toluaL_exception(L, e);
-		}
-	}
-
-	[MonoPInvokeCallback(typeof(LuaCSFunction))]
-	static int ListQueue(IntPtr L)
-	{
-		try
-		{
-			ToLua.CheckArgsCount(L, 1);
-			StatManager.PerformanceModule obj = (StatManager.PerformanceModule)ToLua.CheckObject(L, 1, typeof(StatManager.PerformanceModule));
-			obj.ListQueue();
-			return 0;
-		}
-		catch (Exception e)
-		{
-			return LuaDLL.toluaL_exception(L, e);
-		}
-	}
-
-	[MonoPInvokeCallback(typeof(LuaCSFunction))]
-	static int ListShader(IntPtr L)
-	{
-		try
-		{
-			ToLua.CheckArgsCount(L, 1);
-			StatManager.PerformanceModule obj = (StatManager.PerformanceModule)ToLua.CheckObject(L, 1, typeof(StatManager.PerformanceModule));
-			obj.ListShader();
-			return 0;
-		}
-		catch (Exception e)
-		{
-			return LuaDLL.toluaL_exception(L, e);
-		}
-	}
-
-	[MonoPInvokeCallback(typeof(LuaCSFunction))]
-	static int ListTexture(IntPtr L)
-	{
-		try
-		{
-			ToLua.CheckArgsCount(L, 1);
-			StatManager.PerformanceModule obj = (StatManager.PerformanceModule)ToLua.CheckObject(L, 1, typeof(StatManager.PerformanceModule));
-			obj.ListTexture();
-			return 0;
 		}
 		catch (Exception e)
 		{
@@ -372,41 +268,6 @@ public class StatManager_PerformanceModuleWrap
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
-	static int GetQueue(IntPtr L)
-	{
-		try
-		{
-			ToLua.CheckArgsCount(L, 1);
-			StatManager.PerformanceModule obj = (StatManager.PerformanceModule)ToLua.CheckObject(L, 1, typeof(StatManager.PerformanceModule));
-			Dictionary<string, int> o = obj.GetQueue();
-			ToLua.PushObject(L, o);
-			return 1;
-		}
-		catch (Exception e)
-		{
-			return LuaDLL.toluaL_exception(L, e);
-		}
-	}
-
-	[MonoPInvokeCallback(typeof(LuaCSFunction))]
-	static int RecordQueue(IntPtr L)
-	{
-		try
-		{
-			ToLua.CheckArgsCount(L, 3);
-			StatManager.PerformanceModule obj = (StatManager.PerformanceModule)ToLua.CheckObject(L, 1, typeof(StatManager.PerformanceModule));
-			string arg0 = ToLua.CheckString(L, 2);
-			int arg1 = (int)LuaDLL.luaL_checknumber(L, 3);
-			obj.RecordQueue(arg0, arg1);
-			return 0;
-		}
-		catch (Exception e)
-		{
-			return LuaDLL.toluaL_exception(L, e);
-		}
-	}
-
-	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	static int StatFontMem(IntPtr L)
 	{
 		try
@@ -539,40 +400,6 @@ public class StatManager_PerformanceModuleWrap
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
-	static int GetTotalAllocatedMemory(IntPtr L)
-	{
-		try
-		{
-			ToLua.CheckArgsCount(L, 1);
-			StatManager.PerformanceModule obj = (StatManager.PerformanceModule)ToLua.CheckObject(L, 1, typeof(StatManager.PerformanceModule));
-			uint o = obj.GetTotalAllocatedMemory();
-			LuaDLL.lua_pushinteger(L, o);
-			return 1;
-		}
-		catch (Exception e)
-		{
-			return LuaDLL.toluaL_exception(L, e);
-		}
-	}
-
-	[MonoPInvokeCallback(typeof(LuaCSFunction))]
-	static int GetTotalReservedMemory(IntPtr L)
-	{
-		try
-		{
-			ToLua.CheckArgsCount(L, 1);
-			StatManager.PerformanceModule obj = (StatManager.PerformanceModule)ToLua.CheckObject(L, 1, typeof(StatManager.PerformanceModule));
-			uint o = obj.GetTotalReservedMemory();
-			LuaDLL.lua_pushinteger(L, o);
-			return 1;
-		}
-		catch (Exception e)
-		{
-			return LuaDLL.toluaL_exception(L, e);
-		}
-	}
-
-	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	static int StatLuaScriptMem(IntPtr L)
 	{
 		try
@@ -614,40 +441,6 @@ public class StatManager_PerformanceModuleWrap
 			ToLua.CheckArgsCount(L, 1);
 			StatManager.PerformanceModule obj = (StatManager.PerformanceModule)ToLua.CheckObject(L, 1, typeof(StatManager.PerformanceModule));
 			float o = obj.StatAnimationClipsMem();
-			LuaDLL.lua_pushnumber(L, o);
-			return 1;
-		}
-		catch (Exception e)
-		{
-			return LuaDLL.toluaL_exception(L, e);
-		}
-	}
-
-	[MonoPInvokeCallback(typeof(LuaCSFunction))]
-	static int StatManagedHeapReservedUnusedSize(IntPtr L)
-	{
-		try
-		{
-			ToLua.CheckArgsCount(L, 1);
-			StatManager.PerformanceModule obj = (StatManager.PerformanceModule)ToLua.CheckObject(L, 1, typeof(StatManager.PerformanceModule));
-			float o = obj.StatManagedHeapReservedUnusedSize();
-			LuaDLL.lua_pushnumber(L, o);
-			return 1;
-		}
-		catch (Exception e)
-		{
-			return LuaDLL.toluaL_exception(L, e);
-		}
-	}
-
-	[MonoPInvokeCallback(typeof(LuaCSFunction))]
-	static int StatManagedHeapUsedSize(IntPtr L)
-	{
-		try
-		{
-			ToLua.CheckArgsCount(L, 1);
-			StatManager.PerformanceModule obj = (StatManager.PerformanceModule)ToLua.CheckObject(L, 1, typeof(StatManager.PerformanceModule));
-			float o = obj.StatManagedHeapUsedSize();
 			LuaDLL.lua_pushnumber(L, o);
 			return 1;
 		}
@@ -902,23 +695,6 @@ public class StatManager_PerformanceModuleWrap
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
-	static int GetTimeMarkInfo(IntPtr L)
-	{
-		try
-		{
-			ToLua.CheckArgsCount(L, 1);
-			StatManager.PerformanceModule obj = (StatManager.PerformanceModule)ToLua.CheckObject(L, 1, typeof(StatManager.PerformanceModule));
-			Dictionary<int, TimeMarkInfo> o = obj.GetTimeMarkInfo();
-			ToLua.PushObject(L, o);
-			return 1;
-		}
-		catch (Exception e)
-		{
-			return LuaDLL.toluaL_exception(L, e);
-		}
-	}
-
-	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	static int BeginObjectLeakChecks(IntPtr L)
 	{
 		try
@@ -947,332 +723,6 @@ public class StatManager_PerformanceModuleWrap
 		catch (Exception e)
 		{
 			return LuaDLL.toluaL_exception(L, e);
-		}
-	}
-
-	[MonoPInvokeCallback(typeof(LuaCSFunction))]
-	static int get_print_performance_log(IntPtr L)
-	{
-		try
-		{
-			LuaDLL.lua_pushboolean(L, StatManager.PerformanceModule.print_performance_log);
-			return 1;
-		}
-		catch (Exception e)
-		{
-			return LuaDLL.toluaL_exception(L, e);
-		}
-	}
-
-	[MonoPInvokeCallback(typeof(LuaCSFunction))]
-	static int set_print_performance_log(IntPtr L)
-	{
-		try
-		{
-			bool arg0 = LuaDLL.luaL_checkboolean(L, 2);
-			StatManager.PerformanceModule.print_performance_log = arg0;
-			return 0;
-		}
-		catch (Exception e)
-		{
-			return LuaDLL.toluaL_exception(L, e);
-		}
-	}
-
-	[MonoPInvokeCallback(typeof(LuaCSFunction))]
-	static int get_fame_static_flag(IntPtr L)
-	{
-		try
-		{
-			LuaDLL.lua_pushboolean(L, StatManager.PerformanceModule.fame_static_flag);
-			return 1;
-		}
-		catch (Exception e)
-		{
-			return LuaDLL.toluaL_exception(L, e);
-		}
-	}
-
-	[MonoPInvokeCallback(typeof(LuaCSFunction))]
-	static int set_fame_static_flag(IntPtr L)
-	{
-		try
-		{
-			bool arg0 = LuaDLL.luaL_checkboolean(L, 2);
-			StatManager.PerformanceModule.fame_static_flag = arg0;
-			return 0;
-		}
-		catch (Exception e)
-		{
-			return LuaDLL.toluaL_exception(L, e);
-		}
-	}
-
-	[MonoPInvokeCallback(typeof(LuaCSFunction))]
-	static int get_mem_static_flag(IntPtr L)
-	{
-		try
-		{
-			LuaDLL.lua_pushboolean(L, StatManager.PerformanceModule.mem_static_flag);
-			return 1;
-		}
-		catch (Exception e)
-		{
-			return LuaDLL.toluaL_exception(L, e);
-		}
-	}
-
-	[MonoPInvokeCallback(typeof(LuaCSFunction))]
-	static int set_mem_static_flag(IntPtr L)
-	{
-		try
-		{
-			bool arg0 = LuaDLL.luaL_checkboolean(L, 2);
-			StatManager.PerformanceModule.mem_static_flag = arg0;
-			return 0;
-		}
-		catch (Exception e)
-		{
-			return LuaDLL.toluaL_exception(L, e);
-		}
-	}
-
-	[MonoPInvokeCallback(typeof(LuaCSFunction))]
-	static int get_time_interval(IntPtr L)
-	{
-		try
-		{
-			LuaDLL.lua_pushinteger(L, StatManager.PerformanceModule.time_interval);
-			return 1;
-		}
-		catch (Exception e)
-		{
-			return LuaDLL.toluaL_exception(L, e);
-		}
-	}
-
-	[MonoPInvokeCallback(typeof(LuaCSFunction))]
-	static int set_time_interval(IntPtr L)
-	{
-		try
-		{
-			int arg0 = (int)LuaDLL.luaL_checknumber(L, 2);
-			StatManager.PerformanceModule.time_interval = arg0;
-			return 0;
-		}
-		catch (Exception e)
-		{
-			return LuaDLL.toluaL_exception(L, e);
-		}
-	}
-
-	[MonoPInvokeCallback(typeof(LuaCSFunction))]
-	static int get_m_start_managedheapreservedunused_mem(IntPtr L)
-	{
-		try
-		{
-			LuaDLL.lua_pushinteger(L, StatManager.PerformanceModule.m_start_managedheapreservedunused_mem);
-			return 1;
-		}
-		catch (Exception e)
-		{
-			return LuaDLL.toluaL_exception(L, e);
-		}
-	}
-
-	[MonoPInvokeCallback(typeof(LuaCSFunction))]
-	static int set_m_start_managedheapreservedunused_mem(IntPtr L)
-	{
-		try
-		{
-			uint arg0 = (uint)LuaDLL.luaL_checknumber(L, 2);
-			StatManager.PerformanceModule.m_start_managedheapreservedunused_mem = arg0;
-			return 0;
-		}
-		catch (Exception e)
-		{
-			return LuaDLL.toluaL_exception(L, e);
-		}
-	}
-
-	[MonoPInvokeCallback(typeof(LuaCSFunction))]
-	static int get_m_start_managedheapused_mem(IntPtr L)
-	{
-		try
-		{
-			LuaDLL.lua_pushinteger(L, StatManager.PerformanceModule.m_start_managedheapused_mem);
-			return 1;
-		}
-		catch (Exception e)
-		{
-			return LuaDLL.toluaL_exception(L, e);
-		}
-	}
-
-	[MonoPInvokeCallback(typeof(LuaCSFunction))]
-	static int set_m_start_managedheapused_mem(IntPtr L)
-	{
-		try
-		{
-			uint arg0 = (uint)LuaDLL.luaL_checknumber(L, 2);
-			StatManager.PerformanceModule.m_start_managedheapused_mem = arg0;
-			return 0;
-		}
-		catch (Exception e)
-		{
-			return LuaDLL.toluaL_exception(L, e);
-		}
-	}
-
-	[MonoPInvokeCallback(typeof(LuaCSFunction))]
-	static int get_m_start_mem(IntPtr L)
-	{
-		object o = null;
-
-		try
-		{
-			o = ToLua.ToObject(L, 1);
-			StatManager.PerformanceModule obj = (StatManager.PerformanceModule)o;
-			int ret = obj.m_start_mem;
-			LuaDLL.lua_pushinteger(L, ret);
-			return 1;
-		}
-		catch (Exception e)
-		{
-			return LuaDLL.toluaL_exception(L, e, o, "attempt to index m_start_mem on a nil value");
-		}
-	}
-
-	[MonoPInvokeCallback(typeof(LuaCSFunction))]
-	static int set_m_start_mem(IntPtr L)
-	{
-		object o = null;
-
-		try
-		{
-			o = ToLua.ToObject(L, 1);
-			StatManager.PerformanceModule obj = (StatManager.PerformanceModule)o;
-			int arg0 = (int)LuaDLL.luaL_checknumber(L, 2);
-			obj.m_start_mem = arg0;
-			return 0;
-		}
-		catch (Exception e)
-		{
-			return LuaDLL.toluaL_exception(L, e, o, "attempt to index m_start_mem on a nil value");
-		}
-	}
-
-	[MonoPInvokeCallback(typeof(LuaCSFunction))]
-	static int get_m_vertices(IntPtr L)
-	{
-		object o = null;
-
-		try
-		{
-			o = ToLua.ToObject(L, 1);
-			StatManager.PerformanceModule obj = (StatManager.PerformanceModule)o;
-			int ret = obj.m_vertices;
-			LuaDLL.lua_pushinteger(L, ret);
-			return 1;
-		}
-		catch (Exception e)
-		{
-			return LuaDLL.toluaL_exception(L, e, o, "attempt to index m_vertices on a nil value");
-		}
-	}
-
-	[MonoPInvokeCallback(typeof(LuaCSFunction))]
-	static int set_m_vertices(IntPtr L)
-	{
-		object o = null;
-
-		try
-		{
-			o = ToLua.ToObject(L, 1);
-			StatManager.PerformanceModule obj = (StatManager.PerformanceModule)o;
-			int arg0 = (int)LuaDLL.luaL_checknumber(L, 2);
-			obj.m_vertices = arg0;
-			return 0;
-		}
-		catch (Exception e)
-		{
-			return LuaDLL.toluaL_exception(L, e, o, "attempt to index m_vertices on a nil value");
-		}
-	}
-
-	[MonoPInvokeCallback(typeof(LuaCSFunction))]
-	static int get_m_meshTriangles(IntPtr L)
-	{
-		object o = null;
-
-		try
-		{
-			o = ToLua.ToObject(L, 1);
-			StatManager.PerformanceModule obj = (StatManager.PerformanceModule)o;
-			int ret = obj.m_meshTriangles;
-			LuaDLL.lua_pushinteger(L, ret);
-			return 1;
-		}
-		catch (Exception e)
-		{
-			return LuaDLL.toluaL_exception(L, e, o, "attempt to index m_meshTriangles on a nil value");
-		}
-	}
-
-	[MonoPInvokeCallback(typeof(LuaCSFunction))]
-	static int set_m_meshTriangles(IntPtr L)
-	{
-		object o = null;
-
-		try
-		{
-			o = ToLua.ToObject(L, 1);
-			StatManager.PerformanceModule obj = (StatManager.PerformanceModule)o;
-			int arg0 = (int)LuaDLL.luaL_checknumber(L, 2);
-			obj.m_meshTriangles = arg0;
-			return 0;
-		}
-		catch (Exception e)
-		{
-			return LuaDLL.toluaL_exception(L, e, o, "attempt to index m_meshTriangles on a nil value");
-		}
-	}
-
-	[MonoPInvokeCallback(typeof(LuaCSFunction))]
-	static int get_m_skinnedMeshTriangles(IntPtr L)
-	{
-		object o = null;
-
-		try
-		{
-			o = ToLua.ToObject(L, 1);
-			StatManager.PerformanceModule obj = (StatManager.PerformanceModule)o;
-			int ret = obj.m_skinnedMeshTriangles;
-			LuaDLL.lua_pushinteger(L, ret);
-			return 1;
-		}
-		catch (Exception e)
-		{
-			return LuaDLL.toluaL_exception(L, e, o, "attempt to index m_skinnedMeshTriangles on a nil value");
-		}
-	}
-
-	[MonoPInvokeCallback(typeof(LuaCSFunction))]
-	static int set_m_skinnedMeshTriangles(IntPtr L)
-	{
-		object o = null;
-
-		try
-		{
-			o = ToLua.ToObject(L, 1);
-			StatManager.PerformanceModule obj = (StatManager.PerformanceModule)o;
-			int arg0 = (int)LuaDLL.luaL_checknumber(L, 2);
-			obj.m_skinnedMeshTriangles = arg0;
-			return 0;
-		}
-		catch (Exception e)
-		{
-			return LuaDLL.toluaL_exception(L, e, o, "attempt to index m_skinnedMeshTriangles on a nil value");
 		}
 	}
 

@@ -22,10 +22,7 @@ public class TerrainHelperWrap
 		L.RegFunction("LoadLoadingScene", LoadLoadingScene);
 		L.RegFunction("ChangeScene", ChangeScene);
 		L.RegFunction("ChangeSceneObstacle", ChangeSceneObstacle);
-		L.RegFunction("Load2DComponentConfigComplete", Load2DComponentConfigComplete);
 		L.RegFunction("OnLoadSceneUnityComplete", OnLoadSceneUnityComplete);
-		L.RegFunction("OnLoadSceneConfigComplete", OnLoadSceneConfigComplete);
-		L.RegFunction("OnLoadSceneObstacleComplete", OnLoadSceneObstacleComplete);
 		L.RegFunction("LoadUIScene", LoadUIScene);
 		L.RegFunction("LoadTerrainTile", LoadTerrainTile);
 		L.RegFunction("UnloadTerrainTile", UnloadTerrainTile);
@@ -56,24 +53,12 @@ public class TerrainHelperWrap
 		L.RegFunction("GetSceneModelAssetList", GetSceneModelAssetList);
 		L.RegFunction("GetSceneEffectFileBundle", GetSceneEffectFileBundle);
 		L.RegFunction("GetSceneGearFileBundle", GetSceneGearFileBundle);
-		L.RegFunction("GetNeedCacheConfigFileSceneList", GetNeedCacheConfigFileSceneList);
-		L.RegFunction("GetCurrentSceneId", GetCurrentSceneId);
-		L.RegFunction("GetTerrainLoader", GetTerrainLoader);
 		L.RegFunction("SetNeedCacheConfigFileSceneList", SetNeedCacheConfigFileSceneList);
 		L.RegFunction("GetNowPosHeight", GetNowPosHeight);
-		L.RegFunction("SetApplicationBackgroundLoadingPriority", SetApplicationBackgroundLoadingPriority);
-		L.RegVar("mainscene_lightmap_data", get_mainscene_lightmap_data, set_mainscene_lightmap_data);
-		L.RegVar("mLoadUnitySceneComplete", get_mLoadUnitySceneComplete, set_mLoadUnitySceneComplete);
-		L.RegVar("mLoadSceneConfigComplete", get_mLoadSceneConfigComplete, set_mLoadSceneConfigComplete);
 		L.RegVar("NotifyProgressStage", get_NotifyProgressStage, set_NotifyProgressStage);
 		L.RegVar("NotifyTipsStage", get_NotifyTipsStage, set_NotifyTipsStage);
 		L.RegVar("current_load_tips", get_current_load_tips, set_current_load_tips);
 		L.RegVar("Instance", get_Instance, null);
-		L.RegVar("SceneConfigFile", get_SceneConfigFile, set_SceneConfigFile);
-		L.RegVar("UISceneConfigFile", get_UISceneConfigFile, set_UISceneConfigFile);
-		L.RegVar("changingScenetimeDelayFlag", get_changingScenetimeDelayFlag, set_changingScenetimeDelayFlag);
-		L.RegVar("checkUIResource", get_checkUIResource, set_checkUIResource);
-		L.RegVar("DownloadingLevel", get_DownloadingLevel, set_DownloadingLevel);
 		L.RegVar("SceneRoot", get_SceneRoot, set_SceneRoot);
 		L.RegVar("SceneRootTransform", get_SceneRootTransform, set_SceneRootTransform);
 		L.RegVar("SceneEffectRoot", get_SceneEffectRoot, set_SceneEffectRoot);
@@ -293,22 +278,6 @@ public class TerrainHelperWrap
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
-	static int Load2DComponentConfigComplete(IntPtr L)
-	{
-		try
-		{
-			ToLua.CheckArgsCount(L, 1);
-			TerrainHelper obj = (TerrainHelper)ToLua.CheckObject(L, 1, typeof(TerrainHelper));
-			obj.Load2DComponentConfigComplete();
-			return 0;
-		}
-		catch (Exception e)
-		{
-			return LuaDLL.toluaL_exception(L, e);
-		}
-	}
-
-	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	static int OnLoadSceneUnityComplete(IntPtr L)
 	{
 		try
@@ -316,38 +285,6 @@ public class TerrainHelperWrap
 			ToLua.CheckArgsCount(L, 1);
 			TerrainHelper obj = (TerrainHelper)ToLua.CheckObject(L, 1, typeof(TerrainHelper));
 			obj.OnLoadSceneUnityComplete();
-			return 0;
-		}
-		catch (Exception e)
-		{
-			return LuaDLL.toluaL_exception(L, e);
-		}
-	}
-
-	[MonoPInvokeCallback(typeof(LuaCSFunction))]
-	static int OnLoadSceneConfigComplete(IntPtr L)
-	{
-		try
-		{
-			ToLua.CheckArgsCount(L, 1);
-			TerrainHelper obj = (TerrainHelper)ToLua.CheckObject(L, 1, typeof(TerrainHelper));
-			obj.OnLoadSceneConfigComplete();
-			return 0;
-		}
-		catch (Exception e)
-		{
-			return LuaDLL.toluaL_exception(L, e);
-		}
-	}
-
-	[MonoPInvokeCallback(typeof(LuaCSFunction))]
-	static int OnLoadSceneObstacleComplete(IntPtr L)
-	{
-		try
-		{
-			ToLua.CheckArgsCount(L, 1);
-			TerrainHelper obj = (TerrainHelper)ToLua.CheckObject(L, 1, typeof(TerrainHelper));
-			obj.OnLoadSceneObstacleComplete();
 			return 0;
 		}
 		catch (Exception e)
@@ -909,57 +846,6 @@ public class TerrainHelperWrap
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
-	static int GetNeedCacheConfigFileSceneList(IntPtr L)
-	{
-		try
-		{
-			ToLua.CheckArgsCount(L, 1);
-			TerrainHelper obj = (TerrainHelper)ToLua.CheckObject(L, 1, typeof(TerrainHelper));
-			List<string> o = obj.GetNeedCacheConfigFileSceneList();
-			ToLua.PushObject(L, o);
-			return 1;
-		}
-		catch (Exception e)
-		{
-			return LuaDLL.toluaL_exception(L, e);
-		}
-	}
-
-	[MonoPInvokeCallback(typeof(LuaCSFunction))]
-	static int GetCurrentSceneId(IntPtr L)
-	{
-		try
-		{
-			ToLua.CheckArgsCount(L, 1);
-			TerrainHelper obj = (TerrainHelper)ToLua.CheckObject(L, 1, typeof(TerrainHelper));
-			string o = obj.GetCurrentSceneId();
-			LuaDLL.lua_pushstring(L, o);
-			return 1;
-		}
-		catch (Exception e)
-		{
-			return LuaDLL.toluaL_exception(L, e);
-		}
-	}
-
-	[MonoPInvokeCallback(typeof(LuaCSFunction))]
-	static int GetTerrainLoader(IntPtr L)
-	{
-		try
-		{
-			ToLua.CheckArgsCount(L, 1);
-			TerrainHelper obj = (TerrainHelper)ToLua.CheckObject(L, 1, typeof(TerrainHelper));
-			TerrainLoader o = obj.GetTerrainLoader();
-			ToLua.PushObject(L, o);
-			return 1;
-		}
-		catch (Exception e)
-		{
-			return LuaDLL.toluaL_exception(L, e);
-		}
-	}
-
-	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	static int SetNeedCacheConfigFileSceneList(IntPtr L)
 	{
 		try
@@ -992,127 +878,6 @@ public class TerrainHelperWrap
 		catch (Exception e)
 		{
 			return LuaDLL.toluaL_exception(L, e);
-		}
-	}
-
-	[MonoPInvokeCallback(typeof(LuaCSFunction))]
-	static int SetApplicationBackgroundLoadingPriority(IntPtr L)
-	{
-		try
-		{
-			ToLua.CheckArgsCount(L, 1);
-			ThreadPriority arg0 = (ThreadPriority)(int)LuaDLL.luaL_checknumber(L, 1);
-			TerrainHelper.SetApplicationBackgroundLoadingPriority(arg0);
-			return 0;
-		}
-		catch (Exception e)
-		{
-			return LuaDLL.toluaL_exception(L, e);
-		}
-	}
-
-	[MonoPInvokeCallback(typeof(LuaCSFunction))]
-	static int get_mainscene_lightmap_data(IntPtr L)
-	{
-		try
-		{
-			ToLua.PushObject(L, TerrainHelper.mainscene_lightmap_data);
-			return 1;
-		}
-		catch (Exception e)
-		{
-			return LuaDLL.toluaL_exception(L, e);
-		}
-	}
-
-	[MonoPInvokeCallback(typeof(LuaCSFunction))]
-	static int set_mainscene_lightmap_data(IntPtr L)
-	{
-		try
-		{
-			LightmapData arg0 = (LightmapData)ToLua.CheckObject(L, 2, typeof(LightmapData));
-			TerrainHelper.mainscene_lightmap_data = arg0;
-			return 0;
-		}
-		catch (Exception e)
-		{
-			return LuaDLL.toluaL_exception(L, e);
-		}
-	}
-
-	[MonoPInvokeCallback(typeof(LuaCSFunction))]
-	static int get_mLoadUnitySceneComplete(IntPtr L)
-	{
-		object o = null;
-
-		try
-		{
-			o = ToLua.ToObject(L, 1);
-			TerrainHelper obj = (TerrainHelper)o;
-			bool ret = obj.mLoadUnitySceneComplete;
-			LuaDLL.lua_pushboolean(L, ret);
-			return 1;
-		}
-		catch (Exception e)
-		{
-			return LuaDLL.toluaL_exception(L, e, o, "attempt to index mLoadUnitySceneComplete on a nil value");
-		}
-	}
-
-	[MonoPInvokeCallback(typeof(LuaCSFunction))]
-	static int set_mLoadUnitySceneComplete(IntPtr L)
-	{
-		object o = null;
-
-		try
-		{
-			o = ToLua.ToObject(L, 1);
-			TerrainHelper obj = (TerrainHelper)o;
-			bool arg0 = LuaDLL.luaL_checkboolean(L, 2);
-			obj.mLoadUnitySceneComplete = arg0;
-			return 0;
-		}
-		catch (Exception e)
-		{
-			return LuaDLL.toluaL_exception(L, e, o, "attempt to index mLoadUnitySceneComplete on a nil value");
-		}
-	}
-
-	[MonoPInvokeCallback(typeof(LuaCSFunction))]
-	static int get_mLoadSceneConfigComplete(IntPtr L)
-	{
-		object o = null;
-
-		try
-		{
-			o = ToLua.ToObject(L, 1);
-			TerrainHelper obj = (TerrainHelper)o;
-			bool ret = obj.mLoadSceneConfigComplete;
-			LuaDLL.lua_pushboolean(L, ret);
-			return 1;
-		}
-		catch (Exception e)
-		{
-			return LuaDLL.toluaL_exception(L, e, o, "attempt to index mLoadSceneConfigComplete on a nil value");
-		}
-	}
-
-	[MonoPInvokeCallback(typeof(LuaCSFunction))]
-	static int set_mLoadSceneConfigComplete(IntPtr L)
-	{
-		object o = null;
-
-		try
-		{
-			o = ToLua.ToObject(L, 1);
-			TerrainHelper obj = (TerrainHelper)o;
-			bool arg0 = LuaDLL.luaL_checkboolean(L, 2);
-			obj.mLoadSceneConfigComplete = arg0;
-			return 0;
-		}
-		catch (Exception e)
-		{
-			return LuaDLL.toluaL_exception(L, e, o, "attempt to index mLoadSceneConfigComplete on a nil value");
 		}
 	}
 
@@ -1241,187 +1006,6 @@ public class TerrainHelperWrap
 		catch (Exception e)
 		{
 			return LuaDLL.toluaL_exception(L, e);
-		}
-	}
-
-	[MonoPInvokeCallback(typeof(LuaCSFunction))]
-	static int get_SceneConfigFile(IntPtr L)
-	{
-		object o = null;
-
-		try
-		{
-			o = ToLua.ToObject(L, 1);
-			TerrainHelper obj = (TerrainHelper)o;
-			Dictionary<string, ConfigData> ret = obj.SceneConfigFile;
-			ToLua.PushObject(L, ret);
-			return 1;
-		}
-		catch (Exception e)
-		{
-			return LuaDLL.toluaL_exception(L, e, o, "attempt to index SceneConfigFile on a nil value");
-		}
-	}
-
-	[MonoPInvokeCallback(typeof(LuaCSFunction))]
-	static int set_SceneConfigFile(IntPtr L)
-	{
-		object o = null;
-
-		try
-		{
-			o = ToLua.ToObject(L, 1);
-			TerrainHelper obj = (TerrainHelper)o;
-			Dictionary<string, ConfigData> arg0 = (Dictionary<string, ConfigData>)ToLua.CheckObject(L, 2, typeof(Dictionary<string, ConfigData>));
-			obj.SceneConfigFile = arg0;
-			return 0;
-		}
-		catch (Exception e)
-		{
-			return LuaDLL.toluaL_exception(L, e, o, "attempt to index SceneConfigFile on a nil value");
-		}
-	}
-
-	[MonoPInvokeCallback(typeof(LuaCSFunction))]
-	static int get_UISceneConfigFile(IntPtr L)
-	{
-		object o = null;
-
-		try
-		{
-			o = ToLua.ToObject(L, 1);
-			TerrainHelper obj = (TerrainHelper)o;
-			Dictionary<string, ConfigData> ret = obj.UISceneConfigFile;
-			ToLua.PushObject(L, ret);
-			return 1;
-		}
-		catch (Exception e)
-		{
-			return LuaDLL.toluaL_exception(L, e, o, "attempt to index UISceneConfigFile on a nil value");
-		}
-	}
-
-	[MonoPInvokeCallback(typeof(LuaCSFunction))]
-	static int set_UISceneConfigFile(IntPtr L)
-	{
-		object o = null;
-
-		try
-		{
-			o = ToLua.ToObject(L, 1);
-			TerrainHelper obj = (TerrainHelper)o;
-			Dictionary<string, ConfigData> arg0 = (Dictionary<string, ConfigData>)ToLua.CheckObject(L, 2, typeof(Dictionary<string, ConfigData>));
-			obj.UISceneConfigFile = arg0;
-			return 0;
-		}
-		catch (Exception e)
-		{
-			return LuaDLL.toluaL_exception(L, e, o, "attempt to index UISceneConfigFile on a nil value");
-		}
-	}
-
-	[MonoPInvokeCallback(typeof(LuaCSFunction))]
-	static int get_changingScenetimeDelayFlag(IntPtr L)
-	{
-		try
-		{
-			LuaDLL.lua_pushboolean(L, TerrainHelper.changingScenetimeDelayFlag);
-			return 1;
-		}
-		catch (Exception e)
-		{
-			return LuaDLL.toluaL_exception(L, e);
-		}
-	}
-
-	[MonoPInvokeCallback(typeof(LuaCSFunction))]
-	static int set_changingScenetimeDelayFlag(IntPtr L)
-	{
-		try
-		{
-			bool arg0 = LuaDLL.luaL_checkboolean(L, 2);
-			TerrainHelper.changingScenetimeDelayFlag = arg0;
-			return 0;
-		}
-		catch (Exception e)
-		{
-			return LuaDLL.toluaL_exception(L, e);
-		}
-	}
-
-	[MonoPInvokeCallback(typeof(LuaCSFunction))]
-	static int get_checkUIResource(IntPtr L)
-	{
-		object o = null;
-
-		try
-		{
-			o = ToLua.ToObject(L, 1);
-			TerrainHelper obj = (TerrainHelper)o;
-			bool ret = obj.checkUIResource;
-			LuaDLL.lua_pushboolean(L, ret);
-			return 1;
-		}
-		catch (Exception e)
-		{
-			return LuaDLL.toluaL_exception(L, e, o, "attempt to index checkUIResource on a nil value");
-		}
-	}
-
-	[MonoPInvokeCallback(typeof(LuaCSFunction))]
-	static int set_checkUIResource(IntPtr L)
-	{
-		object o = null;
-
-		try
-		{
-			o = ToLua.ToObject(L, 1);
-			TerrainHelper obj = (TerrainHelper)o;
-			bool arg0 = LuaDLL.luaL_checkboolean(L, 2);
-			obj.checkUIResource = arg0;
-			return 0;
-		}
-		catch (Exception e)
-		{
-			return LuaDLL.toluaL_exception(L, e, o, "attempt to index checkUIResource on a nil value");
-		}
-	}
-
-	[MonoPInvokeCallback(typeof(LuaCSFunction))]
-	static int get_DownloadingLevel(IntPtr L)
-	{
-		object o = null;
-
-		try
-		{
-			o = ToLua.ToObject(L, 1);
-			TerrainHelper obj = (TerrainHelper)o;
-			int ret = obj.DownloadingLevel;
-			LuaDLL.lua_pushinteger(L, ret);
-			return 1;
-		}
-		catch (Exception e)
-		{
-			return LuaDLL.toluaL_exception(L, e, o, "attempt to index DownloadingLevel on a nil value");
-		}
-	}
-
-	[MonoPInvokeCallback(typeof(LuaCSFunction))]
-	static int set_DownloadingLevel(IntPtr L)
-	{
-		object o = null;
-
-		try
-		{
-			o = ToLua.ToObject(L, 1);
-			TerrainHelper obj = (TerrainHelper)o;
-			int arg0 = (int)LuaDLL.luaL_checknumber(L, 2);
-			obj.DownloadingLevel = arg0;
-			return 0;
-		}
-		catch (Exception e)
-		{
-			return LuaDLL.toluaL_exception(L, e, o, "attempt to index DownloadingLevel on a nil value");
 		}
 	}
 

@@ -19,11 +19,8 @@ public class UIExFrameASpriteWrap
 		L.RegFunction("SetIntervalSec", SetIntervalSec);
 		L.RegFunction("Play", Play);
 		L.RegFunction("Stop", Stop);
-		L.RegFunction("InitAfterLoadAtlas", InitAfterLoadAtlas);
-		L.RegFunction("InitAtlas", InitAtlas);
 		L.RegFunction("ResetToBegin", ResetToBegin);
 		L.RegVar("ReduceAtlasCountHandler", get_ReduceAtlasCountHandler, null);
-		L.RegVar("ResLoadCallback", get_ResLoadCallback, null);
 		L.RegVar("resLoadCallback", get_resLoadCallback, set_resLoadCallback);
 		L.RegVar("mSprites", get_mSprites, set_mSprites);
 		L.RegVar("mIntervalSec", get_mIntervalSec, set_mIntervalSec);
@@ -227,38 +224,6 @@ public class UIExFrameASpriteWrap
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
-	static int InitAfterLoadAtlas(IntPtr L)
-	{
-		try
-		{
-			ToLua.CheckArgsCount(L, 1);
-			UIExFrameASprite obj = (UIExFrameASprite)ToLua.CheckObject(L, 1, typeof(UIExFrameASprite));
-			obj.InitAfterLoadAtlas();
-			return 0;
-		}
-		catch (Exception e)
-		{
-			return LuaDLL.toluaL_exception(L, e);
-		}
-	}
-
-	[MonoPInvokeCallback(typeof(LuaCSFunction))]
-	static int InitAtlas(IntPtr L)
-	{
-		try
-		{
-			ToLua.CheckArgsCount(L, 1);
-			UIExFrameASprite obj = (UIExFrameASprite)ToLua.CheckObject(L, 1, typeof(UIExFrameASprite));
-			obj.InitAtlas();
-			return 0;
-		}
-		catch (Exception e)
-		{
-			return LuaDLL.toluaL_exception(L, e);
-		}
-	}
-
-	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	static int ResetToBegin(IntPtr L)
 	{
 		try
@@ -285,25 +250,6 @@ public class UIExFrameASpriteWrap
 		catch (Exception e)
 		{
 			return LuaDLL.toluaL_exception(L, e);
-		}
-	}
-
-	[MonoPInvokeCallback(typeof(LuaCSFunction))]
-	static int get_ResLoadCallback(IntPtr L)
-	{
-		object o = null;
-
-		try
-		{
-			o = ToLua.ToObject(L, 1);
-			UIExFrameASprite obj = (UIExFrameASprite)o;
-			voidDelegate ret = obj.ResLoadCallback;
-			ToLua.Push(L, ret);
-			return 1;
-		}
-		catch (Exception e)
-		{
-			return LuaDLL.toluaL_exception(L, e, o, "attempt to index ResLoadCallback on a nil value");
 		}
 	}
 

@@ -23,7 +23,6 @@ public class UIHelperWrap
 		L.RegFunction("SetUIUseLoadMode", SetUIUseLoadMode);
 		L.RegFunction("BeginSample", BeginSample);
 		L.RegFunction("EndSample", EndSample);
-		L.RegVar("version", get_version, set_version);
 		L.RegVar("doLuaString", get_doLuaString, null);
 		L.RegVar("callLuaFunction", get_callLuaFunction, null);
 		L.RegVar("createContent", get_createContent, set_createContent);
@@ -31,8 +30,6 @@ public class UIHelperWrap
 		L.RegVar("logError", get_logError, null);
 		L.RegVar("logWarning", get_logWarning, null);
 		L.RegVar("logDebug", get_logDebug, null);
-		L.RegVar("uiCamera", get_uiCamera, set_uiCamera);
-		L.RegVar("ifLog", get_ifLog, null);
 		L.RegVar("openInterceptChar", get_openInterceptChar, set_openInterceptChar);
 		L.RegVar("openUIProfiler", get_openUIProfiler, set_openUIProfiler);
 		L.RegVar("openDetailProfiler", get_openDetailProfiler, set_openDetailProfiler);
@@ -314,35 +311,6 @@ public class UIHelperWrap
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
-	static int get_version(IntPtr L)
-	{
-		try
-		{
-			LuaDLL.lua_pushinteger(L, UIHelper.version);
-			return 1;
-		}
-		catch (Exception e)
-		{
-			return LuaDLL.toluaL_exception(L, e);
-		}
-	}
-
-	[MonoPInvokeCallback(typeof(LuaCSFunction))]
-	static int set_version(IntPtr L)
-	{
-		try
-		{
-			int arg0 = (int)LuaDLL.luaL_checknumber(L, 2);
-			UIHelper.version = arg0;
-			return 0;
-		}
-		catch (Exception e)
-		{
-			return LuaDLL.toluaL_exception(L, e);
-		}
-	}
-
-	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	static int get_doLuaString(IntPtr L)
 	{
 		try
@@ -447,49 +415,6 @@ public class UIHelperWrap
 		try
 		{
 			ToLua.Push(L, UIHelper.logDebug);
-			return 1;
-		}
-		catch (Exception e)
-		{
-			return LuaDLL.toluaL_exception(L, e);
-		}
-	}
-
-	[MonoPInvokeCallback(typeof(LuaCSFunction))]
-	static int get_uiCamera(IntPtr L)
-	{
-		try
-		{
-			ToLua.PushObject(L, UIHelper.uiCamera);
-			return 1;
-		}
-		catch (Exception e)
-		{
-			return LuaDLL.toluaL_exception(L, e);
-		}
-	}
-
-	[MonoPInvokeCallback(typeof(LuaCSFunction))]
-	static int set_uiCamera(IntPtr L)
-	{
-		try
-		{
-			Camera arg0 = (Camera)ToLua.CheckObject(L, 2, typeof(Camera));
-			UIHelper.uiCamera = arg0;
-			return 0;
-		}
-		catch (Exception e)
-		{
-			return LuaDLL.toluaL_exception(L, e);
-		}
-	}
-
-	[MonoPInvokeCallback(typeof(LuaCSFunction))]
-	static int get_ifLog(IntPtr L)
-	{
-		try
-		{
-			ToLua.Push(L, UIHelper.ifLog);
 			return 1;
 		}
 		catch (Exception e)

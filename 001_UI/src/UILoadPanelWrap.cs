@@ -36,6 +36,7 @@ public class UILoadPanelWrap
 		L.RegVar("Instance", get_Instance, null);
 		L.RegVar("IsProcessEnd", get_IsProcessEnd, set_IsProcessEnd);
 		L.RegVar("IsShowComplete", get_IsShowComplete, set_IsShowComplete);
+		L.RegFunction("ReadLoadingModuleString", ReadLoadingModuleString);
 		L.RegFunction("__tostring", ToLua.op_ToString);
 		L.EndClass();
 	}
@@ -528,6 +529,25 @@ public class UILoadPanelWrap
 		catch (Exception e)
 		{
 			return LuaDLL.toluaL_exception(L, e, o, "attempt to index IsShowComplete on a nil value");
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int ReadLoadingModuleString(IntPtr L)
+	{
+		try
+		{
+			ToLua.CheckArgsCount(L, 3);
+			UILoadPanel obj = (UILoadPanel)ToLua.CheckObject(L, 1, typeof(UILoadPanel));
+			string arg0 = ToLua.CheckString(L, 2);
+			string arg1 = ToLua.CheckString(L, 3);
+			obj.ReadLoadingModuleString(arg0, ref arg1);
+			LuaDLL.lua_pushstring(L, arg1);
+			return 1;
+		}
+		catch (Exception e)
+		{
+			return LuaDLL.toluaL_exception(L, e);
 		}
 	}
 }

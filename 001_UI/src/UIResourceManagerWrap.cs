@@ -14,16 +14,6 @@ public class UIResourceManagerWrap
 	{
 		L.BeginClass(typeof(UIResourceManager), typeof(UnityEngine.MonoBehaviour));
 		L.RegFunction("__eq", op_Equality);
-		L.RegFunction("GetRemoveResInfoMap", GetRemoveResInfoMap);
-		L.RegFunction("CreateInstance", CreateInstance);
-		L.RegFunction("GetIcon", GetIcon);
-		L.RegFunction("Reload", Reload);
-		L.RegFunction("Clear", Clear);
-		L.RegFunction("GetAtlas", GetAtlas);
-		L.RegFunction("GetAtlases", GetAtlases);
-		L.RegFunction("ResetGCTime", ResetGCTime);
-		L.RegFunction("TryUnloadUIResouce", TryUnloadUIResouce);
-		L.RegFunction("LoadWindow", LoadWindow);
 		L.RegFunction("PreLoadAtlas", PreLoadAtlas);
 		L.RegFunction("ReleaseCachAtlas", ReleaseCachAtlas);
 		L.RegVar("ResCacheTime", get_ResCacheTime, set_ResCacheTime);
@@ -31,13 +21,11 @@ public class UIResourceManagerWrap
 		L.RegVar("ForceUnloadCnt", get_ForceUnloadCnt, set_ForceUnloadCnt);
 		L.RegVar("PreloadCachTime", get_PreloadCachTime, set_PreloadCachTime);
 		L.RegVar("AtlasRemoveRepeatrate", get_AtlasRemoveRepeatrate, set_AtlasRemoveRepeatrate);
-		L.RegVar("readSettingByLua", get_readSettingByLua, set_readSettingByLua);
 		L.RegVar("AtlasMaxCache", get_AtlasMaxCache, set_AtlasMaxCache);
 		L.RegVar("loadPanelRefAtlas", get_loadPanelRefAtlas, set_loadPanelRefAtlas);
 		L.RegVar("loadPanelRefIcon", get_loadPanelRefIcon, set_loadPanelRefIcon);
 		L.RegVar("betterListTimeout", get_betterListTimeout, set_betterListTimeout);
 		L.RegVar("instance", get_instance, null);
-		L.RegVar("panelData", get_panelData, null);
 		L.RegFunction("__tostring", ToLua.op_ToString);
 		L.EndClass();
 	}
@@ -53,195 +41,6 @@ public class UIResourceManagerWrap
 			bool o = arg0 == arg1;
 			LuaDLL.lua_pushboolean(L, o);
 			return 1;
-		}
-		catch (Exception e)
-		{
-			return LuaDLL.toluaL_exception(L, e);
-		}
-	}
-
-	[MonoPInvokeCallback(typeof(LuaCSFunction))]
-	static int GetRemoveResInfoMap(IntPtr L)
-	{
-		try
-		{
-			ToLua.CheckArgsCount(L, 1);
-			UIResourceManager obj = (UIResourceManager)ToLua.CheckObject(L, 1, typeof(UIResourceManager));
-			Dictionary<string, RemoveResInfo> o = obj.GetRemoveResInfoMap();
-			ToLua.PushObject(L, o);
-			return 1;
-		}
-		catch (Exception e)
-		{
-			return LuaDLL.toluaL_exception(L, e);
-		}
-	}
-
-	[MonoPInvokeCallback(typeof(LuaCSFunction))]
-	static int CreateInstance(IntPtr L)
-	{
-		try
-		{
-			ToLua.CheckArgsCount(L, 0);
-			UIResourceManager.CreateInstance();
-			return 0;
-		}
-		catch (Exception e)
-		{
-			return LuaDLL.toluaL_exception(L, e);
-		}
-	}
-
-	[MonoPInvokeCallback(typeof(LuaCSFunction))]
-	static int GetIcon(IntPtr L)
-	{
-		try
-		{
-			ToLua.CheckArgsCount(L, 5);
-			UIResourceManager obj = (UIResourceManager)ToLua.CheckObject(L, 1, typeof(UIResourceManager));
-			UITexture arg0 = (UITexture)ToLua.CheckObject(L, 2, typeof(UITexture));
-			string arg1 = ToLua.CheckString(L, 3);
-			string arg2 = ToLua.CheckString(L, 4);
-			voidDelegate arg3 = (voidDelegate)ToLua.CheckDelegate<voidDelegate>(L, 5);
-			obj.GetIcon(arg0, arg1, arg2, arg3);
-			return 0;
-		}
-		catch (Exception e)
-		{
-			return LuaDLL.toluaL_exception(L, e);
-		}
-	}
-
-	[MonoPInvokeCallback(typeof(LuaCSFunction))]
-	static int Reload(IntPtr L)
-	{
-		try
-		{
-			ToLua.CheckArgsCount(L, 1);
-			UIResourceManager obj = (UIResourceManager)ToLua.CheckObject(L, 1, typeof(UIResourceManager));
-			obj.Reload();
-			return 0;
-		}
-		catch (Exception e)
-		{
-			return LuaDLL.toluaL_exception(L, e);
-		}
-	}
-
-	[MonoPInvokeCallback(typeof(LuaCSFunction))]
-	static int Clear(IntPtr L)
-	{
-		try
-		{
-			ToLua.CheckArgsCount(L, 1);
-			UIResourceManager obj = (UIResourceManager)ToLua.CheckObject(L, 1, typeof(UIResourceManager));
-			obj.Clear();
-			return 0;
-		}
-		catch (Exception e)
-		{
-			return LuaDLL.toluaL_exception(L, e);
-		}
-	}
-
-	[MonoPInvokeCallback(typeof(LuaCSFunction))]
-	static int GetAtlas(IntPtr L)
-	{
-		try
-		{
-			ToLua.CheckArgsCount(L, 4);
-			UIResourceManager obj = (UIResourceManager)ToLua.CheckObject(L, 1, typeof(UIResourceManager));
-			GameObject arg0 = (GameObject)ToLua.CheckObject(L, 2, typeof(GameObject));
-			string arg1 = ToLua.CheckString(L, 3);
-			voidDelegate arg2 = (voidDelegate)ToLua.CheckDelegate<voidDelegate>(L, 4);
-			UIAtlas o = obj.GetAtlas(arg0, arg1, arg2);
-			ToLua.PushObject(L, o);
-			return 1;
-		}
-		catch (Exception e)
-		{
-			return LuaDLL.toluaL_exception(L, e);
-		}
-	}
-
-	[MonoPInvokeCallback(typeof(LuaCSFunction))]
-	static int GetAtlases(IntPtr L)
-	{
-		try
-		{
-			int count = LuaDLL.lua_gettop(L);
-
-			if (count == 3)
-			{
-				UIResourceManager obj = (UIResourceManager)ToLua.CheckObject(L, 1, typeof(UIResourceManager));
-				List<string> arg0 = (List<string>)ToLua.CheckObject(L, 2, typeof(List<string>));
-				voidDelegate arg1 = (voidDelegate)ToLua.CheckDelegate<voidDelegate>(L, 3);
-				obj.GetAtlases(arg0, arg1);
-				return 0;
-			}
-			else if (count == 4)
-			{
-				UIResourceManager obj = (UIResourceManager)ToLua.CheckObject(L, 1, typeof(UIResourceManager));
-				List<string> arg0 = (List<string>)ToLua.CheckObject(L, 2, typeof(List<string>));
-				voidDelegate arg1 = (voidDelegate)ToLua.CheckDelegate<voidDelegate>(L, 3);
-				bool arg2 = LuaDLL.luaL_checkboolean(L, 4);
-				obj.GetAtlases(arg0, arg1, arg2);
-				return 0;
-			}
-			else
-			{
-				return LuaDLL.luaL_throw(L, "invalid arguments to method: UIResourceManager.GetAtlases");
-			}
-		}
-		catch (Exception e)
-		{
-			return LuaDLL.toluaL_exception(L, e);
-		}
-	}
-
-	[MonoPInvokeCallback(typeof(LuaCSFunction))]
-	static int ResetGCTime(IntPtr L)
-	{
-		try
-		{
-			ToLua.CheckArgsCount(L, 1);
-			UIResourceManager obj = (UIResourceManager)ToLua.CheckObject(L, 1, typeof(UIResourceManager));
-			obj.ResetGCTime();
-			return 0;
-		}
-		catch (Exception e)
-		{
-			return LuaDLL.toluaL_exception(L, e);
-		}
-	}
-
-	[MonoPInvokeCallback(typeof(LuaCSFunction))]
-	static int TryUnloadUIResouce(IntPtr L)
-	{
-		try
-		{
-			ToLua.CheckArgsCount(L, 2);
-			UIResourceManager obj = (UIResourceManager)ToLua.CheckObject(L, 1, typeof(UIResourceManager));
-			bool arg0 = LuaDLL.luaL_checkboolean(L, 2);
-			obj.TryUnloadUIResouce(arg0);
-			return 0;
-		}
-		catch (Exception e)
-		{
-			return LuaDLL.toluaL_exception(L, e);
-		}
-	}
-
-	[MonoPInvokeCallback(typeof(LuaCSFunction))]
-	static int LoadWindow(IntPtr L)
-	{
-		try
-		{
-			ToLua.CheckArgsCount(L, 2);
-			UIResourceManager obj = (UIResourceManager)ToLua.CheckObject(L, 1, typeof(UIResourceManager));
-			GameUIManager.StaticWindow arg0 = (GameUIManager.StaticWindow)ToLua.CheckObject(L, 2, typeof(GameUIManager.StaticWindow));
-			obj.LoadWindow(arg0);
-			return 0;
 		}
 		catch (Exception e)
 		{
@@ -428,35 +227,6 @@ public class UIResourceManagerWrap
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
-	static int get_readSettingByLua(IntPtr L)
-	{
-		try
-		{
-			LuaDLL.lua_pushboolean(L, UIResourceManager.readSettingByLua);
-			return 1;
-		}
-		catch (Exception e)
-		{
-			return LuaDLL.toluaL_exception(L, e);
-		}
-	}
-
-	[MonoPInvokeCallback(typeof(LuaCSFunction))]
-	static int set_readSettingByLua(IntPtr L)
-	{
-		try
-		{
-			bool arg0 = LuaDLL.luaL_checkboolean(L, 2);
-			UIResourceManager.readSettingByLua = arg0;
-			return 0;
-		}
-		catch (Exception e)
-		{
-			return LuaDLL.toluaL_exception(L, e);
-		}
-	}
-
-	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	static int get_AtlasMaxCache(IntPtr L)
 	{
 		object o = null;
@@ -619,25 +389,6 @@ public class UIResourceManagerWrap
 		catch (Exception e)
 		{
 			return LuaDLL.toluaL_exception(L, e);
-		}
-	}
-
-	[MonoPInvokeCallback(typeof(LuaCSFunction))]
-	static int get_panelData(IntPtr L)
-	{
-		object o = null;
-
-		try
-		{
-			o = ToLua.ToObject(L, 1);
-			UIResourceManager obj = (UIResourceManager)o;
-			UIPanelData ret = obj.panelData;
-			ToLua.PushObject(L, ret);
-			return 1;
-		}
-		catch (Exception e)
-		{
-			return LuaDLL.toluaL_exception(L, e, o, "attempt to index panelData on a nil value");
 		}
 	}
 }

@@ -8,6 +8,7 @@ public class UnityEngine_AnimationClipWrap
 	{
 		L.BeginClass(typeof(UnityEngine.AnimationClip), typeof(UnityEngine.Motion));
 		L.RegFunction("__eq", op_Equality);
+		L.RegVar("length", get_length, null);
 		L.RegFunction("__tostring", ToLua.op_ToString);
 		L.EndClass();
 	}
@@ -29,4 +30,24 @@ public class UnityEngine_AnimationClipWrap
 			return LuaDLL.toluaL_exception(L, e);
 		}
 	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int get_length(IntPtr L)
+	{
+		object o = null;
+
+		try
+		{
+			o = ToLua.ToObject(L, 1);
+			UnityEngine.AnimationClip obj = (UnityEngine.AnimationClip)o;
+			float ret = obj.length;
+			LuaDLL.lua_pushnumber(L, ret);
+			return 1;
+		}
+		catch (Exception e)
+		{
+			return LuaDLL.toluaL_exception(L, e, o, "attempt to index length on a nil value");
+		}
+	}
+
 }

@@ -8,6 +8,7 @@ public class UnityEngine_CanvasWrap
 	{
 		L.BeginClass(typeof(UnityEngine.Canvas), typeof(UnityEngine.Behaviour));
 		L.RegFunction("__eq", op_Equality);
+		L.RegVar("sortingOrder", get_sortingOrder, set_sortingOrder);
 		L.RegFunction("__tostring", ToLua.op_ToString);
 		L.EndClass();
 	}
@@ -27,6 +28,44 @@ public class UnityEngine_CanvasWrap
 		catch (Exception e)
 		{
 			return LuaDLL.toluaL_exception(L, e);
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int get_sortingOrder(IntPtr L)
+	{
+		object o = null;
+
+		try
+		{
+			o = ToLua.ToObject(L, 1);
+			UnityEngine.Canvas obj = (UnityEngine.Canvas)o;
+			int ret = obj.sortingOrder;
+			LuaDLL.lua_pushinteger(L, ret);
+			return 1;
+		}
+		catch (Exception e)
+		{
+			return LuaDLL.toluaL_exception(L, e, o, "attempt to index sortingOrder on a nil value");
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int set_sortingOrder(IntPtr L)
+	{
+		object o = null;
+
+		try
+		{
+			o = ToLua.ToObject(L, 1);
+			UnityEngine.Canvas obj = (UnityEngine.Canvas)o;
+			int arg0 = (int)LuaDLL.luaL_checknumber(L, 2);
+			obj.sortingOrder = arg0;
+			return 0;
+		}
+		catch (Exception e)
+		{
+			return LuaDLL.toluaL_exception(L, e, o, "attempt to index sortingOrder on a nil value");
 		}
 	}
 }

@@ -12,6 +12,7 @@ public class UnityEngine_TransformWrap
 		L.RegFunction("Find", Find);
 		L.RegFunction("GetChild", GetChild);
 		L.RegFunction("SetParent", SetParent);
+		L.RegFunction("GetLength", GetLength);
 		L.RegVar("position", get_position, set_position);
 		L.RegVar("localPosition", get_localPosition, set_localPosition);
 		L.RegVar("eulerAngles", get_eulerAngles, set_eulerAngles);
@@ -354,6 +355,23 @@ public class UnityEngine_TransformWrap
 		catch (Exception e)
 		{
 			return LuaDLL.toluaL_exception(L, e, o, "attempt to index childCount on a nil value");
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int GetLength(IntPtr L)
+	{
+		try
+		{
+			ToLua.CheckArgsCount(L, 1);
+			UnityEngine.Transform obj = (UnityEngine.Transform)ToLua.CheckObject(L, 1, typeof(UnityEngine.Transform));
+			float o = obj.GetLength();
+			LuaDLL.lua_pushnumber(L, o);
+			return 1;
+		}
+		catch (Exception e)
+		{
+			return LuaDLL.toluaL_exception(L, e);
 		}
 	}
 }

@@ -8,6 +8,7 @@ public class UnityEngine_UI_TextWrap
 	{
 		L.BeginClass(typeof(UnityEngine.UI.Text), typeof(UnityEngine.UI.MaskableGraphic));
 		L.RegFunction("__eq", op_Equality);
+		L.RegVar("font", get_font, set_font);
 		L.RegFunction("__tostring", ToLua.op_ToString);
 		L.RegVar("text", get_text, set_text);
 		L.EndClass();
@@ -66,6 +67,44 @@ public class UnityEngine_UI_TextWrap
 		catch (Exception e)
 		{
 			return LuaDLL.toluaL_exception(L, e, o, "attempt to index text on a nil value");
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int get_font(IntPtr L)
+	{
+		object o = null;
+
+		try
+		{
+			o = ToLua.ToObject(L, 1);
+			UnityEngine.UI.Text obj = (UnityEngine.UI.Text)o;
+			UnityEngine.Font ret = obj.font;
+			ToLua.PushObject(L, ret);
+			return 1;
+		}
+		catch (Exception e)
+		{
+			return LuaDLL.toluaL_exception(L, e, o, "attempt to index font on a nil value");
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int set_font(IntPtr L)
+	{
+		object o = null;
+
+		try
+		{
+			o = ToLua.ToObject(L, 1);
+			UnityEngine.UI.Text obj = (UnityEngine.UI.Text)o;
+			UnityEngine.Font arg0 = (UnityEngine.Font)ToLua.CheckObject(L, 2, typeof(UnityEngine.Font));
+			obj.font = arg0;
+			return 0;
+		}
+		catch (Exception e)
+		{
+			return LuaDLL.toluaL_exception(L, e, o, "attempt to index font on a nil value");
 		}
 	}
 }

@@ -40,6 +40,8 @@ public class UtilWrap
 		L.RegFunction("SetObjectAndChildrenLayer", SetObjectAndChildrenLayer);
 		L.RegVar("debugUILog", get_debugUILog, set_debugUILog);
 		L.RegVar("LuaPath", get_LuaPath, null);
+		L.RegFunction("StartCoroutineFunc", StartCoroutineFunc);
+		L.RegFunction("GetPlatformABTexture", GetPlatformABTexture);
 		L.RegFunction("__tostring", ToLua.op_ToString);
 		L.EndClass();
 	}
@@ -571,6 +573,43 @@ public class UtilWrap
 		{
 			LuaDLL.lua_pushstring(L, Util.LuaPath);
 			return 1;
+		}
+		catch (Exception e)
+		{
+			return LuaDLL.toluaL_exception(L, e);
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int StartCoroutineFunc(IntPtr L)
+	{
+		try
+		{
+			ToLua.CheckArgsCount(L, 1);
+			IEnumerator arg0 = (IEnumerator)ToLua.CheckObject(L, 1, typeof(IEnumerator));
+			Coroutine o = Util.StartCoroutineFunc(arg0);
+			ToLua.PushObject(L, o);
+			return 1;
+		}
+		catch (Exception e)
+		{
+			return LuaDLL.toluaL_exception(L, e);
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int GetPlatformABTexture(IntPtr L)
+	{
+		try
+		{
+			ToLua.CheckArgsCount(L, 3);
+			string arg0 = ToLua.CheckString(L, 1);
+			string arg1 = ToLua.CheckString(L, 2);
+			bool arg2 = LuaDLL.luaL_checkboolean(L, 3);
+			Texture o = Util.GetPlatformABTexture(arg0, arg1, ref arg2);
+			ToLua.PushObject(L, o);
+			LuaDLL.lua_pushboolean(L, arg2);
+			return 2;
 		}
 		catch (Exception e)
 		{

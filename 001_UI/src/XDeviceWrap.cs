@@ -16,7 +16,6 @@ public class XDeviceWrap
 		L.RegFunction("GetInstance", GetInstance);
 		L.RegFunction("getTargetPlatform", getTargetPlatform);
 		L.RegFunction("getDeviceId", getDeviceId);
-		L.RegFunction("getChannelId", getChannelId);
 		L.RegFunction("GetUsedMemory", GetUsedMemory);
 		L.RegFunction("getNativeHeapAllocateSize", getNativeHeapAllocateSize);
 		L.RegFunction("getNativeHeapSize", getNativeHeapSize);
@@ -121,23 +120,6 @@ public class XDeviceWrap
 			ToLua.CheckArgsCount(L, 1);
 			XDevice obj = (XDevice)ToLua.CheckObject(L, 1, typeof(XDevice));
 			string o = obj.getDeviceId();
-			LuaDLL.lua_pushstring(L, o);
-			return 1;
-		}
-		catch (Exception e)
-		{
-			return LuaDLL.toluaL_exception(L, e);
-		}
-	}
-
-	[MonoPInvokeCallback(typeof(LuaCSFunction))]
-	static int getChannelId(IntPtr L)
-	{
-		try
-		{
-			ToLua.CheckArgsCount(L, 1);
-			XDevice obj = (XDevice)ToLua.CheckObject(L, 1, typeof(XDevice));
-			string o = obj.getChannelId();
 			LuaDLL.lua_pushstring(L, o);
 			return 1;
 		}

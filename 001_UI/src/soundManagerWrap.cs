@@ -32,7 +32,6 @@ public class soundManagerWrap
 		L.RegFunction("PauseObjectSound", PauseObjectSound);
 		L.RegFunction("ResumeObjectSound", ResumeObjectSound);
 		L.RegFunction("UnLoadSoundCache", UnLoadSoundCache);
-		L.RegFunction("ClearSoundCache", ClearSoundCache);
 		L.RegFunction("Play3DSound", Play3DSound);
 		L.RegFunction("CleanAll3DSound", CleanAll3DSound);
 		L.RegFunction("__tostring", ToLua.op_ToString);
@@ -440,22 +439,6 @@ public class soundManagerWrap
 			ToLua.CheckArgsCount(L, 1);
 			soundManager obj = (soundManager)ToLua.CheckObject(L, 1, typeof(soundManager));
 			obj.UnLoadSoundCache();
-			return 0;
-		}
-		catch (Exception e)
-		{
-			return LuaDLL.toluaL_exception(L, e);
-		}
-	}
-
-	[MonoPInvokeCallback(typeof(LuaCSFunction))]
-	static int ClearSoundCache(IntPtr L)
-	{
-		try
-		{
-			ToLua.CheckArgsCount(L, 1);
-			soundManager obj = (soundManager)ToLua.CheckObject(L, 1, typeof(soundManager));
-			obj.ClearSoundCache();
 			return 0;
 		}
 		catch (Exception e)

@@ -75,13 +75,15 @@ local function findset(cls, k)
 		c = base(c)
 	end
 end
-local function setup(cls, meta, isclass, fallback)
+local function setup(cls, meta, isclass, items)
 	if isclass then
 		rawset(cls, '__index', function(o, k)
 			local v, isget = find(cls, k)
 			if isget then return v(o) end
-			if v == nil and fallback then return fallback(o, k) end
-			return v
+			if v ~= nil then return v end
+			local ok, item = items(o, k)
+			if ok then return item end
+			error('field or property ' .. tostring(k) .. ' does not exist', 2)
 		end)
 		rawset(cls, '__newindex', function(o, k, v)
 			local f = findset(cls, k)
@@ -92,11 +94,13 @@ local function setup(cls, meta, isclass, fallback)
 	rawset(meta, '__index', function(t, k)
 		local v, isget = find(cls, k)
 		if isget then return v(t) end
+		if v == nil and isclass then error('field or property ' .. tostring(k) .. ' does not exist', 2) end
 		return v
 	end)
 	rawset(meta, '__newindex', function(t, k, v)
 		local f = findset(cls, k)
 		if f then return f(t, v, v) end
+		if isclass then error('field or property ' .. tostring(k) .. ' does not exist', 2) end
 		rawset(t, k, v)
 	end)
 	setmetatable(cls, meta)
@@ -148,6 +152,12 @@ return make, setup, get, set
 				"table.getn = table.getn or function(t) return #t end; math.pow = math.pow or function(a, b) return a ^ b end; " +
 				"Vector3 = Vector3 or {}; Vector3.__index = Vector3; " +
 				"Vector3.New = function(x, y, z) return setmetatable({x = x or 0, y = y or 0, z = z or 0}, Vector3) end", "=tolua_compat");
+			// ToLua's base types, opened before LuaBinder runs: UnityEngine.Object for every engine object.
+			BeginModule(null);
+			BeginModule("UnityEngine");
+			UnityEngine_ObjectWrap.Register(this);
+			EndModule();
+			EndModule();
 			lua.GetGlobal("package");
 			lua.GetField(-1, "searchers");
 			PushCSFunction(Searcher);
@@ -573,7 +583,7 @@ return make, setup, get, set
 			lua.PushCopy(t);
 			lua.NewTable();
 			lua.PushBoolean(isClass);
-			if (isClass) PushCSFunction(ObjectTranslator.FallbackIndex); else lua.PushNil();
+			if (isClass) PushCSFunction(ObjectTranslator.ItemIndex); else lua.PushNil();
 			if (lua.PCall(4, 0, 0) != LuaStatus.OK) throw new LuaException(PopError());
 		}
 
@@ -764,9 +774,8 @@ return make, setup, get, set
 			PushCSFunction(ObjectTranslator.Gc); LuaDLL.lua_rawsetfield(L, t, "__gc");
 			PushCSFunction(ToLua.op_ToString); LuaDLL.lua_rawsetfield(L, t, "__tostring");
 			PushCSFunction(DefaultEq); LuaDLL.lua_rawsetfield(L, t, "__eq");
-			PushCSFunction(ObjectTranslator.FallbackNewIndex); LuaDLL.lua_rawsetfield(L, t, "__newindex");
+			PushCSFunction(ObjectTranslator.ItemNewIndex); LuaDLL.lua_rawsetfield(L, t, "__newindex");
 			PushCSFunction(ObjectTranslator.ToTable); LuaDLL.lua_rawsetfield(L, t, "ToTable");
-			PushCSFunction(ObjectTranslator.Len); LuaDLL.lua_rawsetfield(L, t, "__len");
 			return LuaDLL.luaL_ref(L, LuaDLL.LUA_REGISTRYINDEX);
 		}
 
@@ -935,33 +944,34 @@ return make, setup, get, set
 		/// <summary>Called with each object whose Lua userdata was collected (the project hooks its collector here).</summary>
 		public static Action<object> LuaObjectCollected;
 
-		// Members of objects without a registered class: list index (0-based, as C#), public property/field.
-		internal static int FallbackIndex(IntPtr L)
+		// What ToLua's own System.Array and List wraps give arrays and lists: items by 0-based index
+		// (.geti/.seti), Length and Count. Returns (found, value); any other key is no member.
+		internal static int ItemIndex(IntPtr L)
 		{
-			object o = ToLua.ToObject(L, 1);
-			if (o == null) { LuaDLL.lua_pushnil(L); return 1; }
+			System.Collections.IList list = ToLua.ToObject(L, 1) as System.Collections.IList;
 			LuaTypes kt = LuaDLL.lua_type(L, 2);
-			if (kt == LuaTypes.LUA_TNUMBER && o is System.Collections.IList)
+			if (list != null && kt == LuaTypes.LUA_TNUMBER)
 			{
-				System.Collections.IList list = (System.Collections.IList)o;
 				int i = (int)LuaDLL.lua_tointeger(L, 2);
+				LuaDLL.lua_pushboolean(L, true);
 				if (i >= 0 && i < list.Count) ToLua.Push(L, list[i]); else LuaDLL.lua_pushnil(L);
-				return 1;
+				return 2;
 			}
-			if (kt == LuaTypes.LUA_TSTRING)
+			if (list != null && kt == LuaTypes.LUA_TSTRING)
 			{
 				string k = LuaDLL.lua_tostring(L, 2);
-				Type t = o.GetType();
-				System.Reflection.PropertyInfo p = t.GetProperty(k);
-				if (p != null && p.GetIndexParameters().Length == 0) { ToLua.Push(L, p.GetValue(o)); return 1; }
-				System.Reflection.FieldInfo f = t.GetField(k);
-				if (f != null) { ToLua.Push(L, f.GetValue(o)); return 1; }
+				if (k == (list is Array ? "Length" : "Count"))
+				{
+					LuaDLL.lua_pushboolean(L, true);
+					LuaDLL.lua_pushinteger(L, list.Count);
+					return 2;
+				}
 			}
-			LuaDLL.lua_pushnil(L);
+			LuaDLL.lua_pushboolean(L, false);
 			return 1;
 		}
 
-		internal static int FallbackNewIndex(IntPtr L)
+		internal static int ItemNewIndex(IntPtr L)
 		{
 			object o = ToLua.ToObject(L, 1);
 			if (o is System.Collections.IList && LuaDLL.lua_type(L, 2) == LuaTypes.LUA_TNUMBER)
@@ -971,16 +981,7 @@ return make, setup, get, set
 				list[(int)LuaDLL.lua_tointeger(L, 2)] = ToLua.ToVarObject(L, 3, et);
 				return 0;
 			}
-			if (o != null && LuaDLL.lua_type(L, 2) == LuaTypes.LUA_TSTRING)
-			{
-				string k = LuaDLL.lua_tostring(L, 2);
-				System.Reflection.PropertyInfo p = o.GetType().GetProperty(k);
-				if (p != null && p.CanWrite) { p.SetValue(o, ToLua.ToVarObject(L, 3, p.PropertyType)); return 0; }
-				System.Reflection.FieldInfo f = o.GetType().GetField(k);
-				if (f != null) { f.SetValue(o, ToLua.ToVarObject(L, 3, f.FieldType)); return 0; }
-				return LuaDLL.luaL_throw(L, "field or property " + k + " does not exist");
-			}
-			return LuaDLL.luaL_throw(L, "field or property does not exist");
+			return LuaDLL.luaL_throw(L, "field or property " + LuaDLL.lua_tostring(L, 2) + " does not exist");
 		}
 
 		// obj:ToTable(): a list/array as a 1-based Lua table.
@@ -997,13 +998,6 @@ return make, setup, get, set
 					LuaDLL.lua_rawseti(L, -2, i++);
 				}
 			}
-			return 1;
-		}
-
-		internal static int Len(IntPtr L)
-		{
-			System.Collections.ICollection c = ToLua.ToObject(L, 1) as System.Collections.ICollection;
-			LuaDLL.lua_pushinteger(L, c == null ? 0 : c.Count);
 			return 1;
 		}
 	}

@@ -753,64 +753,14 @@ namespace LuaInterface
 
 	internal static class DelegateTraitsHelper
 	{
-		/// <summary>Builds a delegate of type t for a Lua function: the project's DelegateFactory.dict
-		/// first, else a generic wrapper that calls the function with the delegate's arguments.</summary>
+		/// <summary>Builds a delegate of type t for a Lua function through the project's
+		/// DelegateFactory.dict; a type without an entry there is an error, as in ToLua.</summary>
 		public static Delegate Create(Type t, LuaFunction func, LuaTable self)
 		{
 			if (func == null) return null;
 			if (global::DelegateFactory.dict != null && global::DelegateFactory.dict.TryGetValue(t, out var create))
 				return create(func, self, self != null);
-			return GenericDelegate.Make(t, func, self);
-		}
-	}
-
-	/// <summary>Fallback delegate for types the factory lacks: forwards arguments to the Lua function
-	/// and converts its first result to the return type.</summary>
-	internal class GenericDelegate
-	{
-		readonly LuaFunction func;
-		readonly LuaTable self;
-		readonly Type ret;
-
-		GenericDelegate(LuaFunction f, LuaTable s, Type r) { func = f; self = s; ret = r; }
-
-		public object Invoke(object[] args)
-		{
-			object[] all = args;
-			if (self != null)
-			{
-				all = new object[args.Length + 1];
-				all[0] = self;
-				Array.Copy(args, 0, all, 1, args.Length);
-			}
-			object[] r = func.Call(all);
-			if (ret == typeof(void)) return null;
-			object v = r != null && r.Length > 0 ? r[0] : null;
-			if (v == null) return ret.IsValueType ? Activator.CreateInstance(ret) : null;
-			return ToLua.ChangeType(v, ret);
-		}
-
-		public static Delegate Make(Type t, LuaFunction func, LuaTable self)
-		{
-			System.Reflection.MethodInfo inv = t.GetMethod("Invoke");
-			if (inv == null) return null;
-			System.Reflection.ParameterInfo[] ps = inv.GetParameters();
-			GenericDelegate target = new GenericDelegate(func, self, inv.ReturnType);
-			var prms = new System.Linq.Expressions.ParameterExpression[ps.Length];
-			var boxed = new System.Linq.Expressions.Expression[ps.Length];
-			for (int i = 0; i < ps.Length; i++)
-			{
-				prms[i] = System.Linq.Expressions.Expression.Parameter(ps[i].ParameterType, ps[i].Name);
-				boxed[i] = System.Linq.Expressions.Expression.Convert(prms[i], typeof(object));
-			}
-			var call = System.Linq.Expressions.Expression.Call(
-				System.Linq.Expressions.Expression.Constant(target),
-				typeof(GenericDelegate).GetMethod("Invoke"),
-				System.Linq.Expressions.Expression.NewArrayInit(typeof(object), boxed));
-			System.Linq.Expressions.Expression body = inv.ReturnType == typeof(void)
-				? (System.Linq.Expressions.Expression)call
-				: System.Linq.Expressions.Expression.Convert(call, inv.ReturnType);
-			return System.Linq.Expressions.Expression.Lambda(t, body, prms).Compile();
+			throw new LuaException(string.Format("Delegate {0} not register", ToLua.TypeName(t)));
 		}
 	}
 }
