@@ -94,13 +94,16 @@ return after, label.gameObject == go, tostring(go), UIEventListener.Get(go).game
 calls = {}
 local l = UIEventListener.Get(UnityEngine.GameObject.Find('lb_lua'))
 l.onClick = LuaHelper.VoidDelegate(function(go) calls[#calls + 1] = 'click ' .. go.name end)
-l.onDoubleClick = function(go) calls[#calls + 1] = 'double ' .. go.name end");
+l.onDoubleClick = function(go) calls[#calls + 1] = 'double ' .. go.name end
+l.onPress = LuaHelper.BoolDelegate(function(go, down) calls[#calls + 1] = 'press ' .. tostring(down) end)");
 		GameObject label = GameObject.Find("lb_lua");
 		UICamera.Notify(label, "OnClick", null);
 		UICamera.Notify(label, "OnDoubleClick", null);
-		Assert.Equal("click lb_lua,double lb_lua", L("return table.concat(calls, ',')"));
+		UICamera.Notify(label, "OnPress", true);
+		Assert.Equal("click lb_lua,double lb_lua,press true", L("return table.concat(calls, ',')"));
 		UIEventListener.Get(label).onClick = null;
 		UIEventListener.Get(label).onDoubleClick = null;
+		UIEventListener.Get(label).onPress = null;
 
 		// An object dropped by Lua is handed to LuaCollector (started by xClientProxy.FirstInit) at Lua GC,
 		// which calls its registered method.

@@ -115,6 +115,8 @@ public class ModelFxTests
 		Role("j39m", 3902);
 		B.Lua("j39:ChangeMaterialColor('_Color', {r=1,g=0,b=0,a=1})");
 		Assert.Equal(new Color(1, 0, 0, 1), ((ModelData)Val("j39")).GetCopyMaterials()[0].GetColor("_Color"));
+		B.Lua("j39m:SetPosition({x=3,y=0,z=4})");
+		Assert.Equal(new Vector3(3, 0, 4), ((GameObject)Val("j39m:GetInstanceObj()")).transform.position);
 		B.Lua(@"local white, red = {r=1,g=1,b=1,a=1}, {r=1,g=0,b=0,a=1}
 			j39:OpenFlashEffect(white, red, 2)
 			j39:SetBlinkEffect(0.5, 0, 1)

@@ -134,6 +134,13 @@ return sp.spriteName, sp.AtlasName");
 		Assert.Equal("TestAtlas", r[1]);
 		m_B.Frames(4);   // 0.1 s per frame at 30 fps
 		Assert.NotEqual(first, L("return w2.controls['sp_frames'].spriteName"));
+		// Stopped, it keeps its frame until played again.
+		string stopped = (string)L("local sp = w2.controls['sp_frames'] sp:Stop() return sp.spriteName");
+		m_B.Frames(4);
+		Assert.Equal(stopped, L("return w2.controls['sp_frames'].spriteName"));
+		m_B.Lua("w2.controls['sp_frames']:Play()");
+		m_B.Frames(4);
+		Assert.NotEqual(stopped, L("return w2.controls['sp_frames'].spriteName"));
 		Assert.Equal("Unlit/Transparent Colored_Gray", L("local sp = w2.controls['sp_frames'] sp.Gray = true return sp.material.shader.name"));
 
 		// Recycling list: 100 rows on a few cells; a jump to row 50 refills cells already made.

@@ -197,6 +197,23 @@ public class ResourceTests
 				x:GetTextFormClipBoard(), x:GetBatteryLevel(), x:GetPlatForm(), x:isWifiConnected()");
 		Assert.Equal(new object[] { 1.0, 30.0, "android", "res clip", 100.0, "android", true }, r.Select(Num).ToArray());
 		Assert.Equal(1, QualitySettings.GetQualityLevel());
+
+		// A preset set from Lua is the one its level uses.
+		HardWareQuality.QualityInfo high = HardWareQuality.mHighQuality;
+		try
+		{
+			Assert.Equal(45.0, Num(m_B.Lua(@"
+				local q = HardWareQuality.QualityInfo.New()
+				q.mTargetFrameRate = 45
+				HardWareQuality.SetHighQualityInfo(q)
+				HardWareQuality.SetPlayerQualityLevel(2)
+				return HardWareQuality.GetTargetFrameRate()")[0]));
+		}
+		finally
+		{
+			HardWareQuality.SetHighQualityInfo(high);
+			HardWareQuality.SetPlayerQualityLevel(1);
+		}
 		QKeyboard.SetUIScreenSize();
 		Assert.Equal(Screen.width, QKeyboard.screenWidth);
 	}

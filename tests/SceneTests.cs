@@ -85,18 +85,26 @@ public class SceneTests
 	{
 		ChangeTo901();
 		// map_data 901 (12x8 cells): area 1 left of the wall x=6, area 2 right of it; in area 1 a
-		// wall x=3 (y 0..5); a safe cell at (1,7). A* inside area 1 passes the wall at its open end.
+		// wall x=3 (y 0..5); a safe cell at (1,7). A* inside area 1 passes the wall at its open end,
+		// and goes round a gear's block set on its way.
 		B.Lua(@"
 			local map = MapInstance.GetInstance()
-			local pts = {}
-			map_found = map:FindWay({x = 1, y = 1}, {x = 5, y = 1}, 0)
-			local path = map:getPath()
-			for i = path.Length - 1, 0, -1 do pts[#pts + 1] = path[i].x .. ',' .. path[i].y end
-			map_path = table.concat(pts, ' ')
+			local function way()
+				local pts = {}
+				map_found = map:FindWay({x = 1, y = 1}, {x = 5, y = 1}, 0)
+				local path = map:getPath()
+				for i = path.Length - 1, 0, -1 do pts[#pts + 1] = path[i].x .. ',' .. path[i].y end
+				return table.concat(pts, ' ')
+			end
+			map_path = way()
+			map:SetGearBlock({x = 2, y = 5}, true)
+			map_path_gear = way()
+			map:SetGearBlock({x = 2, y = 5}, false)
 			map_zone = tostring(map:IsBlock({x = 3, y = 2})) .. tostring(map:IsSafeArea({x = 1, y = 7}))
 				.. map:GetAreaNoOfPosition(1, 1) .. map:GetAreaNoOfPosition(8, 1)");
 		Assert.True((bool)B.Lua("return map_found")[0]);
 		Assert.Equal("1,1 2,2 2,5 3,6 5,4 5,1", Str("map_path"));
+		Assert.Equal("1,1 1,5 2,6 3,6 5,4 5,1", Str("map_path_gear"));
 		Assert.Equal("truetrue12", Str("map_zone"));
 	}
 
@@ -159,17 +167,23 @@ public class SceneTests
 		Assert.Equal("enter 2:7,leave 2:7", Str("table.concat(aoi_log, ',')"));
 		B.Lua("Aoi.GetInstance():ClearAll()");
 
-		// Scene effects listen through C# delegates: the main role near scene 901's fire (at x 2,
-		// z 3, AOI point 6,4) spawns it under the scene's effect root; walking away removes it.
+		// Scene effects and props listen through C# delegates: the main role near scene 901's fire (at
+		// x 2, z 3, AOI point 6,4) spawns it under the scene's effect root; walking away removes it. Its
+		// lamp (x 70, z 20, AOI 40,140) loads when the role comes near, from the scene's config, which
+		// Lua keeps cached past the change.
+		B.Lua("TerrainHelper.GetInstance():SetNeedCacheConfigFileSceneList({'901'})");
 		ChangeTo901();
+		B.Lua("TerrainHelper.GetInstance():SetNeedCacheConfigFileSceneList({})");
 		B.Lua("Aoi.GetInstance():SetEnable(true); aoi_role = Aoi.GetInstance():AddEntity(true, 1, 5, {x = 6, y = 4})");
 		B.Frames(2);
 		Transform effects = GameObject.Find("901/901_effect").transform;
 		Assert.Equal(1, effects.childCount);
 		Assert.Equal(new Vector3(2, 0, 3), effects.GetChild(0).position);
-		B.Lua("Aoi.GetInstance():EntityUpdate(aoi_role, {x = 200, y = 4})");
+		B.Lua("Aoi.GetInstance():EntityUpdate(aoi_role, {x = 40, y = 140})");
 		B.Frames(2);
 		Assert.Equal(0, effects.childCount);
+		Assert.True(Until("UnityEngine.GameObject.Find('901/lamp') ~= nil"));
+		Assert.Equal(new Vector3(70, 0, 20), GameObject.Find("901/lamp").transform.position);
 		B.Lua("Aoi.GetInstance():ClearAll()");
 	}
 
@@ -280,13 +294,14 @@ public class SceneTests
 			weather_log = {}
 			local rain = RainManager.GetInstance()
 			rain:SetWindArg(true, 0, 6, 0, 0.1)
-			rain:SetLightScreenArg(false, 20, 2, 1)
+			rain:SetLightScreenArg(true, 0.05, 2, 0.1)
 			rain:RegisterWindSoundFunc(function() table.insert(weather_log, 'wind') end)
+			rain:RegisterLightSoundFunc(function() weather_light = true end)
 			rain:OpenRain()
 			local snow = SnowManager.GetInstance()
 			snow:CreateSnowCamera(30, 5, 50, 0, 30, 0, 0)
 			snow:OpenSnow()");
-		Assert.True(Until("#weather_log > 0"));
+		Assert.True(Until("#weather_log > 0 and weather_light"));
 		Transform rainRoot = GameObject.Find("GlobaRainManagerObject").transform;
 		Assert.Equal(3, rainRoot.GetComponentsInChildren<Transform>().Count(t => t.name == "RainGroup"));
 		Assert.Equal(LayerMask.NameToLayer("Water"), GameObject.Find("rain").layer);

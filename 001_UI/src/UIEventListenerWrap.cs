@@ -37,6 +37,7 @@ public class UIEventListenerWrap
 		L.RegVar("on_tooltip", new LuaCSFunction(UIEventListenerWrap.get_on_tooltip), new LuaCSFunction(UIEventListenerWrap.set_on_tooltip));
 		L.RegVar("onClick", new LuaCSFunction(UIEventListenerWrap.get_onClick), new LuaCSFunction(UIEventListenerWrap.set_onClick));
 		L.RegVar("onDoubleClick", new LuaCSFunction(UIEventListenerWrap.get_onDoubleClick), new LuaCSFunction(UIEventListenerWrap.set_onDoubleClick));
+		L.RegVar("onPress", new LuaCSFunction(UIEventListenerWrap.get_onPress), new LuaCSFunction(UIEventListenerWrap.set_onPress));
 		// Lets scripts fetch the C# Type of the wrapped class without holding an instance.
 		L.RegFunction("GetClassType", new LuaCSFunction(UIEventListenerWrap.GetClassType));
 		L.EndClass();
@@ -213,6 +214,38 @@ public class UIEventListenerWrap
 		catch (Exception e)
 		{
 			return LuaDLL.toluaL_exception(L, e, o, "attempt to index onDoubleClick on a nil value");
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	private static int get_onPress(IntPtr L)
+	{
+		object o = null;
+		try
+		{
+			o = ToLua.ToObject(L, 1);
+			ToLua.Push(L, ((UIEventListener)o).onPress);
+			return 1;
+		}
+		catch (Exception e)
+		{
+			return LuaDLL.toluaL_exception(L, e, o, "attempt to index onPress on a nil value");
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	private static int set_onPress(IntPtr L)
+	{
+		object o = null;
+		try
+		{
+			o = ToLua.ToObject(L, 1);
+			((UIEventListener)o).onPress = ToLua.CheckDelegate<UIEventListener.BoolDelegate>(L, 2);
+			return 0;
+		}
+		catch (Exception e)
+		{
+			return LuaDLL.toluaL_exception(L, e, o, "attempt to index onPress on a nil value");
 		}
 	}
 
