@@ -141,7 +141,7 @@ return make, setup, get, set
 			lua.SetMetaTable(-2);
 			uboxRef = LuaDLL.luaL_ref(L, LuaDLL.LUA_REGISTRYINDEX);
 
-			objMetaRef = MakeFallbackMeta();
+			objMetaRef = MakeObjectMeta();
 			eventMetaRef = MakeEventMeta();
 
 			// print -> Debugger.Log; require through the project's loader.
@@ -727,7 +727,8 @@ return make, setup, get, set
 
 		// ---------------- metatables for pushed objects ----------------
 
-		/// <summary>Pushes the metatable for objects of type t: the nearest registered class, else the fallback.</summary>
+		/// <summary>Pushes the metatable for objects of type t: the nearest registered class, else System.Object's
+		/// (with the items, Length/Count and ToTable of ToLua's own Array and List wraps).</summary>
 		internal void PushMetaFor(IntPtr L, Type t)
 		{
 			int r;
@@ -761,7 +762,7 @@ return make, setup, get, set
 			return t;
 		}
 
-		int MakeFallbackMeta()
+		int MakeObjectMeta()
 		{
 			lua.NewTable();
 			int t = lua.GetTop();
