@@ -58,8 +58,22 @@ return after.y, t.gameObject == go, tostring(go), go.name");
 	}
 
 	[Fact]
-	public void Job11_ObjectDroppedByLuaIsCollectedByItsRegisteredMethod()
+	public void Job11_LuaFunctionsBecomeDelegatesAndCollectorRunsOnLuaGc()
 	{
+		// LuaHelper.VoidDelegate, LuaHelper.BoolDelegate and a plain function (DelegateFactory), called back by C#.
+		m_A.Lua(@"
+lb_calls = {}
+local l = UIEventListener.Get(UnityEngine.GameObject.Find('Main Camera'))
+l.onClick = LuaHelper.VoidDelegate(function(go) lb_calls[#lb_calls + 1] = 'click ' .. go.name end)
+l.onDoubleClick = function(go) lb_calls[#lb_calls + 1] = 'double ' .. go.name end
+l.onPress = LuaHelper.BoolDelegate(function(go, down) lb_calls[#lb_calls + 1] = 'press ' .. tostring(down) end)");
+		GameObject camera = GameObject.Find("Main Camera");
+		UICamera.Notify(camera, "OnClick", null);
+		UICamera.Notify(camera, "OnDoubleClick", null);
+		UICamera.Notify(camera, "OnPress", true);
+		Assert.Equal("click Main Camera,double Main Camera,press true", L("return table.concat(lb_calls, ',')"));
+		UnityEngine.Object.DestroyImmediate(camera.GetComponent<UIEventListener>());
+
 		// A scene effect dropped by Lua is handed to LuaCollector (started by xClientProxy.FirstInit) at
 		// Lua GC, which calls the method registered for SceneFx (Destroy): it calls the effect's
 		// destroy callback.

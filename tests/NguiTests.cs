@@ -111,8 +111,18 @@ open(101, function(w)
 	print('atlas: ' .. sp.AtlasName)
 	after(0.15, function()
 		print('frame moved on: ' .. tostring(sp.spriteName ~= first))   -- 0.1 s per frame
-		sp.Gray = true
-		print('gray: ' .. sp.material.shader.name)
+		-- Stopped, it keeps its frame until played again.
+		sp:Stop()
+		local stopped = sp.spriteName
+		after(0.15, function()
+			print('stopped kept: ' .. tostring(sp.spriteName == stopped))
+			sp:Play()
+			after(0.15, function()
+				print('played on: ' .. tostring(sp.spriteName ~= stopped))
+				sp.Gray = true
+				print('gray: ' .. sp.material.shader.name)
+			end)
+		end)
 	end)
 
 	-- Recycling list: 100 rows on a few cells; a jump to row 50 refills cells already made.
@@ -141,6 +151,8 @@ open(101, function(w)
 end)");
 		Assert.Contains("atlas: TestAtlas", output);
 		Assert.Contains("frame moved on: true", output);
+		Assert.Contains("stopped kept: true", output);
+		Assert.Contains("played on: true", output);
 		Assert.Contains("gray: Unlit/Transparent Colored_Gray", output);
 		Assert.Contains("list: first 50, reused true", output);
 		Assert.Contains("no parent: nil", output);

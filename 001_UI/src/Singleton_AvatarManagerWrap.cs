@@ -1,6 +1,7 @@
 // Lua binding for Singleton<AvatarManager> (ToLua-style wrap).
 using System;
 using LuaInterface;
+using System.Collections.Generic;
 
 public class Singleton_AvatarManagerWrap
 {
@@ -8,7 +9,10 @@ public class Singleton_AvatarManagerWrap
 	{
 		L.BeginClass(typeof(Singleton<AvatarManager>), typeof(object), "Singleton_AvatarManager");
 		L.RegFunction("GetInstance", GetInstance);
+		L.RegFunction("CreateInstance", CreateInstance);
+		L.RegFunction("DestroyInstance", DestroyInstance);
 		L.RegVar("Instance", get_Instance, null);
+		L.RegFunction("New", _CreateSingleton_AvatarManager);
 		L.RegFunction("__tostring", ToLua.op_ToString);
 		L.EndClass();
 	}
@@ -45,12 +49,66 @@ public class Singleton_AvatarManagerWrap
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int CreateInstance(IntPtr L)
+	{
+		try
+		{
+			ToLua.CheckArgsCount(L, 0);
+			Singleton<AvatarManager>.CreateInstance();
+			return 0;
+		}
+		catch (Exception e)
+		{
+			return LuaDLL.toluaL_exception(L, e);
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int DestroyInstance(IntPtr L)
+	{
+		try
+		{
+			ToLua.CheckArgsCount(L, 0);
+			Singleton<AvatarManager>.DestroyInstance();
+			return 0;
+		}
+		catch (Exception e)
+		{
+			return LuaDLL.toluaL_exception(L, e);
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	static int get_Instance(IntPtr L)
 	{
 		try
 		{
 			ToLua.PushObject(L, Singleton<AvatarManager>.Instance);
 			return 1;
+		}
+		catch (Exception e)
+		{
+			return LuaDLL.toluaL_exception(L, e);
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int _CreateSingleton_AvatarManager(IntPtr L)
+	{
+		try
+		{
+			int count = LuaDLL.lua_gettop(L);
+
+			if (count == 0)
+			{
+				Singleton<AvatarManager> obj = new Singleton<AvatarManager>();
+				ToLua.PushObject(L, obj);
+				return 1;
+			}
+			else
+			{
+				return LuaDLL.luaL_throw(L, "invalid arguments to ctor method: Singleton<AvatarManager>.New");
+			}
 		}
 		catch (Exception e)
 		{

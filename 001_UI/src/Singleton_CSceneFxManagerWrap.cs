@@ -1,6 +1,7 @@
 // Lua binding for Singleton<CSceneFxManager> (ToLua-style wrap).
 using System;
 using LuaInterface;
+using System.Collections.Generic;
 
 public class Singleton_CSceneFxManagerWrap
 {
@@ -8,7 +9,10 @@ public class Singleton_CSceneFxManagerWrap
 	{
 		L.BeginClass(typeof(Singleton<CSceneFxManager>), typeof(object), "Singleton_CSceneFxManager");
 		L.RegFunction("GetInstance", GetInstance);
+		L.RegFunction("CreateInstance", CreateInstance);
+		L.RegFunction("DestroyInstance", DestroyInstance);
 		L.RegVar("Instance", get_Instance, null);
+		L.RegFunction("New", _CreateSingleton_CSceneFxManager);
 		L.RegFunction("__tostring", ToLua.op_ToString);
 		L.EndClass();
 	}
@@ -45,12 +49,66 @@ public class Singleton_CSceneFxManagerWrap
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int CreateInstance(IntPtr L)
+	{
+		try
+		{
+			ToLua.CheckArgsCount(L, 0);
+			Singleton<CSceneFxManager>.CreateInstance();
+			return 0;
+		}
+		catch (Exception e)
+		{
+			return LuaDLL.toluaL_exception(L, e);
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int DestroyInstance(IntPtr L)
+	{
+		try
+		{
+			ToLua.CheckArgsCount(L, 0);
+			Singleton<CSceneFxManager>.DestroyInstance();
+			return 0;
+		}
+		catch (Exception e)
+		{
+			return LuaDLL.toluaL_exception(L, e);
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	static int get_Instance(IntPtr L)
 	{
 		try
 		{
 			ToLua.PushObject(L, Singleton<CSceneFxManager>.Instance);
 			return 1;
+		}
+		catch (Exception e)
+		{
+			return LuaDLL.toluaL_exception(L, e);
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int _CreateSingleton_CSceneFxManager(IntPtr L)
+	{
+		try
+		{
+			int count = LuaDLL.lua_gettop(L);
+
+			if (count == 0)
+			{
+				Singleton<CSceneFxManager> obj = new Singleton<CSceneFxManager>();
+				ToLua.PushObject(L, obj);
+				return 1;
+			}
+			else
+			{
+				return LuaDLL.luaL_throw(L, "invalid arguments to ctor method: Singleton<CSceneFxManager>.New");
+			}
 		}
 		catch (Exception e)
 		{

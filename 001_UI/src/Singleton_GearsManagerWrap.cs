@@ -1,6 +1,7 @@
 // Lua binding for Singleton<GearsManager> (ToLua-style wrap).
 using System;
 using LuaInterface;
+using System.Collections.Generic;
 
 public class Singleton_GearsManagerWrap
 {
@@ -8,7 +9,10 @@ public class Singleton_GearsManagerWrap
 	{
 		L.BeginClass(typeof(Singleton<GearsManager>), typeof(object), "Singleton_GearsManager");
 		L.RegFunction("GetInstance", GetInstance);
+		L.RegFunction("CreateInstance", CreateInstance);
+		L.RegFunction("DestroyInstance", DestroyInstance);
 		L.RegVar("Instance", get_Instance, null);
+		L.RegFunction("New", _CreateSingleton_GearsManager);
 		L.RegFunction("__tostring", ToLua.op_ToString);
 		L.EndClass();
 	}
@@ -45,12 +49,66 @@ public class Singleton_GearsManagerWrap
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int CreateInstance(IntPtr L)
+	{
+		try
+		{
+			ToLua.CheckArgsCount(L, 0);
+			Singleton<GearsManager>.CreateInstance();
+			return 0;
+		}
+		catch (Exception e)
+		{
+			return LuaDLL.toluaL_exception(L, e);
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int DestroyInstance(IntPtr L)
+	{
+		try
+		{
+			ToLua.CheckArgsCount(L, 0);
+			Singleton<GearsManager>.DestroyInstance();
+			return 0;
+		}
+		catch (Exception e)
+		{
+			return LuaDLL.toluaL_exception(L, e);
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	static int get_Instance(IntPtr L)
 	{
 		try
 		{
 			ToLua.PushObject(L, Singleton<GearsManager>.Instance);
 			return 1;
+		}
+		catch (Exception e)
+		{
+			return LuaDLL.toluaL_exception(L, e);
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	static int _CreateSingleton_GearsManager(IntPtr L)
+	{
+		try
+		{
+			int count = LuaDLL.lua_gettop(L);
+
+			if (count == 0)
+			{
+				Singleton<GearsManager> obj = new Singleton<GearsManager>();
+				ToLua.PushObject(L, obj);
+				return 1;
+			}
+			else
+			{
+				return LuaDLL.luaL_throw(L, "invalid arguments to ctor method: Singleton<GearsManager>.New");
+			}
 		}
 		catch (Exception e)
 		{
