@@ -5,7 +5,9 @@
 -- list to item 50 (DOTween) and closes the view. Results are printed and kept in ugui_demo.
 local mgr = UI.UIManager.Instance
 if mgr:GetUILayerParentNode(0) == nil then
+	-- Start B: the UI root and the UI shaders, which start A's xClientProxy sets up.
 	mgr:Init()
+	UI.UIResManager.Instance:PreLoad()
 end
 
 ugui_demo = {}

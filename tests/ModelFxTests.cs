@@ -66,13 +66,15 @@ public class ModelFxTests
 		GameObject role = (GameObject)Val("j36.role:GetInstanceObj()");
 		Assert.Equal("ModelInstanceRoot", box.transform.parent.name);
 		Assert.Equal("ModelInstanceRoot", role.transform.parent.name);
-		Assert.Equal(CommonConst.NpcLayer, box.layer);
-		Assert.Equal(CommonConst.PlayerLayer, role.layer);
+		Assert.Equal("NPC", LayerMask.LayerToName(box.layer));
+		Assert.Equal("Player", LayerMask.LayerToName(role.layer));
 		// The role's parts are merged onto the skeleton: one submesh per material, bones bound.
 		SkinnedMeshRenderer smr = role.GetComponent<SkinnedMeshRenderer>();
 		Assert.Equal(2, smr.sharedMaterials.Length);
 		Assert.NotEmpty(smr.bones);
 		Assert.NotNull(role.GetComponent<Animator>().runtimeAnimatorController);
+		// Its click box is sized from the skinned mesh's bounds.
+		Assert.True(role.GetComponent<BoxCollider>().size.y > 0f);
 	}
 
 	[Fact]
@@ -160,6 +162,10 @@ public class ModelFxTests
 
 		GameObject fx = (GameObject)Val("j40_fx:GetGameobject()");
 		Assert.Equal("fx_test", fx.name);
+		// Its renderer's material comes from the material bundle it depends on, with the texture FxManager set.
+		Material mat = fx.GetComponent<ParticleSystemRenderer>().sharedMaterial;
+		Assert.Equal("fx_test_mat", mat.name);
+		Assert.Equal("fx_test_tex", mat.mainTexture.name);
 		Assert.Equal("Bip001 Spine", fx.transform.parent.name);
 		Assert.True((bool)Val("j40:RemoveStaticFx(j40_fx)"));
 		Assert.Equal("FxInstancePool", fx.transform.parent.name);

@@ -176,14 +176,17 @@ public class ResourceTests
 		object[] r = m_B.Lua(@"
 			local sm = ShaderManager.GetInstance()
 			local s = sm:FindShader('T1/Scene/Unlit/Texture', true)
-			return sm:CheckAllShaderLoadComplete(), s.name, sm:GetTransparentVersion(s).name");
-		Assert.Equal(new object[] { true, "T1/Scene/Unlit/Texture", "T1/Scene/Unlit/Texture_Transparent" }, r);
+			local d = sm:FindShader('T1/Default', true)
+			return sm:CheckAllShaderLoadComplete(), s.name, sm:GetTransparentVersion(s).name, sm:GetTransparentVersion(d).name");
+		// A shader without a "_Transparent" twin is its own transparent version; unknown names are null.
+		Assert.Equal(new object[] { true, "T1/Scene/Unlit/Texture", "T1/Scene/Unlit/Texture_Transparent", "T1/Default" }, r);
+		Assert.Null(Shader.Find("T1/NoSuchShader"));
 
 		UnityEngine.Object[] shaders = null;
 		AllShaderLoadManagerEx.GetInstance().OnIndependentShaderLoad = all => shaders = all;
 		AllShaderLoadManagerEx.GetInstance().LoadIndependentShader("shaderEX");
 		m_B.Frames(3);
-		Assert.Equal(4, shaders.OfType<Shader>().Count());
+		Assert.Equal(47, shaders.OfType<Shader>().Count());
 	}
 
 	[Fact]

@@ -322,26 +322,41 @@ public class SceneTests
 		Assert.Equal(new Vector3(0, 3, 0), door.moving);
 		Assert.Equal(new Vector3(0, 1, 0), door.beginGo);
 
-		new GameObject("gear_pad");   // a pad of the scene, found by name as scripts find scene objects
+		// The main role walks onto the scene's step pad (made a one-shot pad by Lua) and off it twice,
+		// then into the gate: the engine's trigger messages reach the pad's Lua callbacks and the
+		// gate, whose own gear (AutoGateGear) and Lua helper hear them.
 		B.Lua(@"
 			gear_log = {}
 			function traceback(s) return debug.traceback(s) end
-			local v = VisualPropertyInfo.New(); v.prefabName = 'model/prefab/missing_role_prefab.unity3d'
-			gear_role = ModelDataManager.GetInstance():CreateModelData(9401, 0, function() gear_role_ok = true end, v, true)
-			gear_pad = UnityEngine.GameObject.Find('gear_pad')
-			GearsManager.GetInstance():CreateTreadAboveGear(gear_pad, false,
-				function() table.insert(gear_log, 'start') end, function() table.insert(gear_log, 'end') end)");
+			local v = VisualPropertyInfo.New()
+			v.boneName = 'testrole_bone'; v.animName = 'testrole_anim'; v.partCount = 2; v.partName = {'body', 'head'}
+			v.meshName = {'testrole_body_mesh', 'testrole_head_mesh'}; v.materialName = {'testrole_body_mat', 'testrole_head_mat'}
+			gear_role = ModelDataManager.GetInstance():CreateModelData(9401, 0, function() gear_role_ok = true end, v)
+			GearsManager.GetInstance():CreateTreadAboveGear(UnityEngine.GameObject.Find('901/gear_pad'), false,
+				function() table.insert(gear_log, 'start') end, function() table.insert(gear_log, 'end') end)
+			UnityEngine.GameObject.Find('901/gear_gate/gate'):GetComponent('MonoHelper'):RigisterTriggerEnter(
+				function(go) table.insert(gear_log, 'gate ' .. go.name) end)");
 		Assert.True(Until("gear_role_ok == true"));
-		B.Frames(2);
-		// The engine's physics reports the main role walking over the pad twice (one-shot pad).
-		GameObject role = ((ModelData)B.Lua("return gear_role")[0]).GetInstance().InstanceObject;
-		Collider body = role.AddComponent<CapsuleCollider>();
-		GameObject pad = GameObject.Find("gear_pad");
-		Assert.True(pad.GetComponent<BoxCollider>().isTrigger);
-		foreach (string message in new[] { "OnTriggerEnter", "OnTriggerExit", "OnTriggerEnter", "OnTriggerExit" })
-			pad.SendMessage(message, body);
-		Assert.Equal("start,end,end", Str("table.concat(gear_log, ',')"));
-		B.Lua("gear_role:Destroy(); UnityEngine.GameObject.Destroy(gear_pad)");
+		var errors = new List<string>();
+		Application.LogCallback log = (msg, trace, type) => { if (type == LogType.Exception || type == LogType.Error) errors.Add(msg); };
+		Application.logMessageReceived += log;
+		try
+		{
+			foreach (int x in new[] { 8, 0, 8, 0, 12 })
+			{
+				// Frames enough for a fixed step (ClientInfo sets it to 0.2 s).
+				B.Lua("gear_role:GetInstanceObj().transform.position = {x = " + x + ", y = 0, z = 4}");
+				B.Frames(8);
+			}
+		}
+		finally
+		{
+			Application.logMessageReceived -= log;
+		}
+		string role = (string)B.Lua("return gear_role:GetInstanceObj().name")[0];
+		Assert.Equal("start,end,end,gate " + role, Str("table.concat(gear_log, ',')"));
+		Assert.Empty(errors);
+		B.Lua("gear_role:Destroy()");
 	}
 
 	[Fact]
@@ -370,6 +385,8 @@ public class SceneTests
 		Quaternion camRot = cam.rotation;
 		cam.position = new Vector3(0, 20, 0);
 		cam.eulerAngles = new Vector3(90, 0, 0);
+		// The project's layer "Terrain" (its settings), so the tap's raycast mask is 1 << its number.
+		Assert.Equal("Terrain", LayerMask.LayerToName(CommonConst.TerrainLayer));
 		GameObject ground = new GameObject("ground");
 		ground.layer = CommonConst.TerrainLayer;
 		ground.AddComponent<BoxCollider>().size = new Vector3(100, 1, 100);

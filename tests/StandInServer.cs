@@ -125,8 +125,9 @@ public sealed class StandInServer : IDisposable
 		m_Process.Dispose();
 	}
 
-	// Start A (Player MainStart) as a subprocess with its own writable folder; returns its output.
-	public static string RunStartA(int port, string persistent, int frames)
+	// Start A (Player MainStart) as a subprocess with its own writable folder (and network type, if
+	// given); returns its output.
+	public static string RunStartA(int port, string persistent, int frames, string network = null)
 	{
 		var psi = new ProcessStartInfo("dotnet")
 		{
@@ -141,6 +142,8 @@ public sealed class StandInServer : IDisposable
 		psi.Environment["STANDIN_SERVER_PORT"] = port.ToString();
 		psi.Environment["UNITY_PERSISTENT_PATH"] = persistent;
 		psi.Environment["UNITY_STREAMING_ASSETS"] = Path.Combine(Root, "StreamingAssets");
+		if (network != null)
+			psi.Environment["UNITY_INTERNET_REACHABILITY"] = network;
 		using (var p = Process.Start(psi))
 		{
 			var err = p.StandardError.ReadToEndAsync();

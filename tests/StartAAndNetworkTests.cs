@@ -124,6 +124,18 @@ public class StartAAndNetworkTests
 		Assert.DoesNotContain("[main.lua] start", output);
 	}
 
+	// On mobile data the update flow stops at the loading panel's dialog (job 18) before downloading.
+	[Fact]
+	public void Job18_OnMobileDataTheUpdateFlowAsksBeforeDownloading()
+	{
+		string persistent = StandInServer.TempDir("mobile");
+		string output = StandInServer.RunStartA(m_Server.Port, persistent, 3000, "ReachableViaCarrierDataNetwork");
+		Assert.Contains("Available system space", output);
+		Assert.DoesNotContain("Enter State: FileDownload", output);
+		Assert.DoesNotContain("Enter State: UpdateError", output);
+		Assert.False(File.Exists(Path.Combine(persistent, "misc", "notice.txt")));
+	}
+
 	[Fact]
 	public void Rule_Md5MismatchStopsTheUpdateAndWritesNothing()
 	{

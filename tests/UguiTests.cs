@@ -117,6 +117,10 @@ return table.concat(s, ',')");
 		m_B.Frames(1);
 		Assert.Null(GameObject.Find("uitest_view(Clone)"));
 		Assert.Empty(UI.UIManager.Instance.GetLayerRootUIs(2).FindAll(v => v.gameObject != null && v.gameObject.name == "uitest_view(Clone)"));
+		// The next view on the layer takes the closed one's place and sorting order.
+		OpenTestView();
+		Assert.Equal(order, L("return tv.uiView.uiCanvas.sortingOrder"));
+		Close("tv");
 	}
 
 	[Fact]
@@ -307,7 +311,7 @@ return UI.UIColorUtil.GetHtmlString(c)");
 	// ---------------- rules ----------------
 
 	// Released assets stay cached (a reopen is served at once) and are unloaded 10 s after the last
-	// release (a reopen loads the bundle again).
+	// release (a reopen loads the bundle again), fonts too.
 	[Fact]
 	public void Rule_ReleasedViewAssetsStayCachedThenUnloadAfterTenSeconds()
 	{
@@ -317,18 +321,28 @@ return UI.UIColorUtil.GetHtmlString(c)");
 		Close("cv");
 		Open("cv", "uitest/uitest_cached");
 		Assert.True(Loaded("cv"));
-		Close("cv");
+		// Released with a view holding a static font and a texture: the font's unload does not stop the
+		// sweep (no error), and that view loads again afterwards.
+		OpenTestView();
+		m_B.Lua("UI.UIManager.Instance:CloseUI(cv.uiView) UI.UIManager.Instance:CloseUI(tv.uiView)");
+		var errors = new List<string>();
+		Application.LogCallback log = (msg, trace, type) => { if (type == LogType.Exception || type == LogType.Error) errors.Add(msg); };
+		Application.logMessageReceived += log;
 		var clock = System.Diagnostics.Stopwatch.StartNew();
 		while (clock.Elapsed.TotalSeconds < 11.5)
 		{
 			m_B.Frames(1);
 			Thread.Sleep(50);
 		}
+		Application.logMessageReceived -= log;
+		Assert.Empty(errors);
 		Open("cv", "uitest/uitest_cached");
 		Assert.False(Loaded("cv"));
 		for (int i = 0; i < 30 && !Loaded("cv"); i++) m_B.Frames(1);
 		Assert.True(Loaded("cv"));
 		Close("cv");
+		OpenTestView();
+		Close("tv");
 	}
 
 	// A view closed before its prefab arrived (Lua holds the UIView it made): no callback, no

@@ -524,6 +524,8 @@ namespace UI
                                 }
                                 else
                                 {
+                                    // Decoded at once: no decode stays pending for this key.
+                                    webpDecodingMap.Remove(info.assetKey);
                                     Texture texture = WebPConvert.ConvertTextureImmediately(rawByteMsg, true);
                                     if (texture)
                                     {

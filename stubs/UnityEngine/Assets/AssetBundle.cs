@@ -24,9 +24,10 @@
 // short name is ambiguous; else the first type of that short name); "fields" set fields or
 // properties by reflection: strings, numbers, bools, enums (name or number), Vector2/3/4, Quaternion
 // (euler [x,y,z] or [x,y,z,w]), Color ([r,g,b,a] or "#RRGGBBAA"), Color32, Rect, arrays/lists, nested
-// objects. A string given for an Object-typed member names another asset of the bundle (or of a loaded
-// bundle), or, for GameObject/Component members, a path in the same tree ("." = the root). A component
-// entry of type "Transform"/"RectTransform" sets the node's own transform (RectTransform replaces it).
+// objects. A string given for an Object-typed member names another asset of the bundle (or of a bundle
+// loaded when the asset is loaded), or, for GameObject/Component members, a path in the same tree
+// ("." = the root). A component entry of type "Transform"/"RectTransform" sets the node's own
+// transform (RectTransform replaces it).
 // GameObject assets are templates outside the running scene (no Awake) that Object.Instantiate clones.
 using System;
 using System.Collections;
@@ -76,7 +77,7 @@ namespace UnityEngine
                 using (var doc = JsonDocument.Parse(new ReadOnlyMemory<byte>(data, start, data.Length - start), new JsonDocumentOptions { AllowTrailingCommas = true, CommentHandling = JsonCommentHandling.Skip }))
                 {
                     var d = new AssetDocument(dir);
-                    d.Build(doc.RootElement);
+                    d.Build(doc.RootElement.Clone());
                     return d;
                 }
             }
@@ -99,15 +100,42 @@ namespace UnityEngine
                     if (o != null) assets.Add(o);
                 }
             }
-            // Second pass: values and references. The template roots are held inactive meanwhile, so
-            // no property setter (enabled, SetActive...) wakes a template component.
-            var wasActive = new List<bool>();
-            foreach (var t in m_Templates) { wasActive.Add(t.m_ActiveSelf); t.m_ActiveSelf = false; }
-            foreach (var f in fills) f();
-            for (int i = 0; i < m_Templates.Count; i++) m_Templates[i].m_ActiveSelf = wasActive[i];
+            // Second pass: values and references.
+            RunFills(fills);
             foreach (var t in m_Templates) MarkTemplate(t);
             string mainName = Str(root, "main");
             main = mainName != null ? Find(mainName, typeof(Object)) : (assets.Count > 0 ? assets[0] : null);
+        }
+
+        // Fills whose references name assets of bundles not loaded when the file was read.
+        readonly List<Action> m_Unresolved = new List<Action>();
+        int m_Missing;
+        bool m_Loading;
+
+        // The template roots are held inactive meanwhile, so no property setter (enabled,
+        // SetActive...) wakes a template component.
+        void RunFills(IEnumerable<Action> fills)
+        {
+            var wasActive = new List<bool>();
+            foreach (var t in m_Templates) { wasActive.Add(t.m_ActiveSelf); t.m_ActiveSelf = false; }
+            foreach (var f in fills)
+            {
+                int missing = m_Missing;
+                f();
+                if (m_Missing > missing && !m_Loading) m_Unresolved.Add(f);
+            }
+            for (int i = 0; i < m_Templates.Count; i++) m_Templates[i].m_ActiveSelf = wasActive[i];
+        }
+
+        /// <summary>At the first load from the document: the references left open when it was read, from the bundles loaded now.</summary>
+        public void ResolveAtLoad()
+        {
+            if (m_Unresolved.Count == 0) return;
+            var fills = m_Unresolved.ToArray();
+            m_Unresolved.Clear();
+            m_Loading = true;
+            try { RunFills(fills); }
+            finally { m_Loading = false; }
         }
 
         static string Str(JsonElement e, string key)
@@ -174,11 +202,11 @@ namespace UnityEngine
                     o = new RenderTexture((int)Num(a, "width", 256), (int)Num(a, "height", 256), (int)Num(a, "depth", 0));
                     break;
                 case "Shader":
-                    o = Shader.Find(Str(a, "shader") ?? name);
+                    o = Shader.Get(Str(a, "shader") ?? name);
                     return o;
                 case "Material":
                     {
-                        var m = new Material(Shader.Find(Str(a, "shader") ?? "Standard"));
+                        var m = new Material(Shader.Get(Str(a, "shader") ?? "Standard"));
                         o = m;
                         fills.Add(() => FillMaterial(m, a));
                         break;
@@ -412,8 +440,12 @@ namespace UnityEngine
                 }
             }
             var r = Find(s, t);
-            if (r == null && t == typeof(Shader)) r = Shader.Find(s);
-            if (r == null) Debug.LogWarning("Asset reference '" + s + "' (" + t.Name + ") not found");
+            if (r == null && t == typeof(Shader)) r = Shader.Get(s);
+            if (r == null)
+            {
+                m_Missing++;
+                if (m_Loading) Debug.LogWarning("Asset reference '" + s + "' (" + t.Name + ") not found");
+            }
             return r;
         }
 
@@ -580,9 +612,17 @@ namespace UnityEngine
             lock (s_Loaded) s_Loaded.Add(this);
         }
 
-        internal IEnumerable<Object> Assets { get { return m_Doc != null ? m_Doc.assets : (IEnumerable<Object>)new Object[0]; } }
+        internal IEnumerable<Object> Assets
+        {
+            get
+            {
+                if (m_Doc == null) return new Object[0];
+                m_Doc.ResolveAtLoad();
+                return m_Doc.assets;
+            }
+        }
 
-        public Object mainAsset { get { return m_Doc != null ? m_Doc.main : null; } }
+        public Object mainAsset { get { if (m_Doc == null) return null; m_Doc.ResolveAtLoad(); return m_Doc.main; } }
         public bool isStreamedSceneAssetBundle { get { return false; } }
 
         public static AssetBundle LoadFromFile(string path) { return LoadFromFile(path, 0, 0); }

@@ -45,7 +45,7 @@ namespace UnityEngine
             string p = Path.Combine(Root, path + ".json");
             if (!File.Exists(p)) return null;
             d = AssetDocument.Read(File.ReadAllBytes(p), Path.GetDirectoryName(p), p);
-            if (d != null) s_Docs[path] = d;
+            if (d != null) { d.ResolveAtLoad(); s_Docs[path] = d; }
             return d;
         }
 

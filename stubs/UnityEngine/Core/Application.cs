@@ -208,7 +208,15 @@ namespace UnityEngine
         public static bool runInBackground { get; set; }
         public static int targetFrameRate { get; set; } = -1;
         public static ThreadPriority backgroundLoadingPriority { get; set; } = ThreadPriority.BelowNormal;
-        public static NetworkReachability internetReachability { get; set; } = NetworkReachability.ReachableViaLocalAreaNetwork;
+        public static NetworkReachability internetReachability
+        {
+            get
+            {
+                NetworkReachability r;
+                string env = Environment.GetEnvironmentVariable("UNITY_INTERNET_REACHABILITY");
+                return !string.IsNullOrEmpty(env) && Enum.TryParse(env, true, out r) ? r : NetworkReachability.ReachableViaLocalAreaNetwork;
+            }
+        }
         public static SystemLanguage systemLanguage
         {
             get
@@ -492,6 +500,16 @@ namespace UnityEngine
             s_Names[2] = "Ignore Raycast";
             s_Names[4] = "Water";
             s_Names[5] = "UI";
+            // The project's layers 8-31: its settings file, "<number> <name>" a line.
+            string file = Path.Combine(Application.streamingAssetsPath, "settings", "layers.txt");
+            if (!File.Exists(file)) return;
+            foreach (string line in File.ReadAllLines(file))
+            {
+                string l = line.Trim();
+                int sp = l.IndexOf(' '), n;
+                if (l.Length == 0 || l[0] == '#' || sp < 0 || !int.TryParse(l.Substring(0, sp), out n) || n < 8 || n > 31) continue;
+                s_Names[n] = l.Substring(sp + 1).Trim();
+            }
         }
 
         int m_Mask;
@@ -499,7 +517,6 @@ namespace UnityEngine
         public static implicit operator int(LayerMask mask) { return mask.m_Mask; }
         public static implicit operator LayerMask(int intVal) { LayerMask m; m.m_Mask = intVal; return m; }
 
-        // Only Unity's built-in layers exist: the project's layer table is not part of the scripts.
         public static int NameToLayer(string layerName)
         {
             for (int i = 0; i < 32; i++) if (s_Names[i] != null && s_Names[i] == layerName) return i;

@@ -33,7 +33,7 @@ namespace UnityEngine
         internal static void Register(MonoBehaviour mb) { s_Behaviours.Add(mb); }
         internal static void QueueStart(MonoBehaviour mb) { mb.m_StartQueued = true; s_StartQueue.Add(mb); }
 
-        /// <summary>Runs one frame: Start, FixedUpdate, Update, Invoke, coroutines, LateUpdate, end-of-frame coroutines, destroys.</summary>
+        /// <summary>Runs one frame: Start, FixedUpdate and trigger messages, Update, Invoke, coroutines, LateUpdate, end-of-frame coroutines, destroys.</summary>
         static int s_MainThreadId;
 
         // The thread that runs the frames; before the first frame every thread counts.
@@ -55,6 +55,7 @@ namespace UnityEngine
                     Time.BeginFixedStep();
                     RunStarts();
                     CallAll("FixedUpdate");
+                    Physics.SendTriggerMessages();
                     ResumeCoroutines(Coroutine.WaitKind.FixedUpdate);
                     Time.EndFixedStep();
                 }

@@ -64,7 +64,7 @@ namespace UnityEngine
         public override bool Equals(object other)
         {
             Object o = other as Object;
-            if (o == null && other != null) return false;
+            if ((object)o == null && other != null) return false;
             return CompareBaseObjects(this, o);
         }
         public override int GetHashCode() { return m_InstanceID; }

@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine: colliders, Rigidbody, CharacterController and Physics queries (no simulation; rays hit active box colliders only).
+// Stand-in for the Unity engine: colliders, Rigidbody, CharacterController, Physics queries and trigger messages (no simulation; rays hit active box colliders only).
 using System;
 using System.Collections.Generic;
 
@@ -26,12 +26,15 @@ namespace UnityEngine
 
     public class Collider : Component
     {
+        internal static readonly List<Collider> s_All = new List<Collider>();
+        internal override void OnCreatedByEngine() { s_All.Add(this); }
+
         public bool enabled { get; set; } = true;
         public bool isTrigger { get; set; }
         public float contactOffset { get; set; } = 0.01f;
         public PhysicMaterial material { get; set; }
         public PhysicMaterial sharedMaterial { get; set; }
-        public Rigidbody attachedRigidbody { get { return GetComponent<Rigidbody>(); } }
+        public Rigidbody attachedRigidbody { get { return GetComponentInParent<Rigidbody>(); } }
         public virtual Bounds bounds { get { return new Bounds(transform.position, Vector3.zero); } }
 
         internal bool Live { get { return enabled && gameObject != null && gameObject.activeInHierarchy; } }
@@ -260,6 +263,39 @@ namespace UnityEngine
             foreach (var c in Object.FindObjectsOfType<Collider>())
                 if (c != null && c.Live && ((1 << c.gameObject.layer) & layerMask) != 0 && (c.bounds.ClosestPoint(position) - position).sqrMagnitude <= radius * radius) r.Add(c);
             return r.ToArray();
+        }
+
+        // ---- trigger messages, sent at each fixed step ----
+        static Dictionary<long, Collider[]> s_Touching = new Dictionary<long, Collider[]>();
+
+        /// <summary>OnTriggerEnter/Stay/Exit to both objects of each pair whose bounds overlap, one of the two a
+        /// trigger and one with a Rigidbody or a CharacterController; Exit once they part (not when one is gone).</summary>
+        internal static void SendTriggerMessages()
+        {
+            Collider.s_All.RemoveAll(c => c.m_Destroyed);
+            var live = Collider.s_All.FindAll(c => c.Live && !c.gameObject.m_IsTemplate);
+            var now = new Dictionary<long, Collider[]>();
+            for (int i = 0; i < live.Count; i++)
+                for (int j = i + 1; j < live.Count; j++)
+                {
+                    Collider a = live[i], b = live[j];
+                    if ((!a.isTrigger && !b.isTrigger) || (!HasBody(a) && !HasBody(b)) || a.gameObject == b.gameObject) continue;
+                    if (a.bounds.Intersects(b.bounds))
+                        now[((long)a.GetInstanceID() << 32) | (uint)b.GetInstanceID()] = new[] { a, b };
+                }
+            var before = s_Touching;
+            s_Touching = now;
+            foreach (var p in now) SendPair(p.Value, before.ContainsKey(p.Key) ? "OnTriggerStay" : "OnTriggerEnter");
+            foreach (var p in before)
+                if (!now.ContainsKey(p.Key) && p.Value[0].Live && p.Value[1].Live) SendPair(p.Value, "OnTriggerExit");
+        }
+
+        static bool HasBody(Collider c) { return c is CharacterController || c.attachedRigidbody != null; }
+
+        static void SendPair(Collider[] p, string message)
+        {
+            p[0].gameObject.SendMessage(message, p[1], SendMessageOptions.DontRequireReceiver);
+            if (p[1].Live) p[1].gameObject.SendMessage(message, p[0], SendMessageOptions.DontRequireReceiver);
         }
 
         public static void IgnoreLayerCollision(int layer1, int layer2, bool ignore = true) { }

@@ -4,10 +4,12 @@ using System.Collections.Generic;
 
 namespace UnityEngine
 {
-    /// <summary>A shader known by name; Find always answers (isSupported), global values are kept.</summary>
+    /// <summary>A shader known by name (one instance per name; isSupported), global values are kept.</summary>
     public sealed class Shader : Object
     {
         static readonly Dictionary<string, Shader> s_Shaders = new Dictionary<string, Shader>();
+        // The engine's own shaders that a player always holds; the others come with bundles.
+        static readonly string[] s_BuiltIn = { "Standard", "Legacy Shaders/Diffuse", "Sprites/Default", "UI/Default", "Hidden/InternalErrorShader" };
         static readonly Dictionary<string, int> s_Ids = new Dictionary<string, int>();
         static readonly List<string> s_Names = new List<string>();
         static readonly Dictionary<int, object> s_Globals = new Dictionary<int, object>();
@@ -20,8 +22,20 @@ namespace UnityEngine
         public int maximumLOD { get; set; } = -1;
         public static int globalMaximumLOD { get; set; } = int.MaxValue;
 
-        /// <summary>The shader of that name (one instance per name).</summary>
+        /// <summary>The shader of that name if it exists (a built-in one or one read from a bundle), else null.</summary>
         public static Shader Find(string name)
+        {
+            if (name == null) return null;
+            lock (s_Shaders)
+            {
+                Shader s;
+                if (s_Shaders.TryGetValue(name, out s) && s != null) return s;
+            }
+            return Array.IndexOf(s_BuiltIn, name) >= 0 ? Get(name) : null;
+        }
+
+        /// <summary>The shader of that name, made when first named (by a bundle's shader or material).</summary>
+        internal static Shader Get(string name)
         {
             if (name == null) return null;
             lock (s_Shaders)

@@ -138,7 +138,13 @@ namespace UnityEngine
         public SkinQuality quality { get; set; }
         public bool updateWhenOffscreen { get; set; }
         public bool skinnedMotionVectors { get; set; }
-        public Bounds localBounds { get; set; }
+        Bounds? m_LocalBounds;
+        // The shared mesh's bounds until a script sets its own.
+        public Bounds localBounds
+        {
+            get { return m_LocalBounds ?? (sharedMesh != null ? sharedMesh.bounds : default(Bounds)); }
+            set { m_LocalBounds = value; }
+        }
 
         public override Bounds bounds
         {
