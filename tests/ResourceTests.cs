@@ -179,8 +179,11 @@ public class ResourceTests
 		object[] r = m_B.Lua(@"
 			local sm = ShaderManager.GetInstance()
 			local s = sm:FindShader('T1/Scene/Unlit/Texture', true)
-			return sm:CheckAllShaderLoadComplete(), s.name, sm:GetTransparentVersion(s).name");
-		Assert.Equal(new object[] { true, "T1/Scene/Unlit/Texture", "T1/Scene/Unlit/Texture_Transparent" }, r);
+			local d = sm:FindShader('T1/Default', true)
+			return sm:CheckAllShaderLoadComplete(), s.name, sm:GetTransparentVersion(s).name, sm:GetTransparentVersion(d).name");
+		// A shader without a "_Transparent" twin is its own transparent version; unknown names are null.
+		Assert.Equal(new object[] { true, "T1/Scene/Unlit/Texture", "T1/Scene/Unlit/Texture_Transparent", "T1/Default" }, r);
+		Assert.Null(Shader.Find("T1/NoSuchShader"));
 		foreach (string name in new[] { "t1_particles_additive", "t1_character", "t1_diffuse" })
 			Assert.True(Loaded(name + ".unity3d"), name);
 	}

@@ -126,8 +126,8 @@ public sealed class StandInServer : IDisposable
 	}
 
 	// Player as a subprocess with its own writable folder (start A against the server on port), with
-	// the script Player runs, if any; returns its output.
-	public static string RunPlayer(string start, int port, string persistent, int frames, string script = null)
+	// the script Player runs, if any, and the network type, if given; returns its output.
+	public static string RunPlayer(string start, int port, string persistent, int frames, string script = null, string network = null)
 	{
 		var psi = new ProcessStartInfo("dotnet")
 		{
@@ -147,6 +147,8 @@ public sealed class StandInServer : IDisposable
 		psi.Environment["STANDIN_SERVER_PORT"] = port.ToString();
 		psi.Environment["UNITY_PERSISTENT_PATH"] = persistent;
 		psi.Environment["UNITY_STREAMING_ASSETS"] = Path.Combine(Root, "StreamingAssets");
+		if (network != null)
+			psi.Environment["UNITY_INTERNET_REACHABILITY"] = network;
 		using (var p = Process.Start(psi))
 		{
 			var err = p.StandardError.ReadToEndAsync();
