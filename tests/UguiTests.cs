@@ -137,6 +137,8 @@ drag.onEndDrag = function() add('end') end
 local e = UI.EventLuaListener.Get(t:Find('pic').gameObject)
 e.onClickDown = function() add('edown') end
 e.onClick = function() add('eclick') end
+e.onScroll = function() add('escroll') end
+e.onDeselect = function() add('edeselect') end
 local tog = UI.ToggleLuaListener.Get(t:Find('toggle').gameObject)
 tog.onValueChanged = function(on) add('toggle ' .. tostring(on)) end
 tog:BindClickEvent(function(on) add('tclick ' .. tostring(on)) end)
@@ -156,13 +158,18 @@ UI.DropdownLuaListener.Get(t:Find('dropdown').gameObject).onValueChanged = funct
 		m_B.Frames(1);
 		Input.SetMouseButton(0, false);
 		m_B.Frames(1);
-		Tap(view.transform.Find("pic").gameObject);
+		GameObject pic = view.transform.Find("pic").gameObject;
+		Tap(pic);
+		// A wheel turn over the picture, then the picture selected and left, as the EventSystem sends them.
+		ExecuteEvents.Execute(pic, new PointerEventData(EventSystem.current) { scrollDelta = new Vector2(0, 1) }, ExecuteEvents.scrollHandler);
+		EventSystem.current.SetSelectedGameObject(pic);
+		EventSystem.current.SetSelectedGameObject(null);
 		// The cover over the toggle passes the click on to the toggle beneath it.
 		Tap(view.transform.Find("cover").gameObject);
 		Find<UILib.InputField>(view, "input").text = "abc";
 		Find<UILib.Dropdown>(view, "dropdown").value = 2;
 
-		Assert.Equal("down,up,click,begin,drag,end,edown,eclick,toggle true,tclick true,input abc,dropdown 2", Events());
+		Assert.Equal("down,up,click,begin,drag,end,edown,eclick,escroll,edeselect,toggle true,tclick true,input abc,dropdown 2", Events());
 		Close("tv");
 	}
 
@@ -170,9 +177,9 @@ UI.DropdownLuaListener.Get(t:Find('dropdown').gameObject).onValueChanged = funct
 	public void Job15_RichTextWrapsMarkupIntoRowsOfWholeWords()
 	{
 		GameObject view = OpenTestView();
-		const string words = "The quick brown fox jumps over the lazy dog";
+		const string words = "The quick brown fox jumps over the", tail = "lazy dog";
 		string rows = (string)L(@"local rich = tv.gameObject.transform:Find('rich'):GetComponent('UIRichText')
-rich.text = '<text txt=""" + words + @"""/><image atlas=""uitest"" sprite=""moon""/><newline/><text txt=""中文在任意字处换行而不等空格"" color=""#00FF00FF""/>'
+rich.text = '<text txt=""" + words + @"""/><image atlas=""uitest"" sprite=""moon""/><text txt=""" + tail + @"""/><newline/><text txt=""中文在任意字处换行而不等空格"" color=""#00FF00FF""/>'
 local rows = {}
 for i = 0, rich.transform.childCount - 1 do
 	local line = rich.transform:GetChild(i)
@@ -192,13 +199,14 @@ return table.concat(rows, '|')");
 		var widths = new List<float>();
 		foreach (Transform line in rich)
 			if (line.gameObject.activeSelf && line.name == "Line") widths.Add(((RectTransform)line).sizeDelta.x);
-		// No character is lost, English wraps between words, the image follows the last word, the
-		// newline starts a row, and Chinese wraps anywhere; no row is wider than rectWidth (200).
-		Assert.Equal(words + "[moon]中文在任意字处换行而不等空格", string.Concat(r));
+		// No character is lost, English wraps between words, the image is no break point (the word
+		// wrapping after it takes the image and the word before along), the newline starts a row, and
+		// Chinese wraps anywhere; no row is wider than rectWidth (200).
+		Assert.Equal(words + "[moon]" + tail + "中文在任意字处换行而不等空格", string.Concat(r));
 		Assert.True(r.Length >= 4);
 		foreach (string row in r)
 			if (!row.Contains("[moon]") && row[0] < 128) Assert.All(row.Trim().Split(' '), w => Assert.Contains(" " + w + " ", " " + words + " "));
-		Assert.EndsWith("[moon]", Array.Find(r, x => x.Contains("[moon]")));
+		Assert.StartsWith("the[moon]lazy", Array.Find(r, x => x.Contains("[moon]")));
 		Assert.StartsWith("中文", Array.Find(r, x => x.StartsWith("中")));
 		Assert.All(widths, w => Assert.InRange(w, 1f, 200f));
 		Assert.True(rich.GetComponent<UI.UIRichText>().realRectHeight >= 24 * r.Length);
@@ -377,13 +385,14 @@ b.onLongPressUp = function() ev[#ev + 1] = 'longup' end");
 		Close("tv");
 	}
 
-	// Move (the list's arrow buttons) moves one column and frees the list for the next move.
+	// Move (the list's arrow buttons) moves one column (of two items) and frees the list for the next move.
 	[Fact]
 	public void Rule_VirtualListMovesAgainOnceAMoveHasEnded()
 	{
 		GameObject view = OpenTestView();
 		m_B.Lua(@"vl = tv.gameObject.transform:Find('list'):GetComponent('UIVirtualList')
 vl.arrangement = 0
+vl.maxPerLine = 2
 vl.onMoveToMinPos = function(b) end
 vl.onMoveToMaxPos = function(b) end
 vl:Init(20)

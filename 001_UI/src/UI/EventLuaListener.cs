@@ -81,11 +81,7 @@ namespace UI
             if (onPointerExit != null) onPointerExit.Call(data);
         }
 
-        /// <summary>
-        /// This hides EventTrigger's own OnScroll instead of overriding it. When the event system
-        /// dispatches a scroll, the base method runs, so onScroll is not called.
-        /// </summary>
-        public virtual void OnScroll(PointerEventData data)
+        public override void OnScroll(PointerEventData data)
         {
             if (onScroll != null) onScroll.Call(data);
         }
@@ -100,11 +96,7 @@ namespace UI
             if (onSelect != null) onSelect.Call(data);
         }
 
-        /// <summary>
-        /// This hides EventTrigger's own OnDeselect instead of overriding it. When the event system
-        /// dispatches a deselect, the base method runs, so onDeselect is not called.
-        /// </summary>
-        public virtual void OnDeselect(BaseEventData data)
+        public override void OnDeselect(BaseEventData data)
         {
             if (onDeselect != null) onDeselect.Call(data);
         }

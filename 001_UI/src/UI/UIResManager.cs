@@ -525,6 +525,7 @@ namespace UI
                                 else
                                 {
                                     Texture texture = WebPConvert.ConvertTextureImmediately(rawByteMsg, true);
+                                    webpDecodingMap.Remove(info.assetKey); //decoded at once, nothing pending
                                     if (texture)
                                     {
                                         assetCache.Add(info.assetKey, new AssetCacheInfo(info.assetKey, texture));

@@ -572,17 +572,17 @@ namespace UI
                         }
                         else
                         {
-                            // For other characters, walk back to the last breakable character
-                            // (non-ASCII or space) on the previous element's line and move the
-                            // word after it down. changelineto stays 0 if none is found, or if the
-                            // only one is at index 0. In either case only the current element
-                            // wraps.
+                            // For other characters, walk back to the last breakable text
+                            // character (non-ASCII or space; an image or newline is none) on the
+                            // previous element's line and move the word after it down.
+                            // changelineto stays 0 if none is found, or if the only one is at
+                            // index 0. In either case only the current element wraps.
                             int changelineto = 0;
                             int tempidx = i;
                             while (tempidx > 0)
                             {
                                 tempidx--;
-                                if (!IsChinese(_elemRenderArr[tempidx].txt) && _elemRenderArr[tempidx].txt != " ")
+                                if (_elemRenderArr[tempidx].type != RichType.Text || !IsChinese(_elemRenderArr[tempidx].txt) && _elemRenderArr[tempidx].txt != " ")
                                 {
                                     continue;
                                 }

@@ -997,7 +997,7 @@ namespace UI
                     break;
             }
 
-            Vector3 vec = GetLocalPositionByIndex(index);
+            Vector3 vec = GetLocalPositionByIndex(index * maxPerLine);
             return vec;
         }
         #endregion
