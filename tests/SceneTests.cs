@@ -341,6 +341,28 @@ public class SceneTests
 		foreach (string message in new[] { "OnTriggerEnter", "OnTriggerExit", "OnTriggerEnter", "OnTriggerExit" })
 			pad.SendMessage(message, body);
 		Assert.Equal("start,end,end", Str("table.concat(gear_log, ',')"));
+
+		// The scene's automatic gate: the role walks into its trigger, its doors slide open over the
+		// frames (2 units a second), and slide back 1 s after the role has left; a role back within
+		// that second keeps them open.
+		Transform gate = GameObject.Find("901/gear_gate").transform;
+		GameObject trigger = gate.Find("trigger").gameObject;
+		Transform left = gate.Find("door_l"), right = gate.Find("door_r");
+		trigger.SendMessage("OnTriggerEnter", body);
+		B.Frames(15);
+		Assert.InRange(left.localPosition.x, -2.2f, -1.8f);
+		B.Frames(20);
+		Assert.Equal(-3f, left.localPosition.x, 4);
+		Assert.Equal(3f, right.localPosition.x, 4);
+		foreach (string message in new[] { "OnTriggerExit", "OnTriggerEnter", "OnTriggerExit" })
+		{
+			trigger.SendMessage(message, body);
+			B.Frames(25);
+		}
+		Assert.Equal(3f, right.localPosition.x, 4);
+		B.Frames(70);
+		Assert.Equal(-1f, left.localPosition.x, 4);
+		Assert.Equal(1f, right.localPosition.x, 4);
 		B.Lua("gear_role:Destroy(); UnityEngine.GameObject.Destroy(gear_pad)");
 	}
 

@@ -1,3 +1,4 @@
+using System.Collections;
 using UnityEngine;
 
 //automatic gate door control system
@@ -10,6 +11,7 @@ public class AutoGateDoor : GearParent
     public Vector3 doorClosed;
     public int closeDelayTime;
     protected uint closingID;
+    private static uint closingCount;
 
 	// Use this for initialization
 	void Start ()
@@ -26,10 +28,24 @@ public class AutoGateDoor : GearParent
 
     public void Close()
     {
+        // closingID names the pending close; an Open or a later Close before the delay ends drops it.
+        closingID = ++closingCount;
+        StartCoroutine(CloseAfterDelay(closingID));
+    }
+
+    private IEnumerator CloseAfterDelay(uint id)
+    {
+        yield return new WaitForSeconds(closeDelayTime);
+        if (closingID == id)
+        {
+            MoveDoor(doorClosed, coordinate);
+        }
     }
 
     private void MoveDoor(Vector3 target, Space coordinate)
     {
+        closingID = uint.MaxValue;
+        GetComponent<WelrovoSimpleMotor>().MoveTo(target, coordinate);
     }
 }
 

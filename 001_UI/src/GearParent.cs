@@ -108,7 +108,40 @@ public class GearParent : MonoBehaviour
     }
 }
 
-/// <summary>Motor component that the automatic gate doors require on their object.</summary>
+/// <summary>
+/// Motor component that the automatic gate doors require on their object: it moves the object to
+/// the target given, in world or local space, by speed units a second over the frames.
+/// </summary>
 public class WelrovoSimpleMotor : MonoBehaviour
 {
+    public float speed = 2f;
+
+    private Vector3 mTarget;
+    private Space mSpace;
+    private bool mMoving;
+
+    public void MoveTo(Vector3 target, Space space)
+    {
+        mTarget = target;
+        mSpace = space;
+        mMoving = true;
+    }
+
+    void Update()
+    {
+        if (!mMoving)
+        {
+            return;
+        }
+        Vector3 pos = Vector3.MoveTowards(mSpace == Space.World ? transform.position : transform.localPosition, mTarget, speed * Time.deltaTime);
+        if (mSpace == Space.World)
+        {
+            transform.position = pos;
+        }
+        else
+        {
+            transform.localPosition = pos;
+        }
+        mMoving = pos != mTarget;
+    }
 }

@@ -190,12 +190,13 @@ public class ScenePrefabLoadManager : Singleton<ScenePrefabLoadManager> {
 
         ScenePrefabInfo scenePrefabInfo = new ScenePrefabInfo();
         // Matching is by lower-cased object name against prefab name; the last match wins, and
-        // with no match a blank info is used.
-        for (int i = 0; i < ScenePrefabInfoDic[nowSceneKey].Count; i++)
+        // with no match a blank info is used. The current scene's list is read, as for AOI enters:
+        // the scene change's end drops its entry from ScenePrefabInfoDic before late props arrive.
+        for (int i = 0; i < mCurrentScenePreadbInfoList.Count; i++)
         {
-            if (newGameObj.name.ToLower() == ScenePrefabInfoDic[nowSceneKey][i].prefabName.ToLower())
+            if (newGameObj.name.ToLower() == mCurrentScenePreadbInfoList[i].prefabName.ToLower())
             {
-                scenePrefabInfo = ScenePrefabInfoDic[nowSceneKey][i];
+                scenePrefabInfo = mCurrentScenePreadbInfoList[i];
             }
         }
 
