@@ -341,8 +341,8 @@ public class SceneTests
 		Assert.Equal(new Vector3(0, 1, 0), door.beginGo);
 
 		// The main role walks onto the scene's step pad (made a one-shot pad by Lua) and off it twice,
-		// then into the gate: the engine's trigger messages reach the pad's Lua callbacks and the
-		// gate, whose own gear (AutoGateGear) and Lua helper hear them.
+		// then into the gate, out and back: the engine's trigger messages reach the pad's Lua callbacks
+		// and the gate, whose own gear (AutoGateGear) and Lua helper hear them.
 		B.Lua(@"
 			gear_log = {}
 			local v = VisualPropertyInfo.New()
@@ -351,29 +351,46 @@ public class SceneTests
 			gear_role = ModelDataManager.GetInstance():CreateModelData(9401, 0, function() gear_role_ok = true end, v)
 			GearsManager.GetInstance():CreateTreadAboveGear(UnityEngine.GameObject.Find('901/gear_pad'), false,
 				function() table.insert(gear_log, 'start') end, function() table.insert(gear_log, 'end') end)
-			UnityEngine.GameObject.Find('901/gear_gate/gate'):GetComponent('MonoHelper'):RigisterTriggerEnter(
+			UnityEngine.GameObject.Find('901/gear_gate/trigger'):GetComponent('MonoHelper'):RigisterTriggerEnter(
 				function(go) table.insert(gear_log, 'gate ' .. go.name) end)");
 		Assert.True(Until("gear_role_ok == true"));
 		var errors = new List<string>();
 		Application.LogCallback log = (msg, trace, type) => { if (type == LogType.Exception || type == LogType.Error) errors.Add(msg); };
 		Application.logMessageReceived += log;
+		Transform gate = GameObject.Find("901/gear_gate").transform;
+		Transform left = gate.Find("door_l"), right = gate.Find("door_r");
 		try
 		{
+			// Frames enough for a fixed step (ClientInfo sets it to 0.2 s).
 			foreach (int x in new[] { 8, 0, 8, 0, 12 })
-			{
-				// Frames enough for a fixed step (ClientInfo sets it to 0.2 s).
-				B.Lua("gear_role:GetInstanceObj().transform.position = {x = " + x + ", y = 0, z = 4}");
-				B.Frames(8);
-			}
+				Walk(x, 8);
+			// The gate's doors slide open over the frames (2 units a second), and slide back 1 s after
+			// the role has left; a role back within that second keeps them open.
+			Assert.InRange(left.localPosition.x, -2.9f, -1.05f);
+			B.Frames(30);
+			Assert.Equal(-3f, left.localPosition.x, 4);
+			Assert.Equal(3f, right.localPosition.x, 4);
+			Walk(0, 8);
+			Walk(12, 30);
+			Assert.Equal(3f, right.localPosition.x, 4);
+			Walk(0, 100);
+			Assert.Equal(-1f, left.localPosition.x, 4);
+			Assert.Equal(1f, right.localPosition.x, 4);
 		}
 		finally
 		{
 			Application.logMessageReceived -= log;
 		}
 		string role = (string)B.Lua("return gear_role:GetInstanceObj().name")[0];
-		Assert.Equal("start,end,end,gate " + role, Str("table.concat(gear_log, ',')"));
+		Assert.Equal("start,end,end,gate " + role + ",gate " + role, Str("table.concat(gear_log, ',')"));
 		Assert.Empty(errors);
 		B.Lua("gear_role:Destroy()");
+	}
+
+	void Walk(int x, int frames)
+	{
+		B.Lua("gear_role:GetInstanceObj().transform.position = {x = " + x + ", y = 0, z = 4}");
+		B.Frames(frames);
 	}
 
 	[Fact]

@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine: Input (no device; a host may inject touches, mouse and keys), Touch, TouchPhase, KeyCode, and the immediate-mode GUI kept plain.
+// Stand-in for the Unity engine: Input (no device; a host may inject touches, mouse, wheel and keys), Touch, TouchPhase, KeyCode, and the immediate-mode GUI kept plain.
 using System;
 using System.Collections.Generic;
 
@@ -29,6 +29,7 @@ namespace UnityEngine
     {
         static Touch[] s_Touches = new Touch[0];
         static Vector3 s_MousePosition;
+        static Vector2 s_MouseScrollDelta;
         static readonly Dictionary<int, int> s_DownFrame = new Dictionary<int, int>();
         static readonly Dictionary<int, int> s_UpFrame = new Dictionary<int, int>();
         static readonly HashSet<int> s_Held = new HashSet<int>();
@@ -36,6 +37,7 @@ namespace UnityEngine
         // ---- host side: inject input for the coming frame ----
         public static void SetTouches(params Touch[] touches) { s_Touches = touches ?? new Touch[0]; }
         public static void SetMousePosition(Vector3 position) { s_MousePosition = position; }
+        public static void SetMouseScrollDelta(Vector2 delta) { s_MouseScrollDelta = delta; }
         public static void SetMouseButton(int button, bool pressed) { SetKey(KeyCode.Mouse0 + button, pressed); }
         public static void SetKey(KeyCode key, bool pressed)
         {
@@ -58,7 +60,7 @@ namespace UnityEngine
         public static bool simulateMouseWithTouches { get; set; } = true;
         public static bool mousePresent { get { return true; } }
         public static Vector3 mousePosition { get { return s_MousePosition; } }
-        public static Vector2 mouseScrollDelta { get { return Vector2.zero; } }
+        public static Vector2 mouseScrollDelta { get { return s_MouseScrollDelta; } }
         public static Vector3 acceleration { get; set; }
         public static string inputString { get { return string.Empty; } }
         public static bool anyKey { get { return s_Held.Count > 0; } }

@@ -306,6 +306,9 @@ namespace UnityEngine.EventSystems
                 data.useDragThreshold = true;
                 data.pressPosition = pos;
                 data.pointerPressRaycast = hit;
+                // A press on another object than the selected one deselects it.
+                if (eventSystem != null && ExecuteEvents.GetEventHandler<ISelectHandler>(current) != eventSystem.currentSelectedGameObject)
+                    eventSystem.SetSelectedGameObject(null, data);
                 HandleEnterExit(data, current);
                 GameObject press = ExecuteEvents.ExecuteHierarchy(current, data, ExecuteEvents.pointerDownHandler);
                 if (press == null) press = ExecuteEvents.GetEventHandler<IPointerClickHandler>(current);
@@ -383,7 +386,7 @@ namespace UnityEngine.EventSystems
         }
     }
 
-    // Turns the stand-in's Input (mouse button 0 and touches) into pointer events each frame.
+    // Turns the stand-in's Input (mouse button 0, the wheel and touches) into pointer events each frame.
     public class StandaloneInputModule : PointerInputModule
     {
         public string horizontalAxis = "Horizontal";
@@ -409,6 +412,12 @@ namespace UnityEngine.EventSystems
             }
             Vector3 mp = Input.mousePosition;
             ProcessPointer(kMouseLeftId, new Vector2(mp.x, mp.y), Input.GetMouseButtonDown(0), Input.GetMouseButtonUp(0));
+            // The wheel scrolls what the mouse is over.
+            PointerEventData data;
+            GetPointerData(kMouseLeftId, out data, false);
+            data.scrollDelta = Input.mouseScrollDelta;
+            if (data.IsScrolling())
+                ExecuteEvents.ExecuteHierarchy(data.pointerCurrentRaycast.gameObject, data, ExecuteEvents.scrollHandler);
         }
     }
 
