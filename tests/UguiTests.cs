@@ -310,12 +310,13 @@ return UI.UIColorUtil.GetHtmlString(c)");
 		m_B.Lua("answer = nil UILoadPanel.Instance:ShowConfirmUpdateButton(true, 5242880, function(ok) answer = ok end)");
 		Assert.True(ui.transform.Find("confirmPanel").gameObject.activeSelf);
 		Assert.Contains("5.00", Find<UILib.Text>(ui, "confirmPanel/confirmTxt").text);
-		// The panel's texts lie over its buttons in this layout, so the button is clicked through ExecuteEvents.
-		UI.UIUtil.ExecuteClickEvent(ui.transform.Find("confirmPanel/confirmBtn").gameObject);
+		Tap(ui.transform.Find("confirmPanel/confirmBtn").gameObject);
 		Assert.Equal(true, L("return answer"));
 		Assert.False(ui.transform.Find("confirmPanel").gameObject.activeSelf);
 		m_B.Lua("UILoadPanel.Instance:Destroy()");
 		Assert.Null(GameObject.Find("UpdateLoadUI"));
+		// Opened again as xClientProxy did, for Job1's taps on it.
+		m_B.Lua("UILoadPanel.Instance:OpenView() UILoadPanel.Instance:Init()");
 	}
 
 	// ---------------- rules ----------------
