@@ -37,17 +37,6 @@ public class StartAAndNetworkTests
 		return true;
 	}
 
-	// A press and release at the object's screen position, through Input and the EventSystem.
-	void Tap(GameObject go)
-	{
-		Camera cam = UI.UIManager.Instance.GetUICameraRoot().GetComponent<Camera>();
-		Input.SetMousePosition(RectTransformUtility.WorldToScreenPoint(cam, go.transform.position));
-		Input.SetMouseButton(0, true);
-		B.Frames(1);
-		Input.SetMouseButton(0, false);
-		B.Frames(1);
-	}
-
 	List<string> m_Log = new List<string>();
 
 	void OnLog(string text, string trace, LogType type) { m_Log.Add(text); }
@@ -72,14 +61,14 @@ public class StartAAndNetworkTests
 			// its dialog asks. Paused, no manager ticks: neither Lua's update nor an HTTP answer's
 			// callback (HttpAccessor.OnUpdate).
 			GameObject ui = GameObject.Find("UpdateLoadUI").transform.GetChild(0).gameObject;
-			Tap(ui.transform.Find("clearCacheTxt").gameObject);
+			B.Tap(ui.transform.Find("clearCacheTxt").gameObject);
 			long paused = ticks();
 			Singleton<HttpAccessor>.Instance.StartRequestGetEx(m_Server.Url + "/echo", r => got = r, 3000, 1, null);
 			for (int i = 0; i < 20; i++) { B.Frames(1); Thread.Sleep(10); }
 			Assert.Equal(paused, ticks());
 			Assert.Null(got);
 			// Either answer resumes it: here the cancel button.
-			Tap(ui.transform.Find("confirmPanel/cancelBtn").gameObject);
+			B.Tap(ui.transform.Find("confirmPanel/cancelBtn").gameObject);
 			Assert.False(ui.transform.Find("confirmPanel").gameObject.activeSelf);
 			Assert.True(Until(() => got != null));
 			Assert.True(ticks() > paused);

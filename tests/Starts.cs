@@ -72,6 +72,18 @@ public sealed class Starts : IDisposable
 		EngineLoop.Run(n);
 	}
 
+	// A press and release at the object's screen position, through Input, the EventSystem and the raycasters.
+	public void Tap(GameObject go, int holdFrames = 1)
+	{
+		Camera cam = UI.UIManager.Instance.GetUICameraRoot().GetComponent<Camera>();
+		Vector2 p = RectTransformUtility.WorldToScreenPoint(cam, go.transform.position);
+		Input.SetMousePosition(p);
+		Input.SetMouseButton(0, true);
+		Frames(holdFrames);
+		Input.SetMouseButton(0, false);
+		Frames(1);
+	}
+
 	// Start B (Player UITestMain) in its own process: the script is typed into its Lua test panel and
 	// run, then the frames; returns what Player printed.
 	public static string RunStartB(string script, int frames = 30)

@@ -57,18 +57,6 @@ UI.UIManager.Instance:OpenUI(v)");
 		m_B.Frames(1);
 	}
 
-	// A press and release at the object's screen position, through Input, the EventSystem and the raycasters.
-	void Tap(GameObject go, int holdFrames = 1)
-	{
-		Camera cam = UI.UIManager.Instance.GetUICameraRoot().GetComponent<Camera>();
-		Vector2 p = RectTransformUtility.WorldToScreenPoint(cam, go.transform.position);
-		Input.SetMousePosition(p);
-		Input.SetMouseButton(0, true);
-		m_B.Frames(holdFrames);
-		Input.SetMouseButton(0, false);
-		m_B.Frames(1);
-	}
-
 	string Events() { return (string)L("return table.concat(ev, ',')"); }
 
 	T Find<T>(GameObject view, string path) where T : Component
@@ -150,7 +138,7 @@ tog:BindClickEvent(function(on) add('tclick ' .. tostring(on)) end)
 UI.InputFieldLuaListener.Get(t:Find('input').gameObject).onValueChanged = function(s) add('input ' .. s) end
 UI.DropdownLuaListener.Get(t:Find('dropdown').gameObject).onValueChanged = function(i) add('dropdown ' .. i) end");
 
-		Tap(view.transform.Find("btn").gameObject);
+		m_B.Tap(view.transform.Find("btn").gameObject);
 		// A drag of 80 px on the icon: begin once past the 5 px threshold, then drag, then end.
 		Camera cam = UI.UIManager.Instance.GetUICameraRoot().GetComponent<Camera>();
 		Vector2 p = RectTransformUtility.WorldToScreenPoint(cam, view.transform.Find("icon").position);
@@ -164,14 +152,14 @@ UI.DropdownLuaListener.Get(t:Find('dropdown').gameObject).onValueChanged = funct
 		Input.SetMouseButton(0, false);
 		m_B.Frames(1);
 		GameObject pic = view.transform.Find("pic").gameObject;
-		Tap(pic);
+		m_B.Tap(pic);
 		// A wheel turn over the button.
 		Input.SetMousePosition(RectTransformUtility.WorldToScreenPoint(cam, view.transform.Find("btn").position));
 		Input.SetMouseScrollDelta(new Vector2(0, 1));
 		m_B.Frames(1);
 		Input.SetMouseScrollDelta(Vector2.zero);
 		// The cover over the toggle passes the click on to the toggle beneath it.
-		Tap(view.transform.Find("cover").gameObject);
+		m_B.Tap(view.transform.Find("cover").gameObject);
 		Find<UILib.InputField>(view, "input").text = "abc";
 		Find<UILib.Dropdown>(view, "dropdown").value = 2;
 
@@ -310,7 +298,7 @@ return UI.UIColorUtil.GetHtmlString(c)");
 		m_B.Lua("answer = nil UILoadPanel.Instance:ShowConfirmUpdateButton(true, 5242880, function(ok) answer = ok end)");
 		Assert.True(ui.transform.Find("confirmPanel").gameObject.activeSelf);
 		Assert.Contains("5.00", Find<UILib.Text>(ui, "confirmPanel/confirmTxt").text);
-		Tap(ui.transform.Find("confirmPanel/confirmBtn").gameObject);
+		m_B.Tap(ui.transform.Find("confirmPanel/confirmBtn").gameObject);
 		Assert.Equal(true, L("return answer"));
 		Assert.False(ui.transform.Find("confirmPanel").gameObject.activeSelf);
 		m_B.Lua("UILoadPanel.Instance:Destroy()");
@@ -393,11 +381,11 @@ b.onDblClick = function() ev[#ev + 1] = 'double' end
 b.onLongPress = function() ev[#ev + 1] = 'long' end
 b.onLongPressUp = function() ev[#ev + 1] = 'longup' end");
 		GameObject btn = view.transform.Find("btn").gameObject;
-		Tap(btn, 40);
+		m_B.Tap(btn, 40);
 		Assert.Equal("long,longup", Events());
 		m_B.Frames(30);
-		Tap(btn);
-		Tap(btn);
+		m_B.Tap(btn);
+		m_B.Tap(btn);
 		Assert.Equal("long,longup,click,double,click", Events());
 		Close("tv");
 	}
