@@ -136,7 +136,7 @@ public class AnimManager
                             // mCurAnimCallBackList.
                             cb.lua_callback.Call();
                         }
-                        if (list == null) 
+                        if (mAnimCallBackDic == null) 
                         {
                             break;
                         }
