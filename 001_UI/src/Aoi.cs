@@ -294,12 +294,16 @@ public class Aoi : Singleton<Aoi> {
 			if (entity.isWatcher) {
 				//观察者需要从观察者兴趣轭里删除，外面的标志者应该没了
 				if (mWatcherInterestMap.ContainsKey(entity)) {
+					foreach (Entity marker in mWatcherInterestMap[entity]) {
+						marker.mode = (marker.mode & ~Interest) | Move;
+					}
 					mWatcherInterestMap.Remove(entity);
 				}
 				//可能还需要从热点列表里面删除
 				for (int i = mHotEntityPair.Count - 1; i >= 0; --i) {
 					EntityPair pair = mHotEntityPair[i];
 					if (pair.watcher.id == id) {
+						pair.marker.mode = (pair.marker.mode & ~Hot) | Move;
 						mHotEntityPair.RemoveAt(i);
 					}
 				}
@@ -376,6 +380,19 @@ public class Aoi : Singleton<Aoi> {
 		Entity entity;
 		if (mEntityMap.TryGetValue(id, out entity)) {
 			if (entity.isWatcher != isWatcher) {
+				List<Entity> interest;
+				if (mWatcherInterestMap.TryGetValue(entity, out interest)) {
+					foreach (Entity marker in interest) {
+						marker.mode = (marker.mode & ~Interest) | Move;
+					}
+					mWatcherInterestMap.Remove(entity);
+				}
+				if ((entity.mode & Interest) != 0) {
+					foreach (List<Entity> list in mWatcherInterestMap.Values) {
+						list.Remove(entity);
+					}
+					entity.mode &= ~Interest;
+				}
 				entity.isWatcher = isWatcher;
 				//下次更新会按照类型重新分配
 				entity.version++;
@@ -533,8 +550,8 @@ public class Aoi : Singleton<Aoi> {
 		var enumerator = mWatcherInterestMap.GetEnumerator();
 		while (enumerator.MoveNext()) {
 			Entity watcher = enumerator.Current.Key;
-			//这一条，目前只在观察者的兴趣集合发生变化，当标志者与观察者之间发生变化的时候就将观察者的标志重置一下做实时监测
-			if ((watcher.mode & Move) != 0) {
+			//观察者移动，或其兴趣集合里的标志者移动时，重新检查这个兴趣集合
+			if ((watcher.mode & Move) != 0 || enumerator.Current.Value.Exists(m => (m.mode & Move) != 0)) {
 				List<Entity> list = enumerator.Current.Value;
 				mTmpDelList2.Clear();
 				for (int i = 0; i < list.Count; i++) {
