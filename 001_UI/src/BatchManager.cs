@@ -277,7 +277,7 @@ class BatchManager : MonoBehaviour
 
     public DependentWWWAssetLoader AddDependentLoaderToBatch(WWWLoaderBatch batch, string assetUrl, List<string> dependes = null, WWWLoader.LoadCompleteCallBack_UpLayer WWWLoaderCmpCBFun = null, AssetPRI downloadpri = AssetPRI.DownloadPRI_Common, bool loadAllAfterSelfComplete = false)
     {
-        if (batch == null || string.IsNullOrEmpty(assetUrl) || dependes != null)
+        if (batch == null || string.IsNullOrEmpty(assetUrl))
         {
             return null;
         }
