@@ -105,7 +105,9 @@ public class BlinkObjectCustomFrame : MonoBehaviour {
         curFrame = 0;
         nextFrame = 0;
         curIntensity = 1;
-        MoveToNextIndex();
+        if (hasInit) {
+            MoveToNextIndex();
+        }
     }
 
     /// <summary>
