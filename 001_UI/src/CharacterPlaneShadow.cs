@@ -133,7 +133,7 @@ public class CharacterPlaneShadow : MonoBehaviour {
             if (mainCamera != null)
             {
                 // The shadow camera is parented with the main camera and copies its settings. The
-                // object position is then kept on the main camera in LateUpdate.
+                // object position and rotation are then kept on the main camera in LateUpdate.
                 PlaneShadowCam = planeShadowObject.AddComponent<Camera>();
                 planeShadowObject.transform.parent = mainCamera.transform.parent;
                 PlaneShadowCam.CopyFrom(mainCamera);
@@ -175,6 +175,7 @@ public class CharacterPlaneShadow : MonoBehaviour {
             if (mainCamera != null && mainCamera.transform.hasChanged && targetObj != null)
             {
                 planeShadowObject.transform.position = mainCamera.transform.position;
+                planeShadowObject.transform.rotation = mainCamera.transform.rotation;
                 if (targetObj.transform.hasChanged)
                 {
                     Shader.SetGlobalMatrix(World2ReceiverId, targetObj.transform.worldToLocalMatrix);
