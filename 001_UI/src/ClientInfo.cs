@@ -246,7 +246,7 @@ public static class ClientInfo
         PlatformMsgHandler.is_open_TestinCrash = false;
         ClientInfo.ReadConfigBool("open_testin", ref PlatformMsgHandler.is_open_TestinCrash);
 
-        PlatformMsgHandler.is_open_TestinCrash = false;
+        PlatformMsgHandler.is_open_qdcrash = false;
         ClientInfo.ReadConfigBool("open_qdcrash", ref PlatformMsgHandler.is_open_qdcrash);
 
         PlatformMsgHandler.is_pop_window = true;
