@@ -15,9 +15,6 @@ class CommandLineParser
 
     ~CommandLineParser()
     {
-        m_command_map.Clear();
-        m_command_map = null;
-        m_luaScript_path = string.Empty;
     }
 
     /// <summary>
