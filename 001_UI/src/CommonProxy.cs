@@ -437,7 +437,7 @@ public class CommonProxy
     {
         try
         {
-            FileStream fs = new FileStream(file, FileMode.Open);
+            FileStream fs = new FileStream(file, FileMode.Open, FileAccess.Read);
             MD5 md5 = new MD5CryptoServiceProvider();
             byte[] retVal = md5.ComputeHash(fs);
             fs.Close();
@@ -633,9 +633,8 @@ public class CommonProxy
 
         if(!m_Platform.Equals("windows",StringComparison.Ordinal) && !string.IsNullOrEmpty(m_Platform))
         {
-            // Includes inactive children as well, because GetComponentsInChildren collects every
-            // Component.
-            Component[] components = gameObject.GetComponentsInChildren<Component>();
+            // Includes inactive children as well, because includeInactive is true.
+            Component[] components = gameObject.GetComponentsInChildren<Component>(true);
             List<Material> list = new List<Material>();
             for (int i = 0; i < components.Length; i++)
             {
