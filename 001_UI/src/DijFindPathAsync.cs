@@ -58,7 +58,8 @@ public class DijFindPathAsync
 	
 	public void InitSceneJumps(LuaTable sceneJumps, LuaTable jumpWeights, LuaTable areaList)
 	{
-		if(mFindThread == null)
+		mThreadRun = true;
+		if(mFindThread == null || !mFindThread.IsAlive)
 		{
 			mFindThread = new Thread(this.FindWayInThread, mStackSize);
 			mFindThread.Start();
