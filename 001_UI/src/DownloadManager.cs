@@ -39,6 +39,7 @@ public class DownloadManager : Singleton<DownloadManager>
 
     private int _needDownloadCount;
     private int _actualDownloadCount;
+    private int _batchId;
     private String[] _zipList;
 
 
@@ -215,7 +216,8 @@ public class DownloadManager : Singleton<DownloadManager>
                 dataInfo.version = int.Parse(_downloadList.list[dataInfo.Path].version.ToString());
                 dataInfo.OutputPath = Util.GetWritablePath(dataInfo.Path);
                 dataInfo.FileType = _downloadList.file_type;
-                dataInfo.Callback = EachFileDownloadComplete;
+                var batch = _batchId;
+                dataInfo.Callback = info => { if (batch == _batchId) EachFileDownloadComplete(info); };
 
                 // Priorities of 7 and above are capped at 6 before the request goes to ResService.
                 if (dataInfo.priority >= 7)
@@ -353,7 +355,7 @@ public class DownloadManager : Singleton<DownloadManager>
 
     /// <summary>
     /// A single failed file ends the whole batch. Every registered callback gets that result, and
-    /// Reset clears the queues, so downloads still in flight report into the fresh state.
+    /// Reset clears the queues; downloads still in flight from that batch are then ignored.
     /// </summary>
     private void EachFileDownloadComplete(DownResInfo dataInfo)
     {
@@ -396,6 +398,7 @@ public class DownloadManager : Singleton<DownloadManager>
         else
         {
             QLog.Log("EachFileDownloadComplete: {0} {1} Fail", dataInfo.Path, dataInfo.Result);
+            ++_batchId;
             DoCallBack(dataInfo.Result);
             Reset();
         }
