@@ -47,14 +47,17 @@ public class GenGuLightFx : MonoBehaviour
         {
             // Index 0 has no line, since lines join point i to point i-1. Only levels up to the
             // current one are redrawn, and only once every line renderer has reported back.
-            for (int i = 1; i < GenguDic.Count && i <= m_currentLevel; i++)
+            for (int i = 1; i <= m_currentLevel; i++)
             {
-                LineRenderer lr = GenguDic[i].lineRender;
+                GenguPoint cur, prev;
+                if (!GenguDic.TryGetValue(i, out cur) || !GenguDic.TryGetValue(i - 1, out prev))
+                    continue;
+                LineRenderer lr = cur.lineRender;
                 if (lr != null)
                 {
                     // Rewritten every frame because the bones move and the line is in world space.
-                    lr.SetPosition(0, GenguDic[i].transform.position);
-                    lr.SetPosition(1, GenguDic[i - 1].transform.position);
+                    lr.SetPosition(0, cur.transform.position);
+                    lr.SetPosition(1, prev.transform.position);
                 }
             }
         }
@@ -108,17 +111,19 @@ public class GenGuLightFx : MonoBehaviour
         for (int i = 0; i < level; i++)
         {
             // Keys are the positions in the bone list. A bone that was not found leaves a gap, and
-            // indexing that key throws.
-            if (GenguDic[i].state != GenguPointState.active)
+            // that key is skipped.
+            GenguPoint ggp;
+            if (GenguDic.TryGetValue(i, out ggp) && ggp.state != GenguPointState.active)
             {
-                showLightenFx(GenguDic[i].boneName);
-                ChangeFx(GenguDic[i], GenguPointState.active);
+                showLightenFx(ggp.boneName);
+                ChangeFx(ggp, GenguPointState.active);
             }
         }
         // The point at the new level is set to prepare, unless the level has reached the cap or
-        // the chain's length.
-        if (level < m_maxLevel && level < GenguDic.Count)
-            ChangeFx(GenguDic[level], GenguPointState.prepare);
+        // the chain has no point there.
+        GenguPoint next;
+        if (level < m_maxLevel && GenguDic.TryGetValue(level, out next))
+            ChangeFx(next, GenguPointState.prepare);
         m_currentLevel = level;
     }
 
