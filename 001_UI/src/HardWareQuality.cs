@@ -225,17 +225,19 @@ public class HardWareQuality
             int MonsterLayer = CommonConst.MonsterLayer;
             int NPCLayer = CommonConst.NpcLayer;
             int ItemLayer = CommonConst.ItemLayer;
+            float[] layerCullDistances = cam.layerCullDistances;
             // layerCullDistances is only indexed for layers that exist, since missing ones are -1.
             if (TerrainLayer >= 0)
-                cam.layerCullDistances[TerrainLayer] = qInfo.mTerrainLayerCullDistance;
+                layerCullDistances[TerrainLayer] = qInfo.mTerrainLayerCullDistance;
             if (OStaticEffectLayer >= 0)
-                cam.layerCullDistances[OStaticEffectLayer] = qInfo.mStaticEffectLayerCullDistance;
+                layerCullDistances[OStaticEffectLayer] = qInfo.mStaticEffectLayerCullDistance;
             if (MonsterLayer >= 0)
-                cam.layerCullDistances[MonsterLayer] = qInfo.mMonsterLayerCullDistance;
+                layerCullDistances[MonsterLayer] = qInfo.mMonsterLayerCullDistance;
             if (NPCLayer >= 0)
-                cam.layerCullDistances[NPCLayer] = qInfo.mNPCLayerCullDistance;
+                layerCullDistances[NPCLayer] = qInfo.mNPCLayerCullDistance;
             if (ItemLayer >= 0)
-                cam.layerCullDistances[ItemLayer] = qInfo.mObjectLayerClipDistance;
+                layerCullDistances[ItemLayer] = qInfo.mObjectLayerClipDistance;
+            cam.layerCullDistances = layerCullDistances;
         }
     }
 
