@@ -32,7 +32,7 @@ public class HeartbeatThread :Singleton<HeartbeatThread>
             QLog.Log("[keypath] HeartbeatThread run msg_type:{0}, net_id:{1}, life_time:{2}",msgType,netID,heartbeat_lifetime);
             msg_type = msgType;
             net_id   = netID;
-            Thread thread = new Thread(new ThreadStart(Heartbeat),threadStackSize);
+            thread = new Thread(new ThreadStart(Heartbeat),threadStackSize);
             thread.IsBackground = true;
             // Set before Start so the loop's first check already sees true.
             thread_start_flag = true;
@@ -58,7 +58,8 @@ public class HeartbeatThread :Singleton<HeartbeatThread>
         int timeout = heartbeat_lifetime * 1000; 
 
         // The flag is checked only after each sleep, so a Stop takes effect up to 8 s later.
-        while( thread_start_flag )
+        Thread self = Thread.CurrentThread;
+        while( thread_start_flag && thread == self )
         {
             Protocal.WriteBegin(msg_type); 
             Protocal.Send(net_id);
@@ -68,7 +69,10 @@ public class HeartbeatThread :Singleton<HeartbeatThread>
 
             if (timeout <= 0)
             {
-                Stop();
+                if (thread == self)
+                {
+                    Stop();
+                }
                 break;
             }
         }
