@@ -403,7 +403,7 @@ public class HttpAccessor : Singleton<HttpAccessor>
                     Id = GetRequestId(),
                     Url = url,
                     Status = wresp.StatusCode,
-                    Content = System.Text.Encoding.UTF8.GetString(buffer),
+                    Content = new System.IO.StreamReader(wresp.GetResponseStream(), System.Text.Encoding.UTF8).ReadToEnd(),
                     Request = requestData,
                     Callback = requestData.Callback
                 };
@@ -422,6 +422,8 @@ public class HttpAccessor : Singleton<HttpAccessor>
         }
         finally
         {
+            if (wresp != null)
+                wresp.Close();
             wr = null;
         }
     }
