@@ -134,21 +134,17 @@ public class ImageEffectManager
     {
         if (IsCameraMainValid())
         {
-            Camera.main.gameObject.AddComponent(typeof(TwirlEffect));
-            Camera.main.gameObject.AddComponent(typeof(TwirlEffect));
-            Camera.main.gameObject.AddComponent(typeof(TwirlEffect));
-
-            TwirlEffect tEffect = Camera.main.gameObject.GetComponents(typeof(TwirlEffect))[0] as TwirlEffect;
+            TwirlEffect tEffect = Camera.main.gameObject.AddComponent(typeof(TwirlEffect)) as TwirlEffect;
             tEffect.radius.y = 0.8f;
             tEffect.factor = 0.5f;
             tEffect.center.x = 0.25f;
 
-            TwirlEffect tEffect1 = Camera.main.gameObject.GetComponents(typeof(TwirlEffect))[1] as TwirlEffect;
+            TwirlEffect tEffect1 = Camera.main.gameObject.AddComponent(typeof(TwirlEffect)) as TwirlEffect;
             tEffect1.radius.y = 0.8f;
             tEffect1.factor = 0.5f;
             tEffect1.center.x = 0.5f;
 
-            TwirlEffect tEffect2 = Camera.main.gameObject.GetComponents(typeof(TwirlEffect))[2] as TwirlEffect;
+            TwirlEffect tEffect2 = Camera.main.gameObject.AddComponent(typeof(TwirlEffect)) as TwirlEffect;
             tEffect2.radius.y = 0.8f;
             tEffect2.factor = 0.7f;
             tEffect2.center.x = 0.75f;
