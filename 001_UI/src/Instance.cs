@@ -294,7 +294,7 @@ public class Instance : System.IDisposable, IPooledObjSupporter
 
     public void SetMatrix(Matrix4x4 matrix)
     {
-        mTempPos.Set(matrix.m11, matrix.m12, matrix.m13);
+        mTempPos.Set(matrix.m03, matrix.m13, matrix.m23);
         mTransform.position = mTempPos;
 
         mTempPos.Set(matrix.m00, matrix.m11, matrix.m22);
