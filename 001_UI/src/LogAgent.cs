@@ -7,6 +7,7 @@ using System;
 public class LogAgent
 {
     private static int m_cnt = 0;
+    private static readonly object m_cnt_lock = new object();
     public IntPtr m_log_agent = IntPtr.Zero;
 
     /// <summary>
@@ -14,14 +15,17 @@ public class LogAgent
     /// </summary>
     public LogAgent(string log_path, string catagory)
     {
-        if (m_cnt == 0)
+        lock (m_cnt_lock)
         {
-            LogManagerInterface.LogManager_Destroy();
+            if (m_cnt == 0)
+            {
+                LogManagerInterface.LogManager_Destroy();
+            }
+            m_log_agent = NewLogAgent();
+            // The category is always opened in synchronous mode, without keeping old files.
+            SetCatagory(m_log_agent, catagory, log_path, true, false);
+            m_cnt++;
         }
-        m_log_agent = NewLogAgent();
-        // The category is always opened in synchronous mode, without keeping old files.
-        SetCatagory(m_log_agent, catagory, log_path, true, false);
-        m_cnt++;
     }
 
     /// <summary>
@@ -30,12 +34,15 @@ public class LogAgent
     /// </summary>
     ~LogAgent()
     {
-        LogManagerInterface.LogManager_Stop(m_log_agent);
-        m_log_agent = IntPtr.Zero;
-        m_cnt--;
-        if (m_cnt <= 0)
+        lock (m_cnt_lock)
         {
-            LogManagerInterface.LogManager_Destroy();
+            LogManagerInterface.LogManager_Stop(m_log_agent);
+            m_log_agent = IntPtr.Zero;
+            m_cnt--;
+            if (m_cnt <= 0)
+            {
+                LogManagerInterface.LogManager_Destroy();
+            }
         }
     }
 
