@@ -233,7 +233,7 @@ public static class LuaHelper
         if (string.IsNullOrEmpty(pn))
             return false;
         
-        if (t.GetMethod(pn) != null) return true;
+        if (t.GetMember(pn, MemberTypes.Method, BindingFlags.Public | BindingFlags.Instance | BindingFlags.Static).Length > 0) return true;
         if (t.GetField(pn) != null) return true;
         return false;
     }
