@@ -87,9 +87,12 @@ public class MaskScreenDistortionEffect : MonoBehaviour
                 QLog.LogWarning("MaskScreenDistortionEffect T1/ScreenEffect/MaskObj shader create failed");
             }
 
-            // Runs even when the shader lookup failed; in that case the component is disabled just
+            // Skipped when the shader lookup failed; in that case the component is disabled just
             // below.
-            mDistortionMaterial = new Material(distortShader);
+            if (distortShader != null)
+            {
+                mDistortionMaterial = new Material(distortShader);
+            }
 
             mScreenMesh = ImageEffectManager.PolygonMesh;
 
@@ -344,9 +347,9 @@ public class MaskScreenDistortionEffect : MonoBehaviour
                 mAdditionalCam.transform.localScale = Vector3.one;
 
                 mAdditionalCam.backgroundColor = Color.clear;
-                // A clear background with depth-only clear leaves the mask empty wherever no
+                // A clear background with solid-colour clear leaves the mask empty wherever no
                 // masked object covers it.
-                mAdditionalCam.clearFlags = CameraClearFlags.Depth;
+                mAdditionalCam.clearFlags = CameraClearFlags.SolidColor;
                 mAdditionalCam.cullingMask = 1 << SPECIALlAYER;
                 // Depth one below the main camera makes it render first, so the mask is ready
                 // before the distortion pass.
