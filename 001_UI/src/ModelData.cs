@@ -1079,7 +1079,7 @@ public class ModelData:IPooledObjSupporter
                 var bindBone = GetBoneByName(boneName);
                 if (bindBone != null)
                 {
-                    for (int i = 0; i < bindBone.childCount; ++i)
+                    for (int i = bindBone.childCount - 1; i >= 0; --i)
                     {
                         Transform bindChild = bindBone.GetChild(i);
                         if (bindChild.GetComponentInChildren<SkinnedMeshRenderer>() != null)
