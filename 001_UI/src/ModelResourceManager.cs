@@ -40,7 +40,7 @@ public class ModelResourceManager : MonoBehaviour
         {
             int hashCode = HashUtil.InitHashValue();
             HashUtil.HashCode(ref hashCode, resType);
-            HashUtil.HashCode(ref hashCode, resName);
+            hashCode ^= (resName == null) ? 0 : StringComparer.CurrentCultureIgnoreCase.GetHashCode(resName);
             return hashCode;
         }
 
