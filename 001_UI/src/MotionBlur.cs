@@ -287,7 +287,7 @@ public class MotionBlur : MonoBehaviour
                 }
             }
 
-            if (extraBlurIterations % 2 == 0)
+            if (extraBlurIterations % 2 != 0)
             {
                 source.DiscardContents();
                 Graphics.Blit(blur, source);
