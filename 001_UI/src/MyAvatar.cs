@@ -347,7 +347,7 @@ public class MyAvatar
 	    {
 		mEntity.SetRotateByEuler(mCurRotate);
 	    }
-	    else
+	    else if (mGameObj != null)
 	    {
 		mGameObj.transform.eulerAngles = mCurRotate;
 	    }
