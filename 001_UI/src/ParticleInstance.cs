@@ -578,7 +578,7 @@ public class ParticleInstance : Instance, IPooledObjSupporter
            // Delayed-create attachments do not exist yet, so their hide mode is stored and applied
            // when they spawn.
            if (nc.IsDealyCreate() == true)
-               nc.SetHideMode(NcAttachPrefab.FxHideStrategy.NotHide);
+               nc.SetHideMode(NcAttachPrefab.FxHideStrategy.HideHighLevel);
        }
    }
 
@@ -913,10 +913,11 @@ public class ParticleInstance : Instance, IPooledObjSupporter
         {
             // The callback may re-enter and register or reset the callback, so the field is
             // checked again before it is disposed.
-            mSucCallBack.Call();
-            if (mSucCallBack != null)
+            LuaFunction cb = mSucCallBack;
+            cb.Call();
+            if (mSucCallBack == cb)
             {
-                mSucCallBack.Dispose();
+                cb.Dispose();
                 mSucCallBack = null;
             }
         }
