@@ -39,11 +39,11 @@ public class ParticleSystemClipper : MonoBehaviour
             }
         }
 
-        // The half extents are in canvas-scaled units, so they match points produced by the
-        // parent's TransformPoint.
+        // The half extents are in the parent's local units; the parent's TransformPoint applies
+        // the canvas scale.
         m_canvasScale = m_canvas.localScale.x;
-        m_halfWidth = m_rectTrans.sizeDelta.x * 0.5f * m_canvasScale;
-        m_halfHeight = m_rectTrans.sizeDelta.y * 0.5f * m_canvasScale;
+        m_halfWidth = m_rectTrans.sizeDelta.x * 0.5f;
+        m_halfHeight = m_rectTrans.sizeDelta.y * 0.5f;
         // The area is computed once. Moving or resizing the rect later does not update _Area.
         Vector4 area = CalculateArea(m_rectTrans.localPosition);
 
