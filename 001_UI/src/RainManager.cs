@@ -3,9 +3,9 @@ using LuaInterface;
 using System.Collections.Generic;
 
 /// <summary>
-/// Singleton weather driver ticked by Update through eRainRunState: None -&gt; (async load) -&gt;
+/// Singleton weather driver ticked by Update through eRainRunState: None -&gt; Loading -&gt;
 /// Load -&gt; Update -&gt; Release -&gt; None. OpenRain only starts from None, so repeated calls
-/// while raining are ignored.
+/// while loading or raining are ignored.
 /// </summary>
 public class RainManager : MonoBehaviour
 {
@@ -65,6 +65,7 @@ public class RainManager : MonoBehaviour
             m_tileMap.reset();
             m_wind.reset();
             m_splash .reset();
+            SetState(eRainRunState.Loading);
             LoadRainResource("map/weather/weather_rain.unity3d");
         }
     }
@@ -139,6 +140,7 @@ public class RainManager : MonoBehaviour
         }
         it1.Dispose();
         m_tileMap.shaderRecordDic.Clear();
+        m_tileMap.mapChange = true;
     }
 
     /// <summary>
@@ -256,12 +258,18 @@ public class RainManager : MonoBehaviour
     private void LoadRainCompleted(WWWLoaderBatch batch)
     {
         if (!WWWLoaderBatch.CheckBatchValid(batch))
+        {
+            if (m_state == eRainRunState.Loading)
+                SetState(eRainRunState.None);
             return;
+        }
         // Only the first dependent loader is read, since one bundle path is queued in
         // LoadRainResource.
         DependentWWWAssetLoader dependentLoader = batch.dependentLoaderQueue[0];
-        if(dependentLoader!=null)
+        if(dependentLoader!=null && m_state == eRainRunState.Loading)
            InitInfo(dependentLoader.MainLoader);
+        else if (m_state == eRainRunState.Loading)
+           SetState(eRainRunState.None);
         // Releases this callback's hold on the batch after the assets have been pulled out.
         --batch.BatchRefCount;
     }
@@ -512,7 +520,7 @@ public class RainManager : MonoBehaviour
             }
         }
 
-        if (m_splash.open)
+        if (m_splash.open && m_splash.list.Count > 0)
         {
             float[] times = m_splash.times;
             for (int i = 0; i < times.Length; ++i)
@@ -699,7 +707,7 @@ public class RainManager : MonoBehaviour
             }
         }
 
-        if (m_splash.open)
+        if (m_splash.open && m_splash.list.Count > 0)
         {
             float[] times = m_splash.times;
             for (int i = times.Length-1; i >= 0; --i)
@@ -780,6 +788,7 @@ public class RainManager : MonoBehaviour
     private enum eRainRunState
     {
         None = 0,
+        Loading = 1,
         Load = 2,
         Update = 3,
         Release = 4
