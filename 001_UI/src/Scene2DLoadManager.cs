@@ -238,15 +238,14 @@ public class Scene2DLoadManager : Singleton<Scene2DLoadManager>
 	{
 		QLog.Log("[key-path] [ChangeScene] read unity scene bundle begin {0}", LoadingSceneName);
 		UnityEngine.Object prefab = (UnityEngine.Object)mainAssetLoader.Load(LoadingSceneName);
-		// A null or non-GameObject asset makes this cast give null, so setting the name fails
-		// before the null check below.
-		nowSceneObj = UnityEngine.Object.Instantiate(prefab) as GameObject;
-		nowSceneObj.name = LoadingSceneName;
+		// A null or non-GameObject asset leaves nowSceneObj null, which the check below handles.
+		nowSceneObj = prefab != null ? UnityEngine.Object.Instantiate(prefab) as GameObject : null;
 		
 		TerrainHelper.GetInstance().mLoadUnitySceneComplete = true;
 		
 		if (nowSceneObj != null)
 		{
+			nowSceneObj.name = LoadingSceneName;
 			UnityEngine.Object.DontDestroyOnLoad(nowSceneObj);
 			
 			Transform t = nowSceneObj.transform;
@@ -1004,8 +1003,8 @@ public class Scene2DLoadManager : Singleton<Scene2DLoadManager>
 		{
 			var pair = iter.Current;
 			TileResCache resCache = pair.Value;
-			// Matching by prefix also matches other scenes whose names begin with sceneName.
-			if (pair.Key.StartsWith(sceneName))
+			// Keys are the scene name, an underscore and the tile name, so the separator is part of the match.
+			if (pair.Key.StartsWith(sceneName + "_", StringComparison.Ordinal))
 			{
 				if (resCache.material != null)
 				{
