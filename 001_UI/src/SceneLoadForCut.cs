@@ -406,6 +406,7 @@ public class SceneLoadForCut : Singleton<SceneLoadForCut>
                                 else
                                 {
                                     shaderPath = Singleton<ShaderManager>.Instance.SceneTexShader;
+                                    shader_str = string.Empty;
                                 }
                                 matasset.shader = shaderPath;
 
@@ -434,9 +435,9 @@ public class SceneLoadForCut : Singleton<SceneLoadForCut>
                                         tex_org.LoadImage(texBytes.bytes);
                                         tex_org.Apply(false, true);
                                         tex_org.name = texfile;
-                                        matasset.mainTexture = tex_org;
                                         texDic.Add(texfile, tex_org);
                                     }
+                                    matasset.mainTexture = tex_org;
 
                                     if (texalphabytes == null)
                                     {
