@@ -515,6 +515,7 @@ public class SceneModelLoadManager : Singleton<SceneModelLoadManager>
                     {
                         CreateOneMeshGameObject(wsmi.smi, wsmi.parent, null);
                     });
+                    else if (WWWLoaderBatch.CheckBatchValid(b)) b.BatchRefCount--;
                     createEnd = true;
                 }
             );
