@@ -12,6 +12,8 @@ public class ScenePrefabLoadManager : Singleton<ScenePrefabLoadManager> {
     public Dictionary<string, List<ScenePrefabInfo>> ScenePrefabInfoDic = new Dictionary<string, List<ScenePrefabInfo>>();
     //key为prefab的hashkey,val为gameobject(prefab 实例化对象)
     Dictionary<int, GameObject> ScenePrefabMap = new Dictionary<int,GameObject>();
+    //正在加载中的prefab hashkey
+    HashSet<int> mLoadingKeys = new HashSet<int>();
 
     public List<ScenePrefabInfo> mCurrentScenePreadbInfoList = null;
 
@@ -82,6 +84,7 @@ public class ScenePrefabLoadManager : Singleton<ScenePrefabLoadManager> {
         }
         
         ScenePrefabMap.Clear();
+        mLoadingKeys.Clear();
     }
 
     /// <summary>
@@ -97,17 +100,18 @@ public class ScenePrefabLoadManager : Singleton<ScenePrefabLoadManager> {
 	{
         if (type == AoiType.ScenePrefab)
         {
-            if (ScenePrefabMap.ContainsKey(type_id))
+            if (ScenePrefabMap.ContainsKey(type_id) || mLoadingKeys.Contains(type_id))
             {
                 return;
             }
 
-            // Find returns null when no entry has this hash key, and the next line then throws.
+            // Find returns null when no entry has this hash key, and the lines below then throw.
             ScenePrefabInfo spi = mCurrentScenePreadbInfoList.Find(delegate(ScenePrefabInfo spinfo)
             {
                 return spinfo.hashkey == type_id ? true : false;
             });
 
+            mLoadingKeys.Add(type_id);
             LoadScenePrefab(spi.prefabName, spi.prefabType);      
         }
 	}
@@ -189,18 +193,22 @@ public class ScenePrefabLoadManager : Singleton<ScenePrefabLoadManager> {
         GameObject newGameObj = mainAssetLoader.Instantiate() as GameObject;
 
         ScenePrefabInfo scenePrefabInfo = new ScenePrefabInfo();
-        // Matching is by lower-cased object name against prefab name; the last match wins, and
-        // with no match a blank info is used.
+        // Matching is by lower-cased object name against prefab name among props not yet placed;
+        // a prop still loading wins, otherwise the last match, and with no match a blank info is used.
         for (int i = 0; i < ScenePrefabInfoDic[nowSceneKey].Count; i++)
         {
-            if (newGameObj.name.ToLower() == ScenePrefabInfoDic[nowSceneKey][i].prefabName.ToLower())
+            ScenePrefabInfo info = ScenePrefabInfoDic[nowSceneKey][i];
+            if (newGameObj.name.ToLower() == info.prefabName.ToLower() && !ScenePrefabMap.ContainsKey(info.hashkey))
             {
-                scenePrefabInfo = ScenePrefabInfoDic[nowSceneKey][i];
+                scenePrefabInfo = info;
+                if (mLoadingKeys.Contains(info.hashkey))
+                    break;
             }
         }
+        mLoadingKeys.Remove(scenePrefabInfo.hashkey);
 
-        // Add throws when the hash key is already present, for example when the same prop finishes
-        // loading twice.
+        // Add throws when the hash key is already present; the match above skips props already
+        // placed.
         ScenePrefabMap.Add(scenePrefabInfo.hashkey, newGameObj);
 
         mPosition.Set(scenePrefabInfo.prefabPosition_x, scenePrefabInfo.prefabPosition_y, scenePrefabInfo.prefabPosition_z);
