@@ -151,9 +151,9 @@ public class NetManager : Singleton<NetManager>
 
         bool isIPV6 = false;
 
-        // Only literal addresses reach the DNS lookup here. Host names skip it and keep
+        // Host names and IPv6 literals go through the DNS lookup here. IPv4 literals skip it and keep
         // InterNetwork unless GetIPType says otherwise.
-        if (System.Net.IPAddress.TryParse(ip, out ipAddress))
+        if (!System.Net.IPAddress.TryParse(ip, out ipAddress) || ipAddress.AddressFamily == System.Net.Sockets.AddressFamily.InterNetworkV6)
         {
             System.Net.IPAddress[] hostAddresses = System.Net.Dns.GetHostAddresses(ip);
             if (hostAddresses.Length <= 0)
@@ -306,8 +306,8 @@ public class ProtocalAnalyze
 
             if( plainMsg != IntPtr.Zero && szDestLen > 0)
             {
-                // A decrypted message larger than the buffer is not copied. The buffer keeps its
-                // earlier contents, but the script is still notified below.
+                // A decrypted message larger than the buffer is not copied, and the message is
+                // dropped without notifying the script.
                 if (szDestLen <= Protocal.g_read_msg.Length)
                 {
                     System.Array.Clear(Protocal.g_read_msg, 0, szDestLen);
@@ -316,6 +316,14 @@ public class ProtocalAnalyze
                 // The plaintext comes from native memory and is released here on every path where
                 // it was non-null with a positive length.
                 CommonInterface.xxtea_free(plainMsg);
+                if (szDestLen > Protocal.g_read_msg.Length)
+                {
+                    return;
+                }
+            }
+            else
+            {
+                return;
             }
         }
 
