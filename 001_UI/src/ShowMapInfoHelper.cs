@@ -95,6 +95,10 @@ public class ShowMapInfoHelper : MonoBehaviour
         CreateInstance();
 
         ShowMapInfoHelper showMapInfoHelper = GetInstance();
+        if (showMapInfoHelper == null)
+        {
+            showMapInfoHelper = (ShowMapInfoHelper)mapInfoRoot.AddComponent(typeof(ShowMapInfoHelper));
+        }
         // Only sets the flag; the overlay is built on the next Update, not here.
         showMapInfoHelper.showMapInfo = true;
     }
