@@ -183,7 +183,7 @@ public sealed class SingleSkinObjectSpawn : SkinObjectSpawn
 					return;
 				}
 				string text = (string)mainLoader.assetParams[1];
-				_ = (string)mainLoader.assetParams[2];
+				_ = mainLoader.assetParams.Count > 2 ? (string)mainLoader.assetParams[2] : null;
 				Material material = ModelResourceManager.GetInstance().TryGetCacheMaterial(text);
 				if (material == null)
 				{
