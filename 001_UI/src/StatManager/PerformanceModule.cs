@@ -468,6 +468,7 @@ namespace StatManager
                 return;
             }
             m_current_time = Time.realtimeSinceStartup;
+            UpdateFrameMonitor();
 
             // Logs at most once every time_interval seconds (25 by default). A forced call
             // bypasses the wait and also resets the timer.
@@ -552,8 +553,8 @@ namespace StatManager
                 enumerator.Dispose();
 
                 {
-                    // stat_frame_start_time is set in UpdateFrameMonitor, so this is the time
-                    // since the last per-frame fold, not the cost of this print alone.
+                    // stat_frame_start_time is set in UpdateFrameMonitor at the start of this call,
+                    // so this is the cost of this call's fold and print.
                     float cost_sc = getMicroseconds() - stat_frame_start_time;
                     temp = string.Format("{0, 8} {1, 8}", "stat_cost", cost_sc);
                     QLog.PerformanceLog(temp);
@@ -1295,7 +1296,7 @@ namespace StatManager
 
         private void HandleMeshFilterInfo(GameObject go, ref int vertices, ref int meshTriangles, ref int meshCount)
         {
-            Component[] meshFilters = go.GetComponentsInChildren(typeof(MeshFilter));
+            Component[] meshFilters = go.GetComponents(typeof(MeshFilter));
             for (int i = 0; i < meshFilters.Length; ++i)
             {
                 MeshFilter meshFilter = (MeshFilter)meshFilters[i];
@@ -1312,7 +1313,7 @@ namespace StatManager
 
         private void HandleSkinnedMeshRendererInfo(GameObject go, ref int vertices, ref int skinnedMeshTriangles, ref int meshCount)
         {
-            Component[] smrs = go.GetComponentsInChildren(typeof(SkinnedMeshRenderer));
+            Component[] smrs = go.GetComponents(typeof(SkinnedMeshRenderer));
             for (int i = 0; i < smrs.Length; ++i)
             {
                 SkinnedMeshRenderer smr = (SkinnedMeshRenderer)smrs[i];
