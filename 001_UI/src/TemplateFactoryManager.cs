@@ -99,8 +99,8 @@ public class TemplateFactoryManager : MonoBehaviour
     public TemplateFactory CreateTemplateFactory(string name)
     {
         if (string.IsNullOrEmpty(name)) return null;
-        TemplateFactory templateFactory;
-        if (mTemplateFactoryMap.TryGetValue(name, out templateFactory))
+        TemplateFactory templateFactory = GetTemplateFactory(name);
+        if (templateFactory != null)
         {
             return templateFactory;
         }
