@@ -58,12 +58,12 @@ public sealed class ScreenDistortionEffect : ImageEffectBase
         m_WaveSize = waveSize;
         m_EndCallBack = endCallBack;
         m_DelayTime = delayTime;
+        InitAll = false;
     }
 
     public void Update()
     {
-        // Wave size and centre are sent once, so calling Init after the first Update does not
-        // change them.
+        // Wave size and centre are sent once after each Init.
         if (!InitAll)
         {
             material.SetFloat(WaveSizeId, m_WaveSize);
