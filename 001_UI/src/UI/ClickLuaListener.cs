@@ -137,7 +137,6 @@ namespace UI
             // Leaving the element cancels long-press tracking, so sliding off while held never
             // fires onLongPress.
             isPointerDown = false;
-            isLongPressTriggered = false;
         }
 
         #endregion
