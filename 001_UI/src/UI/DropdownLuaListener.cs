@@ -25,8 +25,8 @@ namespace UI
         {
             DropdownLuaListener listener = go.GetComponent<DropdownLuaListener>();
             if (listener == null) listener = go.AddComponent<DropdownLuaListener>();
-            // Each call adds OnValueChanged to the dropdown again, so calling Get twice makes the
-            // callback run twice per change.
+            // Each call re-registers OnValueChanged on the dropdown, so the callback still runs
+            // once per change.
             listener.SetDropdown();
             return listener;
         }
@@ -40,6 +40,7 @@ namespace UI
         {
             // RequireComponent means the Dropdown is present whenever this component is added.
             dropdown = GetComponent<UILib.Dropdown>();
+            dropdown.onValueChanged.RemoveListener(OnValueChanged);
             dropdown.onValueChanged.AddListener(OnValueChanged);
         }
 
