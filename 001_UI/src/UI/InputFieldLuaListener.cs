@@ -25,8 +25,8 @@ namespace UI
         {
             InputFieldLuaListener listener = go.GetComponent<InputFieldLuaListener>();
             if (listener == null) listener = go.AddComponent<InputFieldLuaListener>();
-            // Each call adds OnValueChanged to the field again, so calling Get twice makes the
-            // callback run twice per edit.
+            // SetInputField removes OnValueChanged before adding it, so calling Get twice still
+            // runs the callback once per edit.
             listener.SetInputField();
             return listener;
         }
@@ -40,6 +40,7 @@ namespace UI
         {
             // RequireComponent means the InputField is present whenever this component is added.
             intpuFiled = GetComponent<UILib.InputField>();
+            intpuFiled.onValueChanged.RemoveListener(OnValueChanged);
             intpuFiled.onValueChanged.AddListener(OnValueChanged);
         }
 
