@@ -30,7 +30,7 @@ namespace UI
         /// <summary>
         /// A null result is not cached, so creation is retried on the next access.
         /// </summary>
-        protected override Material Material { get { if (!m_materal) m_materal = CreateMaterial(Shader); return m_materal; } }
+        protected override Material Material { get { if (!m_materal) { m_materal = CreateMaterial(Shader); OnValidate(); } return m_materal; } }
         /// <summary>
         /// Static fields, so every blur component shares one shader and one material. Changing
         /// settings on one component changes all of them.
@@ -39,8 +39,8 @@ namespace UI
         static Material m_materal;
 
         /// <summary>
-        /// Runs on inspector edits and only updates an existing material. Creation does not apply
-        /// these fields, so the material keeps the shader defaults until a value is edited.
+        /// Runs on inspector edits and on material creation, and only updates an existing material.
+        /// Creation applies these fields, so the material starts with the component's settings.
         /// </summary>
         private void OnValidate()
         {
