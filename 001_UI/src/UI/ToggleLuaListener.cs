@@ -34,6 +34,7 @@ namespace UI
         public void SetToggle()
         {
             toggle = GetComponent<UILib.Toggle>();
+            toggle.onValueChanged.RemoveListener(OnValueChanged);
             toggle.onValueChanged.AddListener(OnValueChanged);
         }
 
