@@ -357,10 +357,26 @@ namespace UI
         }
 
         #region 同步加载资源
+        private UnityEngine.Object GetSyncCacheAsset(string assetKey)
+        {
+            AssetCacheInfo cacheInfo;
+            if (assetCache.TryGetValue(assetKey, out cacheInfo))
+            {
+                cacheInfo.refCount++;
+                return cacheInfo.asset;
+            }
+            return null;
+        }
+
         public GameObject LoadPrefab(string prefab)
         {
             string[] buff = prefab.Split('/');
             string abName = buff[1];
+            UnityEngine.Object cached = GetSyncCacheAsset(prefab);
+            if (cached != null)
+            {
+                return cached as GameObject;
+            }
             AssetBundle ab = SyncLoadAB("UIPrefab/" + prefab);
             GameObject go = LoadPrefab(prefab, ab, abName);
             // The bundle is released right after loading. The cached prefab stays valid because
@@ -372,6 +388,11 @@ namespace UI
         public UIAtlasHolder LoadUIAtlasHolder(string atlas)
         {
 			string abName = "UIAtlas/" + atlas;
+            UnityEngine.Object cached = GetSyncCacheAsset(abName);
+            if (cached != null)
+            {
+                return cached as UIAtlasHolder;
+            }
             AssetBundle ab = SyncLoadAB(abName);
             UIAtlasHolder holder = LoadUIAtlasHolder(abName, ab, atlas);
             ab.Unload(false);
@@ -380,6 +401,11 @@ namespace UI
 
         public Texture LoadTexture(string dir, string texture)
         {
+            UnityEngine.Object cached = GetSyncCacheAsset(dir+"/"+texture);
+            if (cached != null)
+            {
+                return cached as Texture;
+            }
             AssetBundle ab = SyncLoadAB("UITexture/" + dir);
             Texture tex = LoadTexture(dir+"/"+texture, ab, texture);
             ab.Unload(false);
@@ -388,6 +414,11 @@ namespace UI
 
         public Font LoadStaticFont(string staticFont)
         {
+            UnityEngine.Object cached = GetSyncCacheAsset(staticFont);
+            if (cached != null)
+            {
+                return cached as Font;
+            }
             AssetBundle ab = SyncLoadAB("StaticFont/" + staticFont);
             Font font = LoadStaticFont(staticFont, ab, staticFont);
             ab.Unload(false);
@@ -719,6 +750,7 @@ namespace UI
 			
 			AssetBundle ab = this.SyncLoadAB(abName);
 			UIAtlasHolder holder = LoadUIAtlasHolder(abName, ab, atlas);
+			ab.Unload(false);
 			// The caller gets the key of the new entry (refCount 1) and owns that reference.
 			assetkey = abName;			
 			return holder.GetSprite(sprite);		
