@@ -18,6 +18,8 @@ public class UIFollowTarget : MonoBehaviour
     bool mIsVisible;
     static Matrix4x4 mx;
     static int frame = -1;
+    static Camera mxGameCamera;
+    static Camera mxUICamera;
     
     bool disableIfInvisible = true;
     float deleteTime = -1f;
@@ -124,9 +126,11 @@ public class UIFollowTarget : MonoBehaviour
         }
         
         //缓存3D镜头矩阵（只在每帧第一次调用这个矩阵的时候才去计算，否则直接返回计算过的数据）
-        if (frame != Time.frameCount)
+        if (frame != Time.frameCount || mxGameCamera != gameCamera || mxUICamera != uiCamera)
         {
             frame = Time.frameCount;
+            mxGameCamera = gameCamera;
+            mxUICamera = uiCamera;
             mx = (uiCamera.projectionMatrix * uiCamera.worldToCameraMatrix).inverse * (gameCamera.projectionMatrix * gameCamera.worldToCameraMatrix);
         }
 
