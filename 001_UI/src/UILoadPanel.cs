@@ -558,6 +558,7 @@ public class UILoadPanel : MonoBehaviour
     {
         // Show Confirm Panel Button
         confirmPanel.SetActive(isShow);
+        cancelBtn.gameObject.SetActive(isShow);
 
         // Set Callback
         confirmUpdateCallback = callback;
@@ -598,7 +599,7 @@ public class UILoadPanel : MonoBehaviour
     {
         // Show Confirm Panel Button
         confirmPanel.SetActive(isShow);
-        cancelBtn.gameObject.SetActive(isShow);
+        cancelBtn.gameObject.SetActive(false);
 
         // Resize to avoid cancel button
         confirmBtn.transform.localPosition = new Vector3(0, -80, 0);
@@ -627,6 +628,7 @@ public class UILoadPanel : MonoBehaviour
     {
         // Show Confirm Panel Button
         confirmPanel.SetActive(isShow);
+        cancelBtn.gameObject.SetActive(isShow);
 
         // Set Callback
         confirmClearCacheCallback = callback;
