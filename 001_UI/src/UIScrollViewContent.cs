@@ -396,6 +396,12 @@ public class UIScrollViewContent : MonoBehaviour
         Cell prev = cell.prev;
         Cell next = cell.next;
 
+        if (System.Object.ReferenceEquals(next, cell))
+        {
+            prev = null;
+            next = null;
+        }
+
         cell.prev = null;
         cell.next = null;
 
@@ -495,6 +501,7 @@ public class UIScrollViewContent : MonoBehaviour
         }
 
         RemoveCell(cell);
+        mVisibleCellList.Remove(cell);
         ReCalCellList();
         ResetCellList();
         ResetAllFlag();
@@ -627,6 +634,7 @@ public class UIScrollViewContent : MonoBehaviour
         ResetAllFlag();
         isUpdateCell = false;
         WrapContent();
+        isUpdateCell = true;
     }
 
     public void SetCellHeight(int index, int height)
@@ -646,6 +654,7 @@ public class UIScrollViewContent : MonoBehaviour
         ResetAllFlag();
         isUpdateCell = false;
         WrapContent();
+        isUpdateCell = true;
     }
 
     public void UpdateAll()
@@ -1001,8 +1010,8 @@ public class UIScrollViewContent : MonoBehaviour
                                 cell.node.widget.width = (int)cell.width;
                                 cell.node.widget.height = (int)cell.height;
                                 // isUpdateCell is cleared after a size change. That lets nodes be
-                                // repositioned and resized without a full refill, and the flag is
-                                // set again at the end of the pass.
+                                // repositioned and resized without a full refill, and the size
+                                // setters set the flag again after their pass.
                                 if (isUpdateCell)
                                 {
                                     UpdateCell(cell.node.obj, cell.index);
