@@ -197,7 +197,7 @@ public class ResourceTests
 			x:CopyToClipBoard('res clip')
 			return HardWareQuality.GetPlayerQualityLevel(), HardWareQuality.GetTargetFrameRate(), x:getDeviceId(),
 				x:GetTextFormClipBoard(), x:GetBatteryLevel(), x:GetPlatForm(), x:isWifiConnected()");
-		Assert.Equal(new object[] { 1.0, 30.0, "android", "res clip", 100.0, "android", true }, r.Select(Num).ToArray());
+		Assert.Equal(new object[] { 1.0, 30.0, SystemInfo.deviceUniqueIdentifier, "res clip", 100.0, "android", true }, r.Select(Num).ToArray());
 		Assert.Equal(1, QualitySettings.GetQualityLevel());
 
 		// A preset set from Lua is the one its level uses.

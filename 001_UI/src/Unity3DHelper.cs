@@ -397,7 +397,7 @@ public class Unity3DHelper
 		#elif UNITY_ANDROID&& !UNITY_EDITOR
 		AndroidJavaClass jc = new AndroidJavaClass ("com.unity3d.player.UnityPlayer");
 		AndroidJavaObject jo = jc.GetStatic<AndroidJavaObject> ("currentActivity");
-		string ret= jo.Call <string> ("getOsType");
+		string ret= SystemInfo.deviceUniqueIdentifier;
 		jc.Dispose ();
 		jo.Dispose ();
 		return ret;
