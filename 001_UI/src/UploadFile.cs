@@ -22,15 +22,16 @@ public class UploadFile
 	/// </summary>
 	IEnumerator PostData(WWW www)  
 	{  
+       LuaInterface.LuaFunction callback = UploadCallback;
        yield return www;  
        if (www.error != null)
 		{
 			QLog.Log("UploadFile error : {0}", www.error);  
 			
-			if (UploadCallback != null)
+			if (callback != null)
 			{
-				UploadCallback.Call(false,www.error);
-				UploadCallback.Dispose();
+				callback.Call(false,www.error);
+				callback.Dispose();
 			}
 			
 			www.Dispose();
@@ -39,10 +40,10 @@ public class UploadFile
 		{
 			QLog.Log("UploadFile : {0}" ,www.text);
 			
-			if (UploadCallback != null)
+			if (callback != null)
 			{
-				UploadCallback.Call(true);
-				UploadCallback.Dispose();
+				callback.Call(true);
+				callback.Dispose();
 			}	
 			
 			www.Dispose();
@@ -147,32 +148,34 @@ public class UploadFile
 	
 	IEnumerator LoadData(WWW www)
 	{
+		LuaInterface.LuaFunction callback = DownloadCallback;
+		string path = DownloadPath;
 		yield return www;
 		if (www.error != null) 
 		{
 		    QLog.Log("DownLoadFile error : {0}  url : {1}", www.error , www.url);
 
-		    if (DownloadCallback != null)
+		    if (callback != null)
 		    {
-		        DownloadCallback.Call(false,www.error);
-		        DownloadCallback.Dispose();
+		        callback.Call(false,www.error);
+		        callback.Dispose();
 		    }
 
 		    www.Dispose();
 		}
 	    else
 		{
-            // The response is decoded as an image and saved as PNG at DownloadPath; if it yields
+            // The response is decoded as an image and saved as PNG at the download path; if it yields
             // no texture, nothing is written but success is still reported.
             Texture2D texture = www.texture;
 			
 			if(texture!=null)
-            	File.WriteAllBytes(DownloadPath,texture.EncodeToPNG());
+            	File.WriteAllBytes(path,texture.EncodeToPNG());
    
-            if (DownloadCallback != null)
+            if (callback != null)
             {
-                DownloadCallback.Call(true);
-                DownloadCallback.Dispose();
+                callback.Call(true);
+                callback.Dispose();
             }
 
             www.Dispose();
