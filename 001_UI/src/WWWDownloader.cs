@@ -101,7 +101,7 @@ public class WWWDownloader
         }
         catch (WebException ex) {
             QLog.Log("[KeyPath]Http Response WebException: {0}, status code: {1}, file: {2}", ex.Message, ex.Status, url);
-            GetStreamComplete(null, DownloadResult.FAILED);
+            GetStreamComplete(null, ex.Status == WebExceptionStatus.RequestCanceled ? DownloadResult.TIME_OUT : DownloadResult.FAILED);
         }
     }
 
@@ -164,6 +164,9 @@ public class WWWDownloader
         } catch (WebException ex) {
             QLog.Log("[KeyPath] ReadCallBack WebException: {0}, status code: {1}, file: {2}", ex.Message, ex.Status, url);
             GetStreamComplete(null, DownloadResult.FAILED);
+        } catch (Exception ex) {
+            QLog.Log("[KeyPath] ReadCallBack Exception: {0}, file: {1}", ex.Message, url);
+            GetStreamComplete(null, DownloadResult.FAILED);
         }
     }
 
@@ -171,7 +174,6 @@ public class WWWDownloader
     {
         if (timedOut)
         {
-            GetStreamComplete(null, DownloadResult.TIME_OUT);
             HttpWebRequest request = state as HttpWebRequest;
             if (request != null) {
                 request.Abort();
