@@ -382,8 +382,8 @@ public class WWWLoader : MonoBehaviour
     }
 
     /// <summary>
-    /// Async variant of LoadFromFile. When the bundle cannot load by path it still calls
-    /// LoadFromFileAsync, unlike the sync path, which reads from memory there.
+    /// Async variant of LoadFromFile. When the bundle cannot load by path it reads from
+    /// memory, like the sync path.
     /// </summary>
     public IEnumerator<float> CoroutineLoadResThroughLFF()
     {
@@ -405,7 +405,7 @@ public class WWWLoader : MonoBehaviour
             }
             else
             {
-                mBundleCreateRequest = AssetBundle.LoadFromFileAsync(resLoadInfo.GetPathForLoadfromfile());
+                mBundleCreateRequest = AssetBundle.LoadFromMemoryAsync(resLoadInfo.GetData());
             }
             yield return Timing.WaitUntilDone(mBundleCreateRequest);
             mAssetBundle = mBundleCreateRequest.assetBundle;
