@@ -30,7 +30,7 @@ public class XReadStream
         UInt32 remainSize = Math.Min(maxsize, GetSpace());
         byte[] b = new byte[remainSize];
         m_current.Read(b, 0, (int)remainSize);
-        buf = b;
+        Buffer.BlockCopy(b, 0, buf, 0, (int)remainSize);
         return remainSize;
     }
 
@@ -131,13 +131,14 @@ public class XReadStream
         }
         UInt32 size = Math.Min(2, GetSpace());
         byte[] b = new byte[size];
+        UInt32 total = 0;
         for (int i = 0; i < 4; ++i )
         {
-            m_current.Read(b, 0, (int)size);
+            total += (UInt32)m_current.Read(b, 0, (int)size);
             UInt16 t = System.BitConverter.ToUInt16(b, 0);
             value[i] =  t;
         }
-        return size;
+        return total;
     }
 
     // 读取以0x0d ：字符串长度 + 字符串类型
