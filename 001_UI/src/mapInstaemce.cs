@@ -396,7 +396,7 @@ public class MapInstance : Singleton<MapInstance>
 
 	/// <summary>
 	/// Clearing a block does not force the cell open: it falls back to the loaded value, so cells
-	/// with a raw value of 1 stay blocked.
+	/// whose loaded value has the block bit stay blocked.
 	/// </summary>
 	public bool SetBlock(Vector2 pos, bool flag)
 	{
@@ -411,11 +411,11 @@ public class MapInstance : Singleton<MapInstance>
 		bool result = false;
 		if (this.m_use_zone_info)
 		{
-			// Only a raw byte of exactly 1 restores a block; a cell whose block bit is set
-			// together with other bits is opened.
+			// Any loaded byte with the block bit set restores a block, whatever other bits it
+			// carries.
 			if (!flag)
 			{
-				flag = (this.m_v_original[(int)pos.x][(int)pos.y] == 1);
+				flag = ((this.m_v_original[(int)pos.x][(int)pos.y] & SceneConfig.ZONE_TYPE_BLOCK) != 0);
 			}
 			result = MapInstance.m_find_way.SetBlock((int)pos.x, (int)pos.y, flag);
 		}
@@ -437,7 +437,7 @@ public class MapInstance : Singleton<MapInstance>
 		{
 			if (!flag)
 			{
-				flag = (this.m_v_original[(int)pos.x][(int)pos.y] == 1);
+				flag = ((this.m_v_original[(int)pos.x][(int)pos.y] & SceneConfig.ZONE_TYPE_BLOCK) != 0);
 			}
 			result = MapInstance.m_find_way.SetBlock((int)pos.x, (int)pos.y, flag);
 		}
