@@ -105,10 +105,11 @@ public class soundManager : Singleton<soundManager> {
     {
         for (int i = 0; i < UISourceNum; i++)
         {
-            // Changes only the pooled UI sources. Object sounds take this.volume, which this
-            // method does not change.
+            // Changes the pooled UI sources. Object sounds take this.volume, which is stored
+            // below.
             UISourceList[i].volume = value;
         }
+        volume = value;
     }
 
     /// <summary>
@@ -155,17 +156,17 @@ public class soundManager : Singleton<soundManager> {
     {
         for (int i = 0; i < UISourceNum; i++)
         {
-            // Resumes any UI source that still holds a clip. A source that was stopped (clip
-            // cleared) is skipped, but a finished non-looping clip still assigned will play again.
+            // Resumes any paused UI source that still holds a clip. A source that was stopped (clip
+            // cleared) is skipped, and a finished non-looping clip still assigned is not unpaused.
             if (UISourceList[i].clip)
             {
-                UISourceList[i].Play();
+                UISourceList[i].UnPause();
             }
         }
 
         if (BackGroundSource.clip)
         {
-            BackGroundSource.Play();
+            BackGroundSource.UnPause();
         }
     }
 
@@ -184,7 +185,7 @@ public class soundManager : Singleton<soundManager> {
         for (int i = 0; i < UISourceNum; i++)
         {
             UISourceList[i].enabled = isActive;
-            // Clearing the clip keeps ResumeAllSound from restarting these sources after a switch.
+            // Clearing the clip keeps ResumeAllSound from resuming these sources after a switch.
             UISourceList[i].clip = null;
         }
     }
@@ -440,7 +441,7 @@ public class soundManager : Singleton<soundManager> {
 
         if (source.clip)
         {
-            source.Play();
+            source.UnPause();
         }
     }
 
