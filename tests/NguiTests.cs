@@ -84,7 +84,7 @@ end)");
 rich = { clicks = {} }
 rich.label = UIRichlabel.Create(GameUIManager.instance.uiRoot,
 	'<text txt=""Hello "" color=#ff0000/><image atlas=TestAtlas sprite=icon/><newline/>second line <text txt=""[go]"" event=1 param=p1/>', 200, 100)
-rich.label:AddCallback(0, function(go, param) print('clicked: ' .. param) end)
+rich.label:AddCallback(1, function(go, param) print('clicked: ' .. param) end)
 rich.label.layoutCallback = function(label, w, h, lines)
 	local parts, button = {}, nil
 	local t = label.gameObject.transform

@@ -81,8 +81,8 @@ public class UIRichlabel : UIWidget
     [SerializeField]
     private UIHAlign mAlign;
     /// <summary>
-    /// Keyed by callback id, but NodeClickCallback only ever calls the entry at key 0, whatever the
-    /// node's event id.
+    /// Keyed by callback id; NodeClickCallback calls the entry whose key matches the node's event
+    /// id.
     /// </summary>
     private Dictionary<int, LuaFunction> mCallbackList;
     /// <summary>
@@ -793,9 +793,9 @@ public class UIRichlabel : UIWidget
     [DoNotToLua]
     public void NodeClickCallback(int id, GameObject o, string param)
     {
-        if (mCallbackList != null && mCallbackList.ContainsKey(0) && mCallbackList[0] != null)
+        if (mCallbackList != null && mCallbackList.ContainsKey(id) && mCallbackList[id] != null)
         {
-            this.mCallbackList[0].Call(o, param);
+            this.mCallbackList[id].Call(o, param);
         }
     }
     #endregion
@@ -833,6 +833,7 @@ public class UIRichlabel : UIWidget
 
         currentRichLabel = this;
         mRichNodeList.Clear();
+        mRelayoutByUser = false;
         mDirty = false;
 
         if (!String.IsNullOrEmpty(mText))
