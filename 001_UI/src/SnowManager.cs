@@ -39,6 +39,7 @@ public class SnowManager : MonoBehaviour
             // SetWindArg/SetGroundSnowArg are kept.
             m_wind.reset();
             m_groundSnow.reset();
+            SetState(eSnowRunState.Loading);
             LoadSnowResource("map/weather/weather_snow.unity3d");
         }
     }
@@ -178,12 +179,18 @@ public class SnowManager : MonoBehaviour
         // Batch callbacks may arrive after the batch is invalid; the reference count is then left
         // as it is.
         if (!WWWLoaderBatch.CheckBatchValid(batch))
+        {
+            if (m_state == eSnowRunState.Loading)
+                SetState(eSnowRunState.None);
             return;
+        }
         var depLoader = batch.dependentLoaderQueue[0];
-        if (depLoader != null)
+        if (depLoader != null && m_state == eSnowRunState.Loading)
         {
             InitInfo(depLoader.MainLoader);
         }
+        else if (m_state == eSnowRunState.Loading)
+            SetState(eSnowRunState.None);
         // Releases this callback's hold on the batch after the meshes and textures have been taken
         // out.
         batch.BatchRefCount--;
@@ -394,7 +401,7 @@ public class SnowManager : MonoBehaviour
             }
         }
         //地面雪
-        if(m_groundSnow.open)
+        if(m_groundSnow.open && m_groundSnow.list.Count > 0)
         {
             for(int i = 0; i < m_groundSnow.times.Length; i++)
             {
@@ -490,7 +497,7 @@ public class SnowManager : MonoBehaviour
             }
         }
 
-        if (m_groundSnow.open)
+        if (m_groundSnow.open && m_groundSnow.list.Count > 0)
         {
             for (int j = m_groundSnow.times.Length - 1; j >= 0; j--)
             {
@@ -581,6 +588,7 @@ public class SnowManager : MonoBehaviour
     private enum eSnowRunState
     {
         None = 0,
+        Loading = 1,
         Load = 2,
         Update = 3,
         Release = 4,
