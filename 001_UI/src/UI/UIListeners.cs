@@ -138,7 +138,6 @@ namespace UI
         {
             if (onPointerExit != null) onPointerExit(gameObject);
             isPointerDown = false;
-            isLongPressTriggered = false;
         }
 
         private void OnDestroy()
