@@ -1023,9 +1023,7 @@ public class FxManager : Singleton<FxManager>
         }
         matAsset_iter.Dispose();
 
-        // DisableAllAnimation runs before the null check.
         GameObject go = LoaderBatch.dependentLoaderQueue[0].MainLoader.Instantiate() as GameObject;
-        ParticleInstance.DisableAllAnimation(go);
 
         if (go == null)
         {
@@ -1034,6 +1032,7 @@ public class FxManager : Singleton<FxManager>
             TryCallPreLoadCompleteCallBack(psName, string.Empty); LoadSuccessDic.Remove(psName); // a failed load may be tried again
             yield break;
         }
+        ParticleInstance.DisableAllAnimation(go);
 
         go.name = psName;
 
