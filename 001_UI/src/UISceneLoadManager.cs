@@ -363,6 +363,10 @@ public class UISceneLoadManager : Singleton<UISceneLoadManager>
                     {
                         lightMapShader = Singleton<ShaderManager>.Instance.FindShader(shaderName);
                     }
+                    else
+                    {
+                        shaderName = string.Empty;
+                    }
                     mat = new Material(lightMapShader);
                     CommonConst.StringBuffer.Length = 0;
                     CommonConst.StringBuffer.AppendFormat("scene_{0}", matName);
