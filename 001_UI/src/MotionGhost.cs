@@ -56,7 +56,7 @@ public class MotionGhost : MonoBehaviour
     private void Init()
     {
         var ghostShader = ShaderManager.GetInstance().FindShader("T1/ModelEffect/MotionGhost", true);
-        mIsSupported = mIsSupported && ghostShader.isSupported;
+        mIsSupported = mIsSupported && ghostShader != null && ghostShader.isSupported;
         if (mIsSupported)
         {
             mMotionGhostMaterial = new Material(ghostShader);
