@@ -643,7 +643,7 @@ public class Protocal {
             // 读文件
             FileInfo t = new FileInfo(attach_file);
             Int32 file_size = (Int32)t.Length;
-            FileStream fs = new FileStream(attach_file, FileMode.Open);
+            FileStream fs = new FileStream(attach_file, FileMode.Open, FileAccess.Read);
             byte[] temp = new byte[file_size];
             fs.Read(temp, 0, file_size);
             fs.Close();
@@ -767,7 +767,7 @@ public class Protocal {
                 // 读文件
                 FileInfo t = new FileInfo(attach_file);
                 Int32 file_size = (Int32)t.Length;
-                FileStream fs = new FileStream(attach_file, FileMode.Open);
+                FileStream fs = new FileStream(attach_file, FileMode.Open, FileAccess.Read);
                 byte[] temp = new byte[file_size];
                 fs.Read(temp, 0, file_size);
                 fs.Close();
