@@ -126,7 +126,7 @@ public class ModelFxTests
 			j39:OpenWeaponTrail()
 			j39:SetDynamicDissloveEffect(0.5, 0, 1, {x=0,y=0,z=0,w=0}, 'model/prefab/dissolve_mat.unity3d', function() j39_dissolved = true end)
 			j39:OpenMotionGhost(false, white, 0.02, 3, 0.5)
-			j39:OpenGenGuSystem('Bip001#Bip001 Spine', 'fx_test', 'fx_test', 'fx_test', 'fx_test', 'fx_test', 0.1, 1, 2)
+			j39:OpenGenGuSystem('Bip001#NoSuchBone#Bip001 Spine', 'fx_test', 'fx_test', 'fx_test', 'fx_test', 'fx_test', 0.1, 1, 3)
 			j39:SetScale(2)
 			j39:BindMount(j39m, {x=0,y=0,z=0}, 'ride')
 			j39m:SetFadeOutEffect(1, 0, 0.1, function() j39_faded = true end)");
@@ -137,6 +137,8 @@ public class ModelFxTests
 		Assert.NotNull(go.GetComponent<HighlightingSystem.Highlighter>());
 		Assert.NotNull(go.GetComponent<Xft.XWeaponTrail>());
 		Assert.NotNull(go.GetComponent<GenGuLightFx>());
+		// A bone the model lacks leaves a gap in the chain; lighting past it goes on.
+		B.Lua("j39:LightenByLevel(2)");
 		Assert.True(GameObject.Find("TempGameObjectRoot").transform.childCount > 0);   // ghost copies
 		Assert.Equal("ride", go.transform.parent.name);
 		Assert.Equal(2f, go.transform.localScale.x, 3);

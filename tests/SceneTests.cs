@@ -298,6 +298,7 @@ public class SceneTests
 			rain:RegisterWindSoundFunc(function() table.insert(weather_log, 'wind') end)
 			rain:RegisterLightSoundFunc(function() weather_light = true end)
 			rain:OpenRain()
+			rain:OpenRain()   -- ignored while the first one loads
 			local snow = SnowManager.GetInstance()
 			snow:CreateSnowCamera(30, 5, 50, 0, 30, 0, 0)
 			snow:OpenSnow()");
@@ -547,7 +548,7 @@ public class SceneTests
 			aoi:RegisterEnterCallBack(3, function(t, id) table.insert(aoi_log, 'enter ' .. id) end)
 			aoi:RegisterLeaveCallBack(3, function(t, id) table.insert(aoi_log, 'leave ' .. id) end)
 			aoi_w = aoi:AddEntity(true, 1, 2, {x = 0, y = 0})
-			aoi:AddEntity(false, 3, 8, {x = 5, y = 0})
+			aoi_m = aoi:AddEntity(false, 3, 8, {x = 5, y = 0})
 			aoi:AddEntity(false, 3, 9, {x = 100, y = 0})");
 		B.Frames(2);
 		// Between the enter (10) and leave (20) radii the door stays; past 20 it leaves.
@@ -557,12 +558,18 @@ public class SceneTests
 		B.Lua("Aoi.GetInstance():EntityUpdate(aoi_w, {x = -20, y = 0})");
 		B.Frames(2);
 		Assert.Equal("enter 8,leave 8", Str("table.concat(aoi_log, ',')"));
-		// Back near it, it enters again; a deleted marker goes without a leave.
+		// Back near it, it enters again; the marker moving away from a still watcher leaves too.
 		B.Lua("Aoi.GetInstance():EntityUpdate(aoi_w, {x = 0, y = 0})");
+		B.Frames(2);
+		B.Lua("Aoi.GetInstance():EntityUpdate(aoi_m, {x = 50, y = 0})");
+		B.Frames(2);
+		Assert.Equal("enter 8,leave 8,enter 8,leave 8", Str("table.concat(aoi_log, ',')"));
+		// A deleted marker goes without a leave.
+		B.Lua("Aoi.GetInstance():EntityUpdate(aoi_m, {x = 5, y = 0})");
 		B.Frames(2);
 		B.Lua("Aoi.GetInstance():DelEntity(3, 8)");
 		B.Frames(2);
-		Assert.Equal("enter 8,leave 8,enter 8", Str("table.concat(aoi_log, ',')"));
+		Assert.Equal("enter 8,leave 8,enter 8,leave 8,enter 8", Str("table.concat(aoi_log, ',')"));
 		B.Lua("Aoi.GetInstance():ClearAll()");
 	}
 

@@ -272,12 +272,13 @@ public class StartAAndNetworkTests
 			u:SetUrl(SERVER .. '/upload')
 			u:SetUpLoadPath('file', UPLOAD_FILE)
 			u:SetContentType('text/plain')
-			u:SetCallBackFunc(function(code) http_upload = code end)
+			u:SetCallBackFunc(function(code, text) http_upload = code .. ':' .. text end)
 			u:StartToUploadFile()
 			local f = UploadFile.New()
 			f:SetParams('user', 'tester')
 			f:SetUploadFileParam('head', 'upload_test.txt', 'text/plain')
 			f:StartUploadFile(PlatformTable.common.plat_url .. 'upload/head', UPLOAD_FILE, function(ok) upload_file = ok end)
+			f:StartUploadFile(PlatformTable.common.plat_url .. 'upload/head', UPLOAD_FILE, function(ok) upload_file2 = ok end)
 			NoticePush.New():scheduleNotification(1, 10, 'title', 'content', 0)
 			", "job4");
 		}
@@ -285,12 +286,14 @@ public class StartAAndNetworkTests
 		{
 			Application.logMessageReceived -= OnLog;
 		}
-		Assert.True(Until(() => Lua["http_get"] != null && Lua["http_post"] != null && Lua["http_upload"] != null && Lua["upload_file"] != null));
+		Assert.True(Until(() => Lua["http_get"] != null && Lua["http_post"] != null && Lua["http_upload"] != null && Lua["upload_file"] != null && Lua["upload_file2"] != null));
 		Assert.StartsWith("1:echo:", (string)Lua["http_get"]);
 		Assert.Contains("a=b", (string)Lua["http_get"]);
 		Assert.Equal("1:ok", (string)Lua["http_post"]);
 		Assert.Contains("posted+from+lua", Posted("_report_lua.txt"));
 		Assert.Contains("uploaded by HttpManager", Posted("_upload.txt"));
+		// The server's reply, not the file, comes back to the upload's callback.
+		Assert.Equal("1:ok", (string)Lua["http_upload"]);
 		Assert.Equal(true, Lua["upload_file"]);
 		Assert.Contains("name=\"user\"", Posted("_upload_head.txt"));
 		Assert.Contains("uploaded by HttpManager", Posted("_upload_head.txt"));
@@ -367,6 +370,8 @@ public class StartAAndNetworkTests
 		// xClientProxy.StartLua registered main.lua's OnNetRecv; the test's one takes its place.
 		ProtocalAnalyze.RegisterRecvCallback();
 		Assert.True((double)Convert.ToDouble(Lua["net_id"]) > 0);
+		// A host name is looked up before the connect.
+		Assert.True(Convert.ToDouble(Lua.DoString("return NetManager.GetInstance():ConnectAsyn('localhost', SOCKET_PORT, 3000)", "job6 name")[0]) > 0);
 		var sent = new object[] { 4242.0, 11.0, -5.0, 7.0, -300.0, 60000.0, -3.0, 200.0, "-123456789012", "123456789012", 1.5, 2.25, "hello" };
 		Func<object[]> got = () => ((LuaTable)Lua["net_fields"]).ToArray().Select(o => o is long l ? (object)(double)l : o is int i ? (double)i : o).ToArray();
 		Assert.True(Until(() => Lua["net_fields"] != null));

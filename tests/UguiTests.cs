@@ -136,7 +136,11 @@ local tog = UI.ToggleLuaListener.Get(t:Find('toggle').gameObject)
 tog.onValueChanged = function(on) add('toggle ' .. tostring(on)) end
 tog:BindClickEvent(function(on) add('tclick ' .. tostring(on)) end)
 UI.InputFieldLuaListener.Get(t:Find('input').gameObject).onValueChanged = function(s) add('input ' .. s) end
-UI.DropdownLuaListener.Get(t:Find('dropdown').gameObject).onValueChanged = function(i) add('dropdown ' .. i) end");
+UI.DropdownLuaListener.Get(t:Find('dropdown').gameObject).onValueChanged = function(i) add('dropdown ' .. i) end
+-- Asked again (a panel shown again), each listener still sends a change once.
+UI.ToggleLuaListener.Get(t:Find('toggle').gameObject)
+UI.InputFieldLuaListener.Get(t:Find('input').gameObject)
+UI.DropdownLuaListener.Get(t:Find('dropdown').gameObject)");
 
 		m_B.Tap(view.transform.Find("btn").gameObject);
 		// A drag of 80 px on the icon: begin once past the 5 px threshold, then drag, then end.
@@ -301,6 +305,9 @@ return UI.UIColorUtil.GetHtmlString(c)");
 		m_B.Tap(ui.transform.Find("confirmPanel/confirmBtn").gameObject);
 		Assert.Equal(true, L("return answer"));
 		Assert.False(ui.transform.Find("confirmPanel").gameObject.activeSelf);
+		// The restart dialog has no cancel button, which would still answer the dialog before.
+		m_B.Lua("UILoadPanel.Instance:ShowConfirmRestartButton(true, function(ok) end)");
+		Assert.False(ui.transform.Find("confirmPanel/cancelBtn").gameObject.activeSelf);
 		m_B.Lua("UILoadPanel.Instance:Destroy()");
 		Assert.Null(GameObject.Find("UpdateLoadUI"));
 		// Opened again as xClientProxy did, for Job1's taps on it.
@@ -387,6 +394,17 @@ b.onLongPressUp = function() ev[#ev + 1] = 'longup' end");
 		m_B.Tap(btn);
 		m_B.Tap(btn);
 		Assert.Equal("long,longup,click,double,click", Events());
+		// A long press slid off the button before its release still ends.
+		m_B.Frames(30);
+		Camera cam = UI.UIManager.Instance.GetUICameraRoot().GetComponent<Camera>();
+		Input.SetMousePosition(RectTransformUtility.WorldToScreenPoint(cam, btn.transform.position));
+		Input.SetMouseButton(0, true);
+		m_B.Frames(40);
+		Input.SetMousePosition(new Vector2(-1000, -1000));
+		m_B.Frames(1);
+		Input.SetMouseButton(0, false);
+		m_B.Frames(1);
+		Assert.Equal("long,longup,click,double,click,long,longup", Events());
 		Close("tv");
 	}
 
