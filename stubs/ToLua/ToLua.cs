@@ -745,7 +745,7 @@ namespace LuaInterface
 		}
 	}
 
-	/// <summary>The project's DelegateFactory as DelegateFactory.2.cs names it
+	/// <summary>The project's DelegateFactory as DelegateFactory.Register.cs names it
 	/// (LuaInterface.DelegateFactory.DelegateCreate).</summary>
 	public class DelegateFactory : global::DelegateFactory
 	{
