@@ -7,50 +7,50 @@ public class Bit
 	public static string bnot(string num)
 	{
 		// long.Parse throws on empty, non-numeric or out-of-range text.
-		long num2 = long.Parse(num);
-		num2 = ~num2;
-		return num2.ToString();
+		long n = long.Parse(num);
+		n = ~n;
+		return n.ToString();
 	}
 
 	public static string band(string num_a, string num_b)
 	{
-		long num = long.Parse(num_a);
-		long num2 = long.Parse(num_b);
-		num &= num2;
-		return num.ToString();
+		long a = long.Parse(num_a);
+		long b = long.Parse(num_b);
+		a &= b;
+		return a.ToString();
 	}
 
 	public static string bor(string num_a, string num_b)
 	{
-		long num = long.Parse(num_a);
-		long num2 = long.Parse(num_b);
-		num |= num2;
-		return num.ToString();
+		long a = long.Parse(num_a);
+		long b = long.Parse(num_b);
+		a |= b;
+		return a.ToString();
 	}
 
 	public static string rshift(string num, string len)
 	{
-		long num2 = long.Parse(num);
+		long n = long.Parse(num);
 		int value = int.Parse(len);
 		// The shift is arithmetic, so -8 >> 1 is -4. C# uses only the low 6 bits of the count, so
 		// shifting by 64 changes nothing.
-		num2 >>= value;
-		return num2.ToString();
+		n >>= value;
+		return n.ToString();
 	}
 
 	public static string lshift(string num, string len)
 	{
-		long num2 = long.Parse(num);
+		long n = long.Parse(num);
 		int value = int.Parse(len);
-		num2 <<= value;
-		return num2.ToString();
+		n <<= value;
+		return n.ToString();
 	}
 
 	public static string bxor(string num_a, string num_b)
 	{
-		long num = long.Parse(num_a);
-		long num2 = long.Parse(num_b);
-		num ^= num2;
-		return num.ToString();
+		long a = long.Parse(num_a);
+		long b = long.Parse(num_b);
+		a ^= b;
+		return a.ToString();
 	}
 }

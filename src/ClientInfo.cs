@@ -300,15 +300,15 @@ public static class ClientInfo
 
         
         {
-            int num = 0;
-            ClientInfo.ReadConfigNumber("DisplayModule.display_stats", ref num);
-            StatHelper.CreateInstance().SetEnableGUI(num == 1);
+            int displayStats = 0;
+            ClientInfo.ReadConfigNumber("DisplayModule.display_stats", ref displayStats);
+            StatHelper.CreateInstance().SetEnableGUI(displayStats == 1);
         }
 
         {
-            int num = 0;
-            ClientInfo.ReadConfigNumber("DisplayModule.display_stats_detail", ref num);
-            StatHelper.CreateInstance().SetEnableGUIDetail(num == 1);
+            int displayStatsDetail = 0;
+            ClientInfo.ReadConfigNumber("DisplayModule.display_stats_detail", ref displayStatsDetail);
+            StatHelper.CreateInstance().SetEnableGUIDetail(displayStatsDetail == 1);
         }
 
         ClientInfo.ReadConfigDouble("EngineModule.atlas_cache", ref UIResourceManager.ResCacheTime);
@@ -318,9 +318,9 @@ public static class ClientInfo
         ClientInfo.ReadConfigBool("EngineModule.panel_setting_read_type", ref UIResourceManager.readSettingByLua);
 
         {
-            int num = 0;
-            ClientInfo.ReadConfigNumber("EngineModule.debug_ui_camera", ref num);
-            Util.SetUICameraDebug(num == 1);
+            int debugUICamera = 0;
+            ClientInfo.ReadConfigNumber("EngineModule.debug_ui_camera", ref debugUICamera);
+            Util.SetUICameraDebug(debugUICamera == 1);
         }
 
         //按垃圾阈值清理的最短间隔时间
@@ -340,21 +340,21 @@ public static class ClientInfo
         NGUIText.standardString = standardChar;
 
         {
-            int num = 0;
-            ClientInfo.ReadConfigNumber("DisplayModule.display_stats_detail", ref num);
+            int displayStatsDetail = 0;
+            ClientInfo.ReadConfigNumber("DisplayModule.display_stats_detail", ref displayStatsDetail);
 
-            int num2 = 0;
-            int num3 = 0;
-            int num4 = 0;
+            int displayPerformance = 0;
+            int displayFpsOnly = 0;
+            int displayMemOnly = 0;
 
-            ClientInfo.ReadConfigNumber("DisplayModule.display_stats_performance", ref num2);
-            StatHelper.CreateInstance().SetEnableDisplayPerformance(num2 == 1);
+            ClientInfo.ReadConfigNumber("DisplayModule.display_stats_performance", ref displayPerformance);
+            StatHelper.CreateInstance().SetEnableDisplayPerformance(displayPerformance == 1);
 
-            ClientInfo.ReadConfigNumber("DisplayModule.display_stats_fps_only", ref num3);
-            StatHelper.CreateInstance().SetEnableDisplayFpsOnly(num3 == 1);
+            ClientInfo.ReadConfigNumber("DisplayModule.display_stats_fps_only", ref displayFpsOnly);
+            StatHelper.CreateInstance().SetEnableDisplayFpsOnly(displayFpsOnly == 1);
 
-            ClientInfo.ReadConfigNumber("DisplayModule.display_stats_mem_only", ref num4);
-            StatHelper.CreateInstance().SetEnableDisplayMemOnly(num4 == 1);
+            ClientInfo.ReadConfigNumber("DisplayModule.display_stats_mem_only", ref displayMemOnly);
+            StatHelper.CreateInstance().SetEnableDisplayMemOnly(displayMemOnly == 1);
 
             int tmp_switch = 0;
             ClientInfo.ReadConfigNumber("PerformancePrintModule.print_stats_spf", ref tmp_switch);
@@ -376,9 +376,9 @@ public static class ClientInfo
 
         ClientInfo.ReadConfigNumber("effect_load_mode", ref effectLoadMode);
 
-        int num5 = 0;
-        ClientInfo.ReadConfigNumber("StatisticModule.lua_object_statistic", ref num5);
-        if (num5 == 1)
+        int luaObjectStatistic = 0;
+        ClientInfo.ReadConfigNumber("StatisticModule.lua_object_statistic", ref luaObjectStatistic);
+        if (luaObjectStatistic == 1)
         {
             LuaInterface.ObjectTranslator.OpenLuaObjectStatistic();
         }

@@ -183,7 +183,6 @@ public sealed class SingleSkinObjectSpawn : SkinObjectSpawn
 					return;
 				}
 				string text = (string)mainLoader.assetParams[1];
-				_ = mainLoader.assetParams.Count > 2 ? (string)mainLoader.assetParams[2] : null;
 				Material material = ModelResourceManager.GetInstance().TryGetCacheMaterial(text);
 				if (material == null)
 				{
