@@ -64,21 +64,21 @@ public sealed class SingleSkinObjectSpawn : SkinObjectSpawn
 			priority = AssetPRI.DownloadPRI_High;
 		}
 		string resPath = GetResPath(mBoneName);
-		DependentWWWAssetLoader dependentWWWAssetLoader = BatchManager.instance.AddDependentLoaderToBatch(batch, resPath, null, null, priority, false);
+		DependentWWWAssetLoader boneLoader = BatchManager.instance.AddDependentLoaderToBatch(batch, resPath, null, null, priority, false);
 		// Each batch parameter records the index at which this loader's type and name begin, so
 		// the completion handler reads type at that index and name at index + 1.
-		batch.batchParams.Add(dependentWWWAssetLoader.MainLoader.assetParams.Count);
-		dependentWWWAssetLoader.MainLoader.assetParams.Add(AssetType.BoneAsset);
-		dependentWWWAssetLoader.MainLoader.assetParams.Add(mBoneName);
+		batch.batchParams.Add(boneLoader.MainLoader.assetParams.Count);
+		boneLoader.MainLoader.assetParams.Add(AssetType.BoneAsset);
+		boneLoader.MainLoader.assetParams.Add(mBoneName);
 		string result = mAnimName;
-		UnityEngine.Object[] array = TryGetCacheAnim(mAnimName);
-		if (array == null)
+		UnityEngine.Object[] cachedAnims = TryGetCacheAnim(mAnimName);
+		if (cachedAnims == null)
 		{
-			string resPath2 = GetResPath(mAnimName);
-			DependentWWWAssetLoader dependentWWWAssetLoader2 = BatchManager.instance.AddDependentLoaderToBatch(batch, resPath2, null, null, priority, false);
-			batch.batchParams.Add(dependentWWWAssetLoader2.MainLoader.assetParams.Count);
-			dependentWWWAssetLoader2.MainLoader.assetParams.Add(AssetType.AnimationAsset);
-			dependentWWWAssetLoader2.MainLoader.assetParams.Add(mAnimName);
+			string animResPath = GetResPath(mAnimName);
+			DependentWWWAssetLoader animLoader = BatchManager.instance.AddDependentLoaderToBatch(batch, animResPath, null, null, priority, false);
+			batch.batchParams.Add(animLoader.MainLoader.assetParams.Count);
+			animLoader.MainLoader.assetParams.Add(AssetType.AnimationAsset);
+			animLoader.MainLoader.assetParams.Add(mAnimName);
 		}
 		else
 		{
@@ -94,10 +94,10 @@ public sealed class SingleSkinObjectSpawn : SkinObjectSpawn
 		List<AnimationClip> list = new List<AnimationClip>(subAnimNameList.Count);
 		for (int i = 0; i < animList.Length; i++)
 		{
-			AnimationClip obj = animList[i] as AnimationClip;
-			if (subAnimNameList.Contains(((UnityEngine.Object)obj).name))
+			AnimationClip clip = animList[i] as AnimationClip;
+			if (subAnimNameList.Contains(((UnityEngine.Object)clip).name))
 			{
-				list.Add(obj);
+				list.Add(clip);
 			}
 		}
 		return list.ToArray();
@@ -105,12 +105,12 @@ public sealed class SingleSkinObjectSpawn : SkinObjectSpawn
 
 	protected override void LoadBoneAsset(WWWLoader mainAssetLoader, int paramIndex = 0)
 	{
-		string text = (string)mainAssetLoader.assetParams[paramIndex + 1];
+		string boneName = (string)mainAssetLoader.assetParams[paramIndex + 1];
 		UnityEngine.Object original = mainAssetLoader.Load("characterbase");
 		GameObject gameObject;
 		if (original == null)
 		{
-			QLog.LogWarning("SingleSkinObjectSpawn's characterBase is null, boneName={0}", text);
+			QLog.LogWarning("SingleSkinObjectSpawn's characterBase is null, boneName={0}", boneName);
 			// Without the base prefab an empty object stands in, so bone loading can still go on.
 			gameObject = new GameObject();
 		}
@@ -118,13 +118,13 @@ public sealed class SingleSkinObjectSpawn : SkinObjectSpawn
 		{
 			gameObject = UnityEngine.Object.Instantiate(original) as GameObject;
 		}
-		LoadBone(gameObject, text, false);
+		LoadBone(gameObject, boneName, false);
 		// The cached animation is attached here because no animation load was queued for it; when
 		// it was queued, it is added when that load completes.
-		UnityEngine.Object[] array = TryGetCacheAnim(mAnimName);
-		if (array != null)
+		UnityEngine.Object[] cachedAnims = TryGetCacheAnim(mAnimName);
+		if (cachedAnims != null)
 		{
-			AddAnimClip(mGameObject, array, mAnimName);
+			AddAnimClip(mGameObject, cachedAnims, mAnimName);
 		}
 	}
 
@@ -182,16 +182,16 @@ public sealed class SingleSkinObjectSpawn : SkinObjectSpawn
 					batch.BatchRefCount--;
 					return;
 				}
-				string text = (string)mainLoader.assetParams[1];
-				Material material = ModelResourceManager.GetInstance().TryGetCacheMaterial(text);
+				string materialName = (string)mainLoader.assetParams[1];
+				Material material = ModelResourceManager.GetInstance().TryGetCacheMaterial(materialName);
 				if (material == null)
 				{
-					LoadMaterialFromBundle(ref material, mainLoader, text);
+					LoadMaterialFromBundle(ref material, mainLoader, materialName);
 					// A material read from the bundle is cached, so later changes to the same
 					// material skip the download.
-					ModelResourceManager.GetInstance().SetResCache(material, ModelResourceManager.ResCacheType.MaterialType, text, mEntityType);
+					ModelResourceManager.GetInstance().SetResCache(material, ModelResourceManager.ResCacheType.MaterialType, materialName, mEntityType);
 				}
-				ChangeMaterialInternal(material, text);
+				ChangeMaterialInternal(material, materialName);
 			}
 			batch.BatchRefCount--;
 		}
@@ -265,16 +265,16 @@ public sealed class SingleSkinObjectSpawn : SkinObjectSpawn
 					}
 				}
 			}
-			SkinnedMeshRenderer skinnedMeshRenderer2 = root.GetComponent<SkinnedMeshRenderer>();
-			if (skinnedMeshRenderer2 == null)
+			SkinnedMeshRenderer rootRenderer = root.GetComponent<SkinnedMeshRenderer>();
+			if (rootRenderer == null)
 			{
-				skinnedMeshRenderer2 = root.AddComponent<SkinnedMeshRenderer>();
+				rootRenderer = root.AddComponent<SkinnedMeshRenderer>();
 			}
-			skinnedMeshRenderer2.sharedMesh = skinnedMeshRenderer.sharedMesh;
+			rootRenderer.sharedMesh = skinnedMeshRenderer.sharedMesh;
 			// The bone array keeps the order of the mesh's own bone names, because skinning
 			// weights index bones by position in this array, not by name.
-			skinnedMeshRenderer2.bones = mDiffMatBones.ToArray();
-			skinnedMeshRenderer2.sharedMaterials = mTmpMaterials.ToArray();
+			rootRenderer.bones = mDiffMatBones.ToArray();
+			rootRenderer.sharedMaterials = mTmpMaterials.ToArray();
 			// The source renderer's object is destroyed only after its mesh and materials have
 			// been copied to root; destroying it earlier would leave the references read here
 			// invalid.
