@@ -388,7 +388,7 @@ public class Protocal {
 
     public static Int32 ReadDouble(IntPtr L)
     {
-		m_reader_double = (Double)BitConverter.ToDouble(g_read_msg, g_read_msg_length);
+		m_reader_double = BitConverter.ToDouble(g_read_msg, g_read_msg_length);
 		g_read_msg_length += 8;
 		LuaScriptMgr.Push(L, m_reader_double);
         return 1;		

@@ -95,7 +95,7 @@ public sealed class SingleSkinObjectSpawn : SkinObjectSpawn
 		for (int i = 0; i < animList.Length; i++)
 		{
 			AnimationClip clip = animList[i] as AnimationClip;
-			if (subAnimNameList.Contains(((UnityEngine.Object)clip).name))
+			if (subAnimNameList.Contains(clip.name))
 			{
 				list.Add(clip);
 			}
@@ -249,7 +249,7 @@ public sealed class SingleSkinObjectSpawn : SkinObjectSpawn
 			}
 			for (int i = 0; i < mAllBones.Length; i++)
 			{
-				list.Add(((UnityEngine.Object)mAllBones[i]).name);
+				list.Add(mAllBones[i].name);
 			}
 			for (int j = 0; j < boneNames.Length; j++)
 			{
