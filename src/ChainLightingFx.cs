@@ -67,25 +67,25 @@ public class ChainLightingFx : MonoBehaviour
 		// Looks at last frame's target only when UpdateLength does not move it; the new target is
 		// set just before.
 		cachedTransform.LookAt(targetPos);
-		Vector3 zero = Vector3.zero;
+		Vector3 point = Vector3.zero;
 		for (int i = 0; i < length; i++)
 		{
 			if (i == 0)
 			{
 				// End points are fixed; only inner points get random noise, so the bolt always
 				// joins both ends.
-				zero = cachedTransform.position;
+				point = cachedTransform.position;
 			}
 			else if (i == length - 1)
 			{
-				zero = targetPos;
+				point = targetPos;
 			}
 			else
 			{
-				Vector3 vector = new Vector3(Random.Range(0f - noise, noise), Random.Range(0f - noise, noise), Random.Range(0f - noise, noise));
-				zero = cachedTransform.position + dir * (float)i * sectionLen + vector;
+				Vector3 jitter = new Vector3(Random.Range(0f - noise, noise), Random.Range(0f - noise, noise), Random.Range(0f - noise, noise));
+				point = cachedTransform.position + dir * (float)i * sectionLen + jitter;
 			}
-			lineRenderer.SetPosition(i, zero);
+			lineRenderer.SetPosition(i, point);
 		}
 	}
 
@@ -96,12 +96,12 @@ public class ChainLightingFx : MonoBehaviour
 			targetPos = targetTrans.position + offsetPos;
 		}
 		dir = Vector3.Normalize(targetPos - cachedTransform.position);
-		float val = Vector3.Distance(cachedTransform.position, targetPos);
+		float distance = Vector3.Distance(cachedTransform.position, targetPos);
 		// Point count grows with distance: 2 units at factor 5 gives 10 points, limited to 2..15.
-		int num = Mathf.RoundToInt(val * (float)segmentFactor);
-		if (length != num)
+		int pointCount = Mathf.RoundToInt(distance * (float)segmentFactor);
+		if (length != pointCount)
 		{
-			length = num;
+			length = pointCount;
 			if (length > maxLength)
 			{
 				length = maxLength;
@@ -113,7 +113,7 @@ public class ChainLightingFx : MonoBehaviour
 			lineRenderer.SetVertexCount(length);
 			// Recomputed only when the count changes, so spacing can lag slightly while distance
 			// shifts within one count.
-			sectionLen = val / (float)(length - 1);
+			sectionLen = distance / (float)(length - 1);
 		}
 	}
 
