@@ -644,10 +644,10 @@ public class CommonProxy
                 if (component is ParticleSystem)
                 {
                     ParticleSystem particleSystem = component as ParticleSystem;
-                    Renderer component2 = particleSystem.gameObject.GetComponent<Renderer>();
-                    if (component2 != null)
+                    Renderer particleRenderer = particleSystem.gameObject.GetComponent<Renderer>();
+                    if (particleRenderer != null)
                     {
-                        list.AddRange(component2.sharedMaterials);
+                        list.AddRange(particleRenderer.sharedMaterials);
                     }
                 }
                 else
