@@ -386,12 +386,12 @@ public class MapInstance : Singleton<MapInstance>
 
 	public AStarPoint[] getPath()
 	{
-		AStarPoint[] array = this.resultPathList.ToArray();
+		AStarPoint[] path = this.resultPathList.ToArray();
 		if (this.mPrintMap)
 		{
-			this.printPath(array);
+			this.printPath(path);
 		}
-		return array;
+		return path;
 	}
 
 	/// <summary>
