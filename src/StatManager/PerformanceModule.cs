@@ -52,7 +52,7 @@ namespace StatManager
         private int m_mesh_cnt;
         private float m_mesh_mem;
 
-        private int m_materail_cnt;
+        private int m_material_cnt;
         private float m_material_mem = 0;
 
 
@@ -419,10 +419,10 @@ namespace StatManager
             Dictionary<string, int> tempRes = new Dictionary<string, int>();
 
             //统计所有types
-            Object[] typees = Resources.FindObjectsOfTypeAll(typeof(Component));
-            foreach (Object typee in typees)
+            Object[] components = Resources.FindObjectsOfTypeAll(typeof(Component));
+            foreach (Object component in components)
             {
-                string tname = typee.GetType().ToString();
+                string tname = component.GetType().ToString();
                 if (tempRes.ContainsKey(tname))
                 {
                     tempRes[tname]++;
@@ -835,8 +835,8 @@ namespace StatManager
 
         public int StatMaterialCnt()
         {
-            m_materail_cnt = GetObjectsOfTypeAll(typeof(Material));
-            return m_materail_cnt;
+            m_material_cnt = GetObjectsOfTypeAll(typeof(Material));
+            return m_material_cnt;
         }
 
         public float StatMaterialMem()
@@ -1382,19 +1382,19 @@ namespace StatManager
 
                 // Flags in this list get is_visit set when their entry is first created. The list
                 // is rebuilt on every first sighting of a flag.
-                List<int> visite_array = new List<int>();
-                visite_array.Add(11000000);
-                bool is_visite = false;
-                for (int i = 0; i < visite_array.Count; ++i)
+                List<int> visit_flags = new List<int>();
+                visit_flags.Add(11000000);
+                bool is_visit = false;
+                for (int i = 0; i < visit_flags.Count; ++i)
                 {
-                    if (visite_array[i] == time_flag)
+                    if (visit_flags[i] == time_flag)
                     {
-                        is_visite = true;
+                        is_visit = true;
                         break;
                     }
                 }
                 TimeMarkInfo TimeMark = new TimeMarkInfo();
-                TimeMark.is_visit = is_visite;
+                TimeMark.is_visit = is_visit;
                 TimeMark.mark_name = mark_name;
                 TimeMark.start_time = getMicroseconds();
                 TimeMark.start_count = 1;
