@@ -398,11 +398,11 @@ public class ObjectSpawn
                             if (srcMat != null && dstMat != null)
                             {
                                 //释放掉默认颜色，默认场景环境构建，确保可用
-                                Material destoryMat = dstMat.sharedMaterial;
+                                Material destroyMat = dstMat.sharedMaterial;
                                 dstMat.sharedMaterial = srcMat.sharedMaterial;
                                 // The replaced material is destroyed with allowDestroyingAssets
                                 // set to true, so it must not be shared with any other renderer.
-                                GameObject.DestroyImmediate(destoryMat, true);
+                                GameObject.DestroyImmediate(destroyMat, true);
                             }
                         }
                         //用完则销毁指针恢复状态
