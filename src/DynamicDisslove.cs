@@ -13,9 +13,9 @@ public class DynamicDisslove : MonoBehaviour
     private ModelData modelData = null;
     private LuaFunction luaCallback = null;
     private bool bigEndFlag = false;
-    private float dissloveSpeed = 0;
-    private float curDisslove = 0;
-    private float endDisslove = 0;
+    private float dissolveSpeed = 0;
+    private float curDissolve = 0;
+    private float endDissolve = 0;
 
     public void Update()
     {
@@ -23,7 +23,7 @@ public class DynamicDisslove : MonoBehaviour
         {
             // The step is applied per frame, not scaled by deltaTime, so the dissolve duration
             // depends on frame rate.
-            curDisslove = curDisslove += dissloveSpeed;
+            curDissolve = curDissolve += dissolveSpeed;
             if (IsFinished())
             {
                 //callback script
@@ -47,7 +47,7 @@ public class DynamicDisslove : MonoBehaviour
                 {
                     if (mat != null)
                     {
-                        mat.SetFloat(ShaderManager.DissloveId, curDisslove);
+                        mat.SetFloat(ShaderManager.DissloveId, curDissolve);
                     }
                 }
             }
@@ -74,9 +74,9 @@ public class DynamicDisslove : MonoBehaviour
     {
 
         modelData = model;
-        dissloveSpeed = speed;
-        curDisslove = startValue;
-        endDisslove = endValue;
+        dissolveSpeed = speed;
+        curDissolve = startValue;
+        endDissolve = endValue;
         luaCallback = callBack;
         //是否是向上溶解
         bigEndFlag = speed > 0 ? true : false;
@@ -94,7 +94,7 @@ public class DynamicDisslove : MonoBehaviour
             {
                 copyMats[i] = new Material(mat);
                 copyMats[i].mainTexture = rawMats[i].mainTexture;
-                copyMats[i].SetFloat(ShaderManager.DissloveId, curDisslove);
+                copyMats[i].SetFloat(ShaderManager.DissloveId, curDissolve);
                 copyMats[i].SetVector(ShaderManager.ZeroPosId, zeroPos);
             }
             modelData.SetCurrentMaterials(copyMats);
@@ -110,16 +110,16 @@ public class DynamicDisslove : MonoBehaviour
     }
 
     /// <summary>
-    /// A strict comparison, so the last frame applied can equal endDisslove exactly without
+    /// A strict comparison, so the last frame applied can equal endDissolve exactly without
     /// finishing.
     /// </summary>
     private bool IsFinished()
     {
         if (bigEndFlag)
         {
-            return curDisslove > endDisslove;
+            return curDissolve > endDissolve;
         }
-        return curDisslove < endDisslove;
+        return curDissolve < endDissolve;
     }
 
     /// <summary>
