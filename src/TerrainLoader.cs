@@ -73,20 +73,20 @@ public class TerrainLoader
 				uint orientLength = terFileHeader.orient_length;
 				// orient_length from the header is the exact size the inflated data must reach; -1
 				// from Inflate aborts with no log.
-				byte[] destinationArray = new byte[orientLength];
+				byte[] inflated = new byte[orientLength];
 				int headerSize = Marshal.SizeOf(terFileHeader);
 				int dataLength = len - headerSize;
 				byte[] compressed = new byte[dataLength];
 				Array.Copy(info_array, headerSize, compressed, 0, dataLength);
-				if (DataDeflate.Inflate(compressed, dataLength, destinationArray, (int)orientLength) == -1)
+				if (DataDeflate.Inflate(compressed, dataLength, inflated, (int)orientLength) == -1)
 				{
 					return;
 				}
 				MemoryStream memoryStream = new MemoryStream();
-				memoryStream.Write(destinationArray, 0, (int)orientLength);
+				memoryStream.Write(inflated, 0, (int)orientLength);
 				XReadStream xReadStream = new XReadStream(memoryStream, orientLength);
 				this.AnalyseMapInfo(xReadStream);
-				destinationArray = null;
+				inflated = null;
 				compressed = null;
 				xReadStream = null;
 				memoryStream.Dispose();
