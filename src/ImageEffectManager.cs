@@ -361,7 +361,7 @@ public class ImageEffectManager
     static public void ScreenDistortionEffect2(bool open, Vector2 center, float deltaValue, float maxValue, float waveSize, float delayTime, LuaFunction endCallBack)
     {
         // Shorter overload: curValue defaults to 0.1 and sampleCnt to 2.
-        ScreenDistortionEffect2(open, center, (float)0.1f, deltaValue, maxValue, waveSize, delayTime, 2, endCallBack);
+        ScreenDistortionEffect2(open, center, 0.1f, deltaValue, maxValue, waveSize, delayTime, 2, endCallBack);
     }
     static public void ScreenDistortionEffect2(bool open, Vector2 center, float curValue, float deltaValue, float maxValue, float waveSize, float delayTime, float sampleCnt,LuaFunction endCallBack )
     {
@@ -390,7 +390,7 @@ public class ImageEffectManager
     static public void ScreenDistortionEffect3(bool open, Vector2 center, float deltaValue, float maxValue, float waveSize, float delayTime, float radiusSize, float beginDist, LuaFunction endCallBack)
     {
         // Shorter overload: curValue defaults to 0.1 and sampleCnt to 2.
-        ScreenDistortionEffect3(open, center, (float)0.1f, deltaValue, maxValue, waveSize, delayTime, radiusSize, beginDist, 2, endCallBack);
+        ScreenDistortionEffect3(open, center, 0.1f, deltaValue, maxValue, waveSize, delayTime, radiusSize, beginDist, 2, endCallBack);
     }
     static public void ScreenDistortionEffect3(bool open, Vector2 center, float curValue, float deltaValue, float maxValue, float waveSize, float delayTime, float radiusSize, float beginDist, float sampleCnt, LuaFunction endCallBack)
     {

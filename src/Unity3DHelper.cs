@@ -7,7 +7,7 @@ public class Unity3DHelper
 	public static int getNumberOfCPUCores()
 	{
 		#if UNITY_EDITOR
-		return (int)0;
+		return 0;
 		#elif UNITY_ANDROID
 		AndroidJavaClass jc = new AndroidJavaClass ("com.unity3d.player.UnityPlayer");
 		AndroidJavaObject jo = jc.GetStatic<AndroidJavaObject> ("currentActivity");
@@ -22,7 +22,7 @@ public class Unity3DHelper
 	public static  int getCPUMaxFreqKHz()
 	{
 		#if UNITY_EDITOR
-		return (int)0;
+		return 0;
 		#elif UNITY_ANDROID
 		AndroidJavaClass jc = new AndroidJavaClass ("com.unity3d.player.UnityPlayer");
 		AndroidJavaObject jo = jc.GetStatic<AndroidJavaObject> ("currentActivity");
