@@ -309,8 +309,7 @@ class BatchManager : MonoBehaviour
             }
             else
             {
-                DependentWWWAssetLoader depend = batch.AddExistCmpLoader(loader, WWWLoaderCmpCBFun);
-                return depend;
+                return batch.AddExistCmpLoader(loader, WWWLoaderCmpCBFun);
             }
         }
     }
