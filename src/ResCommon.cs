@@ -10,7 +10,7 @@ public class ResCommon
     public delegate void PushSpriteIntoCreateContentList(UIExFrameASprite sp);
     public delegate void PushTextureIntoCreateContentList(UITexture tex);
     public delegate void PushLabelIntoCreateContentList(UILabel lb);
-    public delegate byte[] ReadtesInStreamingAsset(string path);
+    public delegate byte[] ReadBytesInStreamingAsset(string path);
     public delegate AssetBundle LoadFileInStreamingAsset(string path);
     public delegate ExUIButton GetButtonFromPool();
     public delegate UIExFrameASprite GetSpriteFromPool();
@@ -39,7 +39,7 @@ public class ResCommon
     public PushSpriteIntoCreateContentList pushSpriteIntoCreateContentList;
     public PushTextureIntoCreateContentList pushTextureIntoCreateContentList;
     public PushLabelIntoCreateContentList pushLabelIntoCreateContentList;
-    public ReadtesInStreamingAsset readtesInStreamingAsset;
+    public ReadBytesInStreamingAsset readBytesInStreamingAsset;
     public LoadFileInStreamingAsset loadFileInStreamingAsset;
     public GetButtonFromPool getButtonFromPool;
     public GetSpriteFromPool getSpriteFromPool;
@@ -52,7 +52,7 @@ public class ResCommon
     {
         ResCommon rc = instance;
         rc.findShader = (string shaderName, bool filterShaderLoaded) => ShaderManager.GetInstance().FindShader(shaderName, filterShaderLoaded);
-        rc.readtesInStreamingAsset = (string path) => Singleton<ResService>.Instance.ReadFileWithVersion(path);
+        rc.readBytesInStreamingAsset = (string path) => Singleton<ResService>.Instance.ReadFileWithVersion(path);
         rc.loadFileInStreamingAsset = (string path) => SyncResLoader.LoadBundle(path);
     }
 }

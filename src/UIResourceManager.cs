@@ -147,7 +147,7 @@ public class UIResourceManager : MonoBehaviour
             ResCommon.instance.pushTextureIntoCreateContentList = new ResCommon.PushTextureIntoCreateContentList(instance.PushTextureIntoResInitList);
             ResCommon.instance.pushLabelIntoCreateContentList = new ResCommon.PushLabelIntoCreateContentList(instance.PushLabelIntoResInitList);
 
-            ResCommon.instance.readtesInStreamingAsset = new ResCommon.ReadtesInStreamingAsset((string p) =>
+            ResCommon.instance.readBytesInStreamingAsset = new ResCommon.ReadBytesInStreamingAsset((string p) =>
             {
                 byte[] data = Singleton<ResService>.Instance.ReadFileWithVersion(p);
                 if (data == null)
