@@ -23,7 +23,7 @@ public sealed class MotionBlurScreenEffect : ImageEffectBase
     private float mLastTime = 0.2f;           //持续的时间
     private float mBeginSampleDist = -1f;          //最开始的采样步长
     LuaFunction mEndCallBack = null;
-    private bool mBeginDistude = false;
+    private bool mBeginFadeOut = false;
 
     static int mWidth = 0;
     static int mHeight = 0;
@@ -60,11 +60,11 @@ public sealed class MotionBlurScreenEffect : ImageEffectBase
     {
         // mLastTime counts only time spent enabled, because Unity calls Update only on enabled
         // components.
-        if (mPassTime > mLastTime && !mBeginDistude)
+        if (mPassTime > mLastTime && !mBeginFadeOut)
         {
-            mBeginDistude = true;         //消失
+            mBeginFadeOut = true;         //消失
         }
-        if (mBeginDistude)
+        if (mBeginFadeOut)
         {
             // Drops a fixed amount per frame, so fade length depends on frame rate. From 0.26 it
             // takes 13 frames to fall below 0.009.
@@ -74,7 +74,7 @@ public sealed class MotionBlurScreenEffect : ImageEffectBase
                 mPassTime = 0f;
                 this.enabled = false;
                 mSampleDist = mBeginSampleDist;
-                mBeginDistude = false;
+                mBeginFadeOut = false;
                 // The callback runs once and is released, so a new init must supply it again.
                 if (mEndCallBack != null)
                 {
