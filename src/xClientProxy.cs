@@ -529,8 +529,8 @@ public class xClientProxy : MonoBehaviour
 
         CommonConst.TemplateFactoryCacheTime = CommonConst.TemplateFactoryCacheTime / 2;
         CommonConst.ModelResCacheTime = CommonConst.ModelResCacheTime / 2;
-        CommonConst.SceneTileResMaxCacheCnt = (int)Math.Min(CommonConst.SceneTileResMaxCacheCnt, 40);
-        CommonConst.SceneTileResMinCacheCnt = (int)Math.Min(CommonConst.SceneTileResMaxCacheCnt, 20);
+        CommonConst.SceneTileResMaxCacheCnt = Math.Min(CommonConst.SceneTileResMaxCacheCnt, 40);
+        CommonConst.SceneTileResMinCacheCnt = Math.Min(CommonConst.SceneTileResMaxCacheCnt, 20);
     }
 
     //KTS 设置lua回调函数
