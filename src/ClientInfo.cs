@@ -414,7 +414,7 @@ public static class ClientInfo
     /// Only 1 gives true. Any other number sets false, including a null value, since
     /// Convert.ToInt32(null) is 0. On an exception the value is left unchanged.
     /// </summary>
-    public static void ReadConfigBool(string key, ref bool num)
+    public static void ReadConfigBool(string key, ref bool value)
     {
         try
         {
@@ -422,11 +422,11 @@ public static class ClientInfo
             int tmp = Convert.ToInt32(LuaScriptMgr.Instance.GetLuaTable(tableName)[key]);
             if (1 == tmp)
             {
-                num = true;
+                value = true;
             }
             else
             {
-                num = false;
+                value = false;
             }
         }
         catch (Exception mEx)
