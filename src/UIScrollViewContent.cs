@@ -173,7 +173,7 @@ public class UIScrollViewContent : MonoBehaviour
             }
             else
             {
-                mTotalWidth = (float)(mFirstCell.width + 0);
+                mTotalWidth = mFirstCell.width + 0;
                 mTotalPage = 0;
             }
             // The cell count is set after the total is worked out. The mCellCount > 1 test above
@@ -213,7 +213,7 @@ public class UIScrollViewContent : MonoBehaviour
             }
             else
             {
-                mTotalHeight = (float)(mFirstCell.height + 0);
+                mTotalHeight = mFirstCell.height + 0;
                 mTotalPage = 0;
             }
         }
