@@ -588,8 +588,8 @@ public class GameUIManager : MonoBehaviour
             return;
 
         string layoutName = tb["layout_name"] as string;
-        int panelIndex = int.Parse(((object)tb["panel_index"]).ToString());
-        float timeOut = float.Parse(((object)tb["panel_time_out"]).ToString());
+        int panelIndex = int.Parse(tb["panel_index"].ToString());
+        float timeOut = float.Parse(tb["panel_time_out"].ToString());
         UIResourceManager.instance.loadPanelRefAtlas = string.Empty;
         UIResourceManager.instance.loadPanelRefIcon = string.Empty;
         string atlas = tb["ref_atlas"] as string;
