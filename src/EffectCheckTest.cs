@@ -215,9 +215,9 @@ public class EffectCheckTest : Singleton<EffectCheckTest>
     private void process(UnityEngine.Object obj, UnityEngine.Object root)
     {
         GameObject go = obj as GameObject;
-        GameObject root2 = root as GameObject;
+        GameObject rootGo = root as GameObject;
 
-        string str = root2.name;
+        string str = rootGo.name;
         ParticleSystem ps = go.GetComponent<ParticleSystem>();
         MeshRenderer mRender = go.GetComponent<MeshRenderer>();
         LineRenderer lRender = go.GetComponent<LineRenderer>();
@@ -398,7 +398,7 @@ public class EffectCheckTest : Singleton<EffectCheckTest>
         {
             for (int i = 0; i < go.transform.childCount; i++)
             {
-                process(go.transform.GetChild(i).gameObject, root2);
+                process(go.transform.GetChild(i).gameObject, rootGo);
             }
         }
 
