@@ -1,4 +1,4 @@
-// Jobs 9-11 (Lua runs, the C# API in Lua, delegates and LuaCollector): the example script typed into
+// Lua runs, the C# API in Lua, delegates and LuaCollector: the example script typed into
 // start B's Lua test panel (Player as its own process), and scripts on start A's Lua state through
 // the registered wraps; plus the error paths they rest on (bad arguments, an uncaught error in a
 // script of either start, an error inside a callback).

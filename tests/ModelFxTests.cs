@@ -1,4 +1,4 @@
-// Models and effects (jobs 36-45): Lua scripts through the registered wraps, the managers ticked by
+// Models and effects: Lua scripts through the registered wraps, the managers ticked by
 // start A's xClientProxy (the NGUI effect clipping, screen grab and screen effect in start B, run by
 // Player as its own process); then the rules they rest on (placeholder for a missing model, a failed
 // effect load tried again, refusals).

@@ -1,4 +1,4 @@
-// Jobs 19-21 (NGUI windows through GameUIManager.ShowWindow, the rich label, the widgets) in start B,
+// NGUI windows through GameUIManager.ShowWindow, the rich label and the widgets, in start B,
 // run by Player as its own process: scripts typed into its Lua test panel drive BaseUIPanel and the
 // registered wraps and print what they find. Plus the rules they rest on (windows asked together
 // display together, a window closed while loading, unload after release). The HUD that follows a 3D

@@ -1,4 +1,4 @@
-// Jobs 22-27 (bundle batches, sync/async loads, model caches, WebP decode, shaders, quality and device)
+// Bundle batches, sync/async loads, model caches, WebP decode, shaders, quality and device
 // on the fixture's scene (start A's xClientProxy ticks the managers), plus the rules they rest on
 // (3 loads at once, missing bundle, bad WebP).
 using System;

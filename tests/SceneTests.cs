@@ -1,4 +1,4 @@
-// Scenes and map (jobs 28-35): Lua scripts through the registered wraps; the managers are ticked
+// Scenes and map: Lua scripts through the registered wraps; the managers are ticked
 // each frame by start A's xClientProxy.
 using System;
 using System.Collections.Generic;

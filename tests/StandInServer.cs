@@ -1,4 +1,4 @@
-// Test helpers for start A and the network jobs: the stand-in server (stubs/Server) on a free loopback
+// Test helpers for start A and the network tests: the stand-in server (stubs/Server) on a free loopback
 // port with its own copy of the update data, and the built Player run as a subprocess (either start).
 using System;
 using System.Collections.Generic;

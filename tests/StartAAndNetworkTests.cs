@@ -1,4 +1,4 @@
-// Jobs 1-8 (start A, update flow, downloads, HTTP queue, level packs, packets, config, logs) on the
+// Start A, update flow, downloads, HTTP queue, level packs, packets, config and logs, on the
 // fixture's start A and the stand-in server, plus the rules they rest on (update errors, retries,
 // config reply parsing, field packing).
 using System;
@@ -130,7 +130,7 @@ public class StartAAndNetworkTests
 		Assert.DoesNotContain("[main.lua] start", output);
 	}
 
-	// On mobile data the update flow stops at the loading panel's dialog (job 18) before downloading.
+	// On mobile data the update flow stops at the loading panel's dialog before downloading.
 	[Fact]
 	public void Job18_OnMobileDataTheUpdateFlowAsksBeforeDownloading()
 	{

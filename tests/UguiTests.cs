@@ -1,4 +1,4 @@
-// Jobs 12-18 (UGUI root, views, listeners, rich text, virtual list, helpers, loading panel) through
+// UGUI root, views, listeners, rich text, virtual list, helpers and loading panel, through
 // the registered wraps, on the UGUI root and loading panel start A's xClientProxy made, plus the
 // rules they rest on (cache and unload after release, a view closed while loading, long press and
 // double click, the list's move flag, bad layers).
@@ -310,7 +310,7 @@ return UI.UIColorUtil.GetHtmlString(c)");
 		Assert.False(ui.transform.Find("confirmPanel/cancelBtn").gameObject.activeSelf);
 		m_B.Lua("UILoadPanel.Instance:Destroy()");
 		Assert.Null(GameObject.Find("UpdateLoadUI"));
-		// Opened again as xClientProxy did, for Job1's taps on it.
+		// Opened again as xClientProxy did, for start A's pause test, which taps it.
 		m_B.Lua("UILoadPanel.Instance:OpenView() UILoadPanel.Instance:Init()");
 	}
 
