@@ -482,8 +482,7 @@ namespace UnityEngine
         {
             var ctor = t.GetConstructor(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null);
             if (ctor != null) return ctor.Invoke(null);
-            var o = System.Runtime.CompilerServices.RuntimeHelpers.GetUninitializedObject(t);
-            return o;
+            return System.Runtime.CompilerServices.RuntimeHelpers.GetUninitializedObject(t);
         }
 
         void SetMembers(object target, JsonElement a, string key, HashSet<string> skip, GameObject root = null)
