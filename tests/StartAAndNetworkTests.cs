@@ -369,7 +369,7 @@ public class StartAAndNetworkTests
 		", "job6");
 		// xClientProxy.StartLua registered main.lua's OnNetRecv; the test's one takes its place.
 		ProtocalAnalyze.RegisterRecvCallback();
-		Assert.True((double)Convert.ToDouble(Lua["net_id"]) > 0);
+		Assert.True(Convert.ToDouble(Lua["net_id"]) > 0);
 		// A host name is looked up before the connect.
 		Assert.True(Convert.ToDouble(Lua.DoString("return NetManager.GetInstance():ConnectAsyn('localhost', SOCKET_PORT, 3000)", "job6 name")[0]) > 0);
 		var sent = new object[] { 4242.0, 11.0, -5.0, 7.0, -300.0, 60000.0, -3.0, 200.0, "-123456789012", "123456789012", 1.5, 2.25, "hello" };
