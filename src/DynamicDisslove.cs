@@ -23,7 +23,7 @@ public class DynamicDisslove : MonoBehaviour
         {
             // The step is applied per frame, not scaled by deltaTime, so the dissolve duration
             // depends on frame rate.
-            curDissolve = curDissolve += dissolveSpeed;
+            curDissolve += dissolveSpeed;
             if (IsFinished())
             {
                 //callback script
