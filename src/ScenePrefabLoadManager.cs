@@ -15,7 +15,7 @@ public class ScenePrefabLoadManager : Singleton<ScenePrefabLoadManager> {
     //正在加载中的prefab hashkey
     HashSet<int> mLoadingKeys = new HashSet<int>();
 
-    public List<ScenePrefabInfo> mCurrentScenePreadbInfoList = null;
+    public List<ScenePrefabInfo> mCurrentScenePrefabInfoList = null;
 
 	public Aoi.aoiDelegate ScenePrefabEnterAoi = null;
 	public Aoi.aoiDelegate ScenePrefabLeaveAoi = null;
@@ -91,9 +91,9 @@ public class ScenePrefabLoadManager : Singleton<ScenePrefabLoadManager> {
     /// Must be called before AOI enter events arrive, because onScenePrefabEnter searches this
     /// list.
     /// </summary>
-    public void SetCurrentScenePreabInfo(string sceneKey)
+    public void SetCurrentScenePrefabInfo(string sceneKey)
     {
-        ScenePrefabInfoDic.TryGetValue(sceneKey, out mCurrentScenePreadbInfoList);
+        ScenePrefabInfoDic.TryGetValue(sceneKey, out mCurrentScenePrefabInfoList);
     }
 
 	void onScenePrefabEnter(AoiType type, int type_id)
@@ -106,7 +106,7 @@ public class ScenePrefabLoadManager : Singleton<ScenePrefabLoadManager> {
             }
 
             // Find returns null when no entry has this hash key, and the lines below then throw.
-            ScenePrefabInfo spi = mCurrentScenePreadbInfoList.Find(delegate(ScenePrefabInfo spinfo)
+            ScenePrefabInfo spi = mCurrentScenePrefabInfoList.Find(delegate(ScenePrefabInfo spinfo)
             {
                 return spinfo.hashkey == type_id ? true : false;
             });

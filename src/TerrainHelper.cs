@@ -600,7 +600,7 @@ public class TerrainHelper : MonoBehaviour
 
                 QLog.Log(string.Format("[key-path] [ChangeScene] 3.1.4 - Deserialize map_prefab_info End, Time:{0}", Time.realtimeSinceStartup));
             }
-            Singleton<ScenePrefabLoadManager>.GetInstance().SetCurrentScenePreabInfo(sceneID);
+            Singleton<ScenePrefabLoadManager>.GetInstance().SetCurrentScenePrefabInfo(sceneID);
 
             if (NotifyProgressStage != null)
                 NotifyProgressStage.Call<string, int>("OnLoadSceneAllConfigComplete", 0);
