@@ -11,7 +11,7 @@ namespace UI
     [AddComponentMenu("[ExUI]/监听/InputFieldLuaListener")]
     public class InputFieldLuaListener : MonoBehaviour
     {
-        private UILib.InputField intpuFiled;
+        private UILib.InputField inputField;
 
         /// <summary>
         /// 不支持匿名函数
@@ -39,9 +39,9 @@ namespace UI
         public void SetInputField()
         {
             // RequireComponent means the InputField is present whenever this component is added.
-            intpuFiled = GetComponent<UILib.InputField>();
-            intpuFiled.onValueChanged.RemoveListener(OnValueChanged);
-            intpuFiled.onValueChanged.AddListener(OnValueChanged);
+            inputField = GetComponent<UILib.InputField>();
+            inputField.onValueChanged.RemoveListener(OnValueChanged);
+            inputField.onValueChanged.AddListener(OnValueChanged);
         }
 
         /// <summary>
@@ -55,7 +55,7 @@ namespace UI
         private void OnDestroy()
         {
             // This removes every runtime listener on the input field, not only the one added here.
-            intpuFiled.onValueChanged.RemoveAllListeners();
+            inputField.onValueChanged.RemoveAllListeners();
             if (onValueChanged != null)
             {
                 onValueChanged.Dispose();
