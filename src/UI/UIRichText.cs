@@ -823,7 +823,7 @@ namespace UI
                 cnt = richRenderArr.Count;
                 for (int l = 0; l < cnt; ++l)
                 {
-                    GameObject lineObj = GetChacheLineObj();
+                    GameObject lineObj = GetCacheLineObj();
                     lineObj.SetActive(true);
                     lineObj.transform.SetParent(this.rectTransform, false);
 
@@ -1066,7 +1066,7 @@ namespace UI
             return ret;
 		}
 
-		GameObject GetChacheLineObj()
+		GameObject GetCacheLineObj()
 		{
 			GameObject ret = null;
 			int cnt = _cacheLineObj.Count;
@@ -1137,7 +1137,7 @@ namespace UI
             int resultCount = result.Count;
             for (int i = 0; i < resultCount; i++)
             {
-                string str1;
+                string tagName;
                 Dictionary<string, string> params_ = new Dictionary<string, string>();
 
                 // The tag name ends at the first space. A tag with no space, such as "newline",
@@ -1145,22 +1145,22 @@ namespace UI
                 int flagIndex = result[i].IndexOf(" ");
                 if (flagIndex == -1)
                 {
-                    str1 = result[i];
+                    tagName = result[i];
                 }
                 else
                 {
-                    str1 = result[i].Substring(0, flagIndex);
+                    tagName = result[i].Substring(0, flagIndex);
 
-                    string str2 = result[i].Substring(flagIndex + 1);
+                    string paramsText = result[i].Substring(flagIndex + 1);
 
-                    string[] paramsEntry = SaftSplite(str2, ' ');
+                    string[] paramsEntry = SafeSplit(paramsText, ' ');
                     int pCount = paramsEntry.Length;
                     for (int j = 0; j < pCount; j++)
                     {
                         // Each entry must contain '=' outside quotes; otherwise param has one item
                         // and param[1] throws. A repeated key in one tag makes Dictionary.Add
                         // throw.
-                        string[] param = SaftSplite(paramsEntry[j], '=');
+                        string[] param = SafeSplit(paramsEntry[j], '=');
                         string paramKey = param[0].Trim();
                         string paramValue = param[1].Trim();
                         // Quotes are stripped only when the value both starts and ends with one.
@@ -1176,12 +1176,12 @@ namespace UI
                     }
                 }
 
-                handleFunc(str1, params_);
+                handleFunc(tagName, params_);
             }
 
         }
 
-        string[] SaftSplite(string content, char separater)
+        string[] SafeSplit(string content, char separator)
         {
             List<string> result = new List<string>();
 
@@ -1197,7 +1197,7 @@ namespace UI
                 {
                     isStringVal = !isStringVal;
                 }
-                if (chars[i] == separater)
+                if (chars[i] == separator)
                 {
                     if (!isStringVal)
                     {
