@@ -26,7 +26,7 @@ public class ParticleInstance : Instance, IPooledObjSupporter
     private bool mObjectCanCache = true;
     private bool mCreateComplete = false;
     private FxHideStrategy mHideEffectStrategy = FxHideStrategy.NotHide;
-    private bool mFroceLoop = false;
+    private bool mForceLoop = false;
     //是否忽略在FxManager中的有效特效计数
     private bool mIsIgnoreCount = false;
     //特效层级
@@ -372,7 +372,7 @@ public class ParticleInstance : Instance, IPooledObjSupporter
             mSucCallBack.Dispose();
         }
         mSucCallBack = null;
-        mFroceLoop = false;
+        mForceLoop = false;
         mDelayRemoveTime = 0.0f;
         mIsUIEffect = false;
         mIsUIEffectFitScale = false;
@@ -724,7 +724,7 @@ public class ParticleInstance : Instance, IPooledObjSupporter
                 mParticleSystem[i].Play(false);
                 // Loop is forced after Play, and it is not switched back off here. Reset only
                 // clears the flag.
-                if (mFroceLoop)
+                if (mForceLoop)
                     mParticleSystem[i].loop = true;
             }
         }
@@ -939,7 +939,7 @@ public class ParticleInstance : Instance, IPooledObjSupporter
     // 范围光效手动开启循环
     public void SetForceLoop(bool loop)
     {
-        mFroceLoop = loop;
+        mForceLoop = loop;
     }
 
     public void MyFxSetActive(bool active, bool resetPos = true)
