@@ -229,8 +229,8 @@ public class RainManager : MonoBehaviour
     {
         if (m_rainCam == null)
         {
-            GameObject rainCamOnj = new GameObject("RainCamera");
-            Camera camera = rainCamOnj.AddComponent<Camera>();
+            GameObject rainCamObj = new GameObject("RainCamera");
+            Camera camera = rainCamObj.AddComponent<Camera>();
             camera.clearFlags = CameraClearFlags.Depth;
             camera.fieldOfView = fieldOfView;
             camera.depth = 1f;
@@ -240,7 +240,7 @@ public class RainManager : MonoBehaviour
             camera.useOcclusionCulling = false;
             camera.allowHDR = false;
             camera.allowMSAA = false;
-            m_rainCam = rainCamOnj.transform;
+            m_rainCam = rainCamObj.transform;
             m_rainCam.position = RAIN_CAMERA_POS + Vector3.up * height;
             m_rainCam.eulerAngles = new Vector3(rotationX, rotationY, rotationZ);
         }
@@ -351,15 +351,15 @@ public class RainManager : MonoBehaviour
         // create rainCameraObject
         if (m_rainCam == null)
         {
-            GameObject rainCamOnj = new GameObject("RainCamera");
-            Camera camera = rainCamOnj.AddComponent<Camera>();
+            GameObject rainCamObj = new GameObject("RainCamera");
+            Camera camera = rainCamObj.AddComponent<Camera>();
             camera.clearFlags = CameraClearFlags.Depth;
             camera.fieldOfView = 30f;
             camera.depth = 1f;
             camera.nearClipPlane = 5f;
             camera.farClipPlane = 50f;
             camera.cullingMask = (1 << LayerMask.NameToLayer("Water"));
-            m_rainCam = rainCamOnj.transform;
+            m_rainCam = rainCamObj.transform;
             m_rainCam.position = RAIN_CAMERA_POS;
             m_rainCam.eulerAngles = new Vector3(30f, 0f, 0f);
         }
@@ -403,7 +403,7 @@ public class RainManager : MonoBehaviour
         }
 
         // create rain group
-        GameObject rainOnj = m_rain.rainObject;
+        GameObject rainObj = m_rain.rainObject;
         for (int i = 0; i < m_rain.groupCount; ++i)
         {
             Transform tsf = new GameObject("RainGroup").transform;
@@ -420,11 +420,11 @@ public class RainManager : MonoBehaviour
             Transform tsf;
             if (i == 0)
             {
-                tsf = rainOnj.transform;
+                tsf = rainObj.transform;
             }
             else
             {
-                tsf = GameObject.Instantiate(rainOnj).transform;
+                tsf = GameObject.Instantiate(rainObj).transform;
             }
             tsf.GetComponent<MeshFilter>().mesh = m_rain.rainMeshs[i % m_rain.meshCount];
             tsf.parent = m_rain.groupList[i % m_rain.groupCount];
@@ -435,7 +435,7 @@ public class RainManager : MonoBehaviour
         // create rain splash
         if (m_splash.open)
         {
-            rainOnj = m_splash.splashObject;
+            rainObj = m_splash.splashObject;
             Transform tsf = new GameObject("splash_root").transform;
             tsf.position = Vector3.zero;
             tsf.parent = transform;
@@ -445,11 +445,11 @@ public class RainManager : MonoBehaviour
                 Transform temp;
                 if (i == 0)
                 {
-                    temp = rainOnj.transform;
+                    temp = rainObj.transform;
                 }
                 else
                 {
-                    temp = GameObject.Instantiate(rainOnj).transform;
+                    temp = GameObject.Instantiate(rainObj).transform;
                 }
                 temp.GetComponent<MeshFilter>().mesh = m_splash.meshes[i % m_splash.meshCount];
                 temp.parent = tsf;
