@@ -33,7 +33,7 @@ public class DijFindPath
 	/// <summary>
 	/// Distance in tiles within which a path's last point counts as standing on a teleport entry.
 	/// </summary>
-	private int jumoPointRange = 2;
+	private int jumpPointRange = 2;
 
 	public DijFindPath()
 	{
@@ -100,7 +100,7 @@ public class DijFindPath
 		// 当终点点在传送点附近时，加上最后一步的寻路
 		if(mResultLen > 0)
 		{
-			// If the walk ends within jumoPointRange of a teleport entry, the teleport itself is
+			// If the walk ends within jumpPointRange of a teleport entry, the teleport itself is
 			// appended. Only the first match in list order is used, and way_config is its 1-based
 			// index.
 			Vector2 _t_end = mResultPath[mResultLen-1].end_point;
@@ -108,7 +108,7 @@ public class DijFindPath
 			for(int i = 0; i < _len_num; ++i)
 			{
 				float _t_d = Vector2.Distance(_t_end, mSceneJumps[i].start);
-				if(_t_d <= jumoPointRange)
+				if(_t_d <= jumpPointRange)
 				{
 					FWMovement _mt = new FWMovement();
 					_mt.start_point = mSceneJumps[i].start;
