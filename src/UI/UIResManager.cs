@@ -59,7 +59,7 @@ namespace UI
         /// </summary>
         private List<AssetCacheInfo> delAssetList = new List<AssetCacheInfo>();
         private float delWaitTime = 10.0f;
-        private float lasetUpdateInterval = 0.0f;
+        private float lastSweepTime = 0.0f;
         private float updateInterval = 1.0f;
 
         private static UIResManager m_instance = null;
@@ -101,9 +101,9 @@ namespace UI
             float t = Time.realtimeSinceStartup;
             // The sweep runs at most once per updateInterval. An entry can outlive its delTime by
             // up to about one second.
-            if (t > (lasetUpdateInterval + updateInterval)) //每1.0s清理一次
+            if (t > (lastSweepTime + updateInterval)) //每1.0s清理一次
             {
-                this.lasetUpdateInterval = t;
+                this.lastSweepTime = t;
                 // Walks backwards so RemoveAt does not shift entries that are still to be visited.
                 for (int i = delAssetList.Count - 1; i > -1; i--)
                 {
