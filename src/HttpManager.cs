@@ -22,7 +22,7 @@ public class HttpManager
     private bool is_write_file_mode;
     private string download_path;
 
-    private int m_retry_conut;
+    private int m_retry_count;
 
     private string upload_path;
     private string contentType;
@@ -32,7 +32,7 @@ public class HttpManager
     ////hander work thread
     private System.Threading.Thread uploadFileThread;
     /// <summary>
-    /// m_retry_conut starts at 1, so by default a failed request is not retried. sdk_version is
+    /// m_retry_count starts at 1, so by default a failed request is not retried. sdk_version is
     /// always sent as a parameter.
     /// </summary>
     public HttpManager()
@@ -45,7 +45,7 @@ public class HttpManager
         download_path = string.Empty;
         upload_path = string.Empty;
         paramName = string.Empty;
-        m_retry_conut = 1;
+        m_retry_count = 1;
         m_params_list.Clear();
         contentType = string.Empty;
         uploadFileThread = null;
@@ -67,7 +67,7 @@ public class HttpManager
 
     public void SetRetryCount(int count)
     {
-        m_retry_conut = count;
+        m_retry_count = count;
     }
 
     public string GetUrl()
@@ -231,10 +231,10 @@ public class HttpManager
         // Write-file mode saves the response body to disk instead of handing it to Lua as text.
         if (!is_write_file_mode)
             HttpAccessor.GetInstance().StartRequestGetEx(getParams, AsyncHttpResponse, connect_time_out,
-                m_retry_conut, form);
+                m_retry_count, form);
         else
             HttpAccessor.GetInstance().StartRequestGetEx(getParams, AsyncHttpResponseEx, connect_time_out,
-                m_retry_conut, form);
+                m_retry_count, form);
     }
 
 
