@@ -51,7 +51,7 @@ public class StatHelper : MonoBehaviour
     private bool m_hide_scene_effect = false;
 
 	//一下是原来StatModule的内容
-	private bool mShowNormlDebugUI = false;
+	private bool mShowNormalDebugUI = false;
 	private bool mShowDetailDebugUI = false;
 	private GUIStyle mInfoStyle = null;
 	private GUIStyle mSeparatorStyle = null;
