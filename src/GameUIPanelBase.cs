@@ -100,7 +100,7 @@ public class GameUIPanelBase : MonoBehaviour
         mDisplayed = true;
         // __OnNextDisplay runs once, at least two frames after this, e.g. display at frame 100
         // fires at frame 102.
-        dispayFrameCount = Time.frameCount;
+        displayFrameCount = Time.frameCount;
     }
 
     public void OnTweenWindowCloseEffect()
@@ -126,7 +126,7 @@ public class GameUIPanelBase : MonoBehaviour
     bool mLateCallbackExcute = false;
     int frameCount = 0;
     bool mDisplayed = false;
-    int dispayFrameCount = 0;
+    int displayFrameCount = 0;
     bool mNextDisplayed = false;
     void LateUpdate()
     {
@@ -140,7 +140,7 @@ public class GameUIPanelBase : MonoBehaviour
         }
         if (mDisplayed && !mNextDisplayed)
         {
-            if (Time.frameCount - dispayFrameCount > 1)
+            if (Time.frameCount - displayFrameCount > 1)
             {
                 this.CallMethod("__OnNextDisplay");
                 mNextDisplayed = true;
