@@ -39,7 +39,7 @@ public class MyAvatar
     private float mFieldOfView = 60.0f;
 
     // The background color of render camera
-    private Color backgroupColor = Color.clear;
+    private Color backgroundColor = Color.clear;
 
     private UIEventListener mEventListener;
 
@@ -60,7 +60,7 @@ public class MyAvatar
 
         mFieldOfView = fieldOfView;
         mIsCloneObj = isClone;
-        backgroupColor = isClear ? Color.clear : Color.black;
+        backgroundColor = isClear ? Color.clear : Color.black;
 
         InitCommon();
         InitAvatar(entity);
@@ -392,7 +392,7 @@ public class MyAvatar
         camera.fieldOfView = mFieldOfView;
         camera.targetTexture = mFullRenderTexture;
         camera.farClipPlane = 60.0f;                                                // 远裁剪面
-        camera.backgroundColor = backgroupColor;
+        camera.backgroundColor = backgroundColor;
         camera.clearFlags      = CameraClearFlags.SolidColor;
         camera.renderingPath   =  RenderingPath.DeferredLighting;
         camera.useOcclusionCulling = false;
