@@ -281,7 +281,7 @@ public class UIRichlabel : UIWidget
         int lastBreakIndex = -1;
         int validCount = 0;
         float rw = 0;
-        bool breakBeforOuter = false;
+        bool breakBeforeOuter = false;
         for (int i = startIndex; i < txtNode.textSizeList.Count; i++)
         {
             rw += txtNode.textSizeList[i];
@@ -293,16 +293,16 @@ public class UIRichlabel : UIWidget
             {
                 if (IsBreakUnicode(txtNode.text[i + 1]))
                 {
-                    breakBeforOuter = true;
+                    breakBeforeOuter = true;
                 }
                 else
                 {
-                    breakBeforOuter = false;
+                    breakBeforeOuter = false;
                 }
             }
             else
             {
-                breakBeforOuter = true;
+                breakBeforeOuter = true;
             }
             if(IsBreakUnicode(txtNode.text[i]))
             {
@@ -310,7 +310,7 @@ public class UIRichlabel : UIWidget
                 lastBreakIndex = validCount;
             }
         }
-        if(breakBeforOuter)
+        if(breakBeforeOuter)
         {
             return validCount;
         }
