@@ -12,7 +12,7 @@ public class ImagePicker : Singleton<ImagePicker> {
 
     private LuaFunction mCallback;
     private LuaFunction mUploadCallback;
-    private byte[] picSteam;
+    private byte[] picStream;
     private Dictionary<string, string> m_params_list = new Dictionary<string, string>();
     private string url = string.Empty;
 
