@@ -30,13 +30,13 @@ namespace UI
         /// <summary>
         /// A null result is not cached, so creation is retried on the next access.
         /// </summary>
-        protected override Material Material { get { if (!m_materal) { m_materal = CreateMaterial(Shader); OnValidate(); } return m_materal; } }
+        protected override Material Material { get { if (!m_material) { m_material = CreateMaterial(Shader); OnValidate(); } return m_material; } }
         /// <summary>
         /// Static fields, so every blur component shares one shader and one material. Changing
         /// settings on one component changes all of them.
         /// </summary>
         static Shader m_shader;
-        static Material m_materal;
+        static Material m_material;
 
         /// <summary>
         /// Runs on inspector edits and on material creation, and only updates an existing material.
@@ -44,22 +44,22 @@ namespace UI
         /// </summary>
         private void OnValidate()
         {
-            if (!m_materal)
+            if (!m_material)
             {
                 return;
             }
 
             if (IsFastBlur)
             {
-                m_materal.EnableKeyword("UNITY_UI_FASTBLUR");
+                m_material.EnableKeyword("UNITY_UI_FASTBLUR");
             }
             else
             {
-                m_materal.DisableKeyword("UNITY_UI_FASTBLUR");
+                m_material.DisableKeyword("UNITY_UI_FASTBLUR");
             }
 
-            m_materal.SetFloat(UIShaderConst.BlurFactor, blurFactor);
-            m_materal.SetFloat(UIShaderConst.Luminance, luminance);
+            m_material.SetFloat(UIShaderConst.BlurFactor, blurFactor);
+            m_material.SetFloat(UIShaderConst.Luminance, luminance);
         }
     }
 }

@@ -19,22 +19,22 @@ namespace UI
         /// Luminance and the grayscale keyword are set once, from whichever instance first reads
         /// Material. Luminance values on other instances are applied only through OnValidate.
         /// </summary>
-        protected override Material Material { get { if (!m_materal) { m_materal = CreateMaterial(Shader); m_materal.SetFloat(UIShaderConst.Luminance, luminance); m_materal.EnableKeyword("UNITY_UI_GRAYSCALE"); } return m_materal; } }
+        protected override Material Material { get { if (!m_material) { m_material = CreateMaterial(Shader); m_material.SetFloat(UIShaderConst.Luminance, luminance); m_material.EnableKeyword("UNITY_UI_GRAYSCALE"); } return m_material; } }
         static Shader m_shader;
         /// <summary>
         /// Shared by every gray component.
         /// </summary>
-        static Material m_materal;
+        static Material m_material;
 
         private void OnValidate()
         {
-            if (!m_materal)
+            if (!m_material)
             {
                 return;
             }
 
-            m_materal.SetFloat(UIShaderConst.Luminance, luminance);
-            m_materal.EnableKeyword("UNITY_UI_GRAYSCALE");
+            m_material.SetFloat(UIShaderConst.Luminance, luminance);
+            m_material.EnableKeyword("UNITY_UI_GRAYSCALE");
         }
     }
 }

@@ -19,9 +19,9 @@ namespace UI
         /// Luminance is copied once, from the first instance that reads Material, into a material
         /// shared by every component of this type.
         /// </summary>
-        protected override Material Material { get { if (!m_materal) { m_materal = CreateMaterial(Shader); m_materal.SetFloat(UIShaderConst.Luminance, luminance); } return m_materal; } }
+        protected override Material Material { get { if (!m_material) { m_material = CreateMaterial(Shader); m_material.SetFloat(UIShaderConst.Luminance, luminance); } return m_material; } }
         static Shader m_shader;
-        static Material m_materal;
+        static Material m_material;
 
         /// <summary>
         /// Writes this component's luminance into the shared material, so all luminance images
@@ -29,12 +29,12 @@ namespace UI
         /// </summary>
         private void OnValidate()
         {
-            if (!m_materal)
+            if (!m_material)
             {
                 return;
             }
 
-            m_materal.SetFloat(UIShaderConst.Luminance, luminance);
+            m_material.SetFloat(UIShaderConst.Luminance, luminance);
         }
     }
 }
