@@ -26,9 +26,9 @@ public class TerrainHelper : MonoBehaviour
     private static Vector3 mDownPoint;
 
     #region LuaCallBack
-    private LuaFunction TerrianLoadConfigCallBack;              //lua的加载场景地图成功的CallBack
+    private LuaFunction TerrainLoadConfigCallBack;              //lua的加载场景地图成功的CallBack
     private LuaFunction UISceneLoadCallBack;                    //lua的uiscene的成功的刷新的callback!
-    private LuaFunction TerrianDownLoadCallback;                //lua的加载场景资源成功的CallBack
+    private LuaFunction TerrainDownLoadCallback;                //lua的加载场景资源成功的CallBack
     private LuaFunction UpdateProcess;                          //lua的加载场景进度的CallBack
     private LuaFunction mUnLoadResCompleteCallBack = null;      //lua清理资源后的回调函数
     public LuaFunction NotifyProgressStage;
@@ -277,18 +277,18 @@ public class TerrainHelper : MonoBehaviour
 
     public void ChangeScene(string mapName, string dataName, Vector3 playerPosition,
                             bool noNeedHeightInfo,
-                            LuaFunction TerrianLoadConfigCallBack)
+                            LuaFunction TerrainLoadConfigCallBack)
     {
         // This overload leaves the progress and notify callbacks null. Its noNeedHeightInfo
         // argument is ignored.
-        ChangeScene(mapName, dataName, playerPosition, null, TerrianLoadConfigCallBack, null, null);
+        ChangeScene(mapName, dataName, playerPosition, null, TerrainLoadConfigCallBack, null, null);
     }
 
     public void ChangeScene(string sceneName, string dataName, Vector3 playerPosition,
-                            LuaFunction TerrianLoadProgressCallBack,
-                            LuaFunction TerrianLoadConfigCallBack,
+                            LuaFunction TerrainLoadProgressCallBack,
+                            LuaFunction TerrainLoadConfigCallBack,
                             LuaFunction NotifyProgress,
-                            LuaFunction NotityTips)
+                            LuaFunction NotifyTips)
     {
         // Background loading priority is raised for the whole change and set back to Normal in
         // ChangeSceneSuccess.
@@ -319,10 +319,10 @@ public class TerrainHelper : MonoBehaviour
         mIsLoadingScene = true;
 
         //注册委托
-        UpdateProcess = TerrianLoadProgressCallBack;
-        this.TerrianLoadConfigCallBack = TerrianLoadConfigCallBack;
+        UpdateProcess = TerrainLoadProgressCallBack;
+        this.TerrainLoadConfigCallBack = TerrainLoadConfigCallBack;
         NotifyProgressStage = NotifyProgress;
-        NotifyTipsStage = NotityTips;
+        NotifyTipsStage = NotifyTips;
 
         mOldSceneID = mNowSceneID;
         mNowSceneID = sceneName;
@@ -701,13 +701,13 @@ public class TerrainHelper : MonoBehaviour
 
     private void HandleLoadConfigCallBack()
     {
-        if (TerrianLoadConfigCallBack != null)
+        if (TerrainLoadConfigCallBack != null)
         {
-            TerrianLoadConfigCallBack.Call();
+            TerrainLoadConfigCallBack.Call();
             // The config callback is called once and then released, so later passes do not call
             // into a disposed function.
-            TerrianLoadConfigCallBack.Dispose();
-            TerrianLoadConfigCallBack = null;
+            TerrainLoadConfigCallBack.Dispose();
+            TerrainLoadConfigCallBack = null;
         }
     }
     #endregion
@@ -993,7 +993,7 @@ public class TerrainHelper : MonoBehaviour
             NotifyProgressStage.Call<string>("DownloadSceneRes");
         }
 
-        TerrianDownLoadCallback = callback;
+        TerrainDownLoadCallback = callback;
 
         // Checks are skipped when scene downloading is off or the local level is 9999. Either case
         // completes at once.
@@ -1158,13 +1158,13 @@ public class TerrainHelper : MonoBehaviour
         // Every per-load Lua callback is disposed here. Scripts must call this to end the load.
         mIsLoadingScene = false;
 
-        if (TerrianDownLoadCallback != null)
+        if (TerrainDownLoadCallback != null)
         {
             mDownloadingRes = false;
 
-            TerrianDownLoadCallback.Call<bool>(true);
-            TerrianDownLoadCallback.Dispose();
-            TerrianDownLoadCallback = null;
+            TerrainDownLoadCallback.Call<bool>(true);
+            TerrainDownLoadCallback.Dispose();
+            TerrainDownLoadCallback = null;
         }
 
         if (UpdateProcess != null)
