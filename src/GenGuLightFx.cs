@@ -14,7 +14,7 @@ public class GenGuLightFx : MonoBehaviour
     private int m_currentLevel;               //玩家当前等级
 
     private float m_lineWidth = 0.5f;
-    private int m_unInitLineder;
+    private int m_uninitLineRenderCount;
 
     private Dictionary<string, int> BoneIndexDic;                      //boneName -> GenguDic.key
     private Dictionary<int, GenguPoint> GenguDic;
@@ -43,7 +43,7 @@ public class GenGuLightFx : MonoBehaviour
     void Update()
     {
         //needs to update linerender to keep match with the bone.
-        if (m_unInitLineder == 0)
+        if (m_uninitLineRenderCount == 0)
         {
             // Index 0 has no line, since lines join point i to point i-1. Only levels up to the
             // current one are redrawn, and only once every line renderer has reported back.
@@ -175,7 +175,7 @@ public class GenGuLightFx : MonoBehaviour
                 {
                     BoneIndexDic.Add(bName, i);
                     InitLineFx(bName);
-                    m_unInitLineder++;
+                    m_uninitLineRenderCount++;
                 }
             }
         }
@@ -283,7 +283,7 @@ public class GenGuLightFx : MonoBehaviour
             ggp.lineRender = lineRender;
 
             // When this counter reaches 0, Update starts driving the lines.
-            m_unInitLineder--;
+            m_uninitLineRenderCount--;
         }
         else
         {
