@@ -228,7 +228,7 @@ public class XDevice : Singleton<XDevice>
 	public  double getScreenInches()
 	{
 		#if UNITY_EDITOR
-		return (float)0;
+		return 0;
 		#else 
 		return Unity3DHelper.getScreenInches();
 		#endif
@@ -237,7 +237,7 @@ public class XDevice : Singleton<XDevice>
 	public int getDPI()
 	{
 		#if UNITY_EDITOR
-		return (int)0;
+		return 0;
 		#elif UNITY_ANDROID
 		return Unity3DHelper.getDPI();
 		#endif
