@@ -798,7 +798,7 @@ namespace UI
                 }
                 else if (hAlignType == HAlignType.Right)
                 {
-                    linePosXAlign = (float)rectWidth - lineWidth;
+                    linePosXAlign = rectWidth - lineWidth;
                 }
 
                 for (int j = 0; j < lineCnt; ++j)
