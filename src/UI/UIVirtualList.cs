@@ -1049,7 +1049,7 @@ namespace UI
                         // this assumes content is taller than the view.
                         float diff = content.sizeDelta.y - scrollRect.gameObject.GetComponent<RectTransform>().rect.height;
                         y = Mathf.Min(y, diff);
-                        y = Mathf.Max((float)y, 0);
+                        y = Mathf.Max(y, 0);
                     }
                     break;
             }
