@@ -96,8 +96,7 @@ public class ModelResourceManager : MonoBehaviour
         public static ResValue Create()
         {
             InitPool();
-            ResValue value = mPool.RentObject() as ResValue;
-            return value;
+            return mPool.RentObject() as ResValue;
         }
 
         private static void InPool(ResValue obj)

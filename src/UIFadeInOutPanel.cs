@@ -21,8 +21,7 @@ public class UIFadeInOutPanel : MonoBehaviour
     public static UIFadeInOutPanel BeginFade()
     {
         GameObject go = new GameObject("UIFadeInOutPanel");
-        UIFadeInOutPanel mFadeInOut = go.AddComponent<UIFadeInOutPanel>();
-        return mFadeInOut;
+        return go.AddComponent<UIFadeInOutPanel>();
     }
 
     public void Init(float _duration, Color _color, LuaFunction _callBack)

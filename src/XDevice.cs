@@ -293,8 +293,7 @@ public class XDevice : Singleton<XDevice>
 
 	public  int GetLocalResVersion()
 	{
-		int version =  ClientInfo.localResVersion;
-		return version;
+		return ClientInfo.localResVersion;
 	}
 
 	public int GetResLevel()

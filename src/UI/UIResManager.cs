@@ -345,15 +345,13 @@ namespace UI
             // e.g. abPath "UIAtlas/common" becomes the local path of
             // "ugui/UIAtlas/common.unity3d", with version resolution left to ResService.
             string path = Util.GetAssetPath(String.Format("ugui/{0}.unity3d", abPath));
-            string url = ResService.Instance.GetFilePathWithVersion(path);
-            return url;
+            return ResService.Instance.GetFilePathWithVersion(path);
         }
 
         public AssetBundle SyncLoadAB(string abFullUrl)
         {
             string fileUrl = GetABUrl(abFullUrl);
-            AssetBundle ab = AssetBundle.LoadFromFile(fileUrl);
-            return ab;
+            return AssetBundle.LoadFromFile(fileUrl);
         }
 
         #region 同步加载资源

@@ -33,8 +33,7 @@ namespace UI
             // WorldToScreenPoint keeps the camera distance in z; only x and y are used when
             // mapping onto the rectangle.
             var screenPoint = camera.WorldToScreenPoint(worldPos);
-            var result = ScreenPosToUIWorldPos(camera, rect, screenPoint);
-            return result;
+            return ScreenPosToUIWorldPos(camera, rect, screenPoint);
         }
 
         /// <summary>
@@ -43,8 +42,7 @@ namespace UI
         public static Vector3 WorldPosToUILocalPos(Camera camera, RectTransform rect, Vector3 worldPos)
         {
             var screenPoint = camera.WorldToScreenPoint(worldPos);
-            var result = ScreenPosToUILocalPos(camera, rect, screenPoint);
-            return result;
+            return ScreenPosToUILocalPos(camera, rect, screenPoint);
         }
 
         /// <summary>
@@ -75,8 +73,7 @@ namespace UI
         /// </summary>
         public static Vector3 ScreenPosToWorldPos(Camera mainCamera, Vector3 screenPos)
         {
-            var result = mainCamera.ScreenToWorldPoint(screenPos);
-            return result;
+            return mainCamera.ScreenToWorldPoint(screenPos);
         }
 
         #region GameObject相关

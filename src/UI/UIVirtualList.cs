@@ -997,8 +997,7 @@ namespace UI
                     break;
             }
 
-            Vector3 vec = GetLocalPositionByIndex(index * maxPerLine);
-            return vec;
+            return GetLocalPositionByIndex(index * maxPerLine);
         }
         #endregion
 
