@@ -30,7 +30,7 @@ public class GearsManager :Singleton<GearsManager> {
         if( script == null )
             script = go.AddComponent<TreadAboveGear> ();
 
-		script.SetRepetion (is_repetion);
+		script.SetRepetition (is_repetion);
         script.SetCallBack(start_callback, end_callback);
     }
 }

@@ -6,7 +6,7 @@ public class TreadAboveGear : GearParent {
     public LuaFunction onTreadEnd;
 
     /// <summary>
-    /// Repeatable until SetRepetion(false) is called.
+    /// Repeatable until SetRepetition(false) is called.
     /// </summary>
     private bool is_repetition = true;
     void Start ()
@@ -18,7 +18,7 @@ public class TreadAboveGear : GearParent {
     {
     }
 
-    public void SetRepetion( bool repetition )
+    public void SetRepetition( bool repetition )
     {
         is_repetition = repetition;
     }
