@@ -330,7 +330,7 @@ public class FxManager : Singleton<FxManager>
 
                         if (StringUtil.CustomEndsWith(mainRoleInstanceKey, MidLevelEffectPoolName))
                         {
-                            ParticleInstance.HideMiddelLevelEffect(go);
+                            ParticleInstance.HideMiddleLevelEffect(go);
                         }
                     }
                 }

@@ -542,7 +542,7 @@ public class ParticleInstance : Instance, IPooledObjSupporter
         }
         else if (mHideEffectStrategy == FxHideStrategy.HideMiddleLevel)
         {
-            HideMiddelLevelEffect(mObject);
+            HideMiddleLevelEffect(mObject);
         }
         else
         {
@@ -582,7 +582,7 @@ public class ParticleInstance : Instance, IPooledObjSupporter
        }
    }
 
-   public static void HideMiddelLevelEffect(GameObject gameObject)
+   public static void HideMiddleLevelEffect(GameObject gameObject)
    {
        string HighLevelPostFix = FxManager.GetInstance().HighLevelEffectPostFixName;
        string MidLevelPostFix = FxManager.GetInstance().MidLevelEffectPostFixName;

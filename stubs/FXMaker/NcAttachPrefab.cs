@@ -72,7 +72,7 @@ public class NcAttachPrefab : MonoBehaviour
         }
         else if (mHideMode == FxHideStrategy.HideMiddleLevel)
         {
-            ParticleInstance.HideMiddelLevelEffect(mCreated);
+            ParticleInstance.HideMiddleLevelEffect(mCreated);
         }
     }
 }
