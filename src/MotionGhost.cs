@@ -318,7 +318,7 @@ public class MotionGhost : MonoBehaviour
     {
         if (mGhostCamera != null)
         {
-            CalculatemotionGhost(source, destination);
+            CalculateMotionGhost(source, destination);
             mGhostCamera.enabled = false;
         }
         else
@@ -332,7 +332,7 @@ public class MotionGhost : MonoBehaviour
     /// other frames it gets black, so the existing trail only fades. The result is copied into
     /// mPreGhostTex for the next frame, and pass 1 composites it over the screen image.
     /// </summary>
-    private void CalculatemotionGhost(RenderTexture source, RenderTexture destination)
+    private void CalculateMotionGhost(RenderTexture source, RenderTexture destination)
     {
         if (mGhostCamera.enabled)
         {
