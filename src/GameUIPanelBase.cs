@@ -123,19 +123,19 @@ public class GameUIPanelBase : MonoBehaviour
         mLuaTable.Dispose();
         mLuaTable = null;
     }
-    bool mLateCallbackExcute = false;
+    bool mLateCallbackExecuted = false;
     int frameCount = 0;
     bool mDisplayed = false;
     int displayFrameCount = 0;
     bool mNextDisplayed = false;
     void LateUpdate()
     {
-        if(!mLateCallbackExcute)
+        if(!mLateCallbackExecuted)
         {
             if (Time.frameCount - frameCount > 1)
             {
                 this.CallMethod("__LateCallback");
-                mLateCallbackExcute = true;
+                mLateCallbackExecuted = true;
             }
         }
         if (mDisplayed && !mNextDisplayed)
