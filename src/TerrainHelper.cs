@@ -713,9 +713,9 @@ public class TerrainHelper : MonoBehaviour
     #endregion
 
     #region UI 场景 读取
-    public void LoadUIScene(string uiscene_name, LuaFunction loadUISceneSucessCall)
+    public void LoadUIScene(string uiscene_name, LuaFunction loadUISceneSuccessCall)
     {
-        UISceneLoadCallBack = loadUISceneSucessCall;
+        UISceneLoadCallBack = loadUISceneSuccessCall;
         UISceneLoadManager.now_uiscene_name = uiscene_name;
 
         // The delegate is set after LoadSceneConfig is called. A load that completes synchronously
