@@ -536,7 +536,7 @@ namespace UI
 
 		void FormatRenderers()
 		{
-            int widthTempt = 0;
+            int widthTemp = 0;
 			int line  = 1;
 			bool isModify = false;
 
@@ -547,7 +547,7 @@ namespace UI
                 RenderElement elemRender = _elemRenderArr[i];
                 if (elemRender.newline)
                 {
-                    widthTempt = 0;
+                    widthTemp = 0;
                     line++;
                     // A newline gets a nominal width of 10 and the configured line height. It is
                     // placed at x 0 of the new line, so it groups with that line's content.
@@ -555,9 +555,9 @@ namespace UI
                     elemRender.height = this.lineHeight;
                     // pos.y holds the negated line number until the second pass, not pixels. The
                     // first line is -1.
-                    elemRender.pos = new Vector2(widthTempt, -line);
+                    elemRender.pos = new Vector2(widthTemp, -line);
                 }
-                else if (widthTempt + elemRender.width > rectWidth)
+                else if (widthTemp + elemRender.width > rectWidth)
                 {
                     if (elemRender.type == RichType.Text)
                     {
@@ -565,10 +565,10 @@ namespace UI
                         // moves to the next line.
                         if (IsChinese(elemRender.txt) || elemRender.txt == " ")
                         {
-                            widthTempt = 0;
+                            widthTemp = 0;
                             line++;
-                            elemRender.pos = new Vector2(widthTempt, -line);
-                            widthTempt = elemRender.width;
+                            elemRender.pos = new Vector2(widthTemp, -line);
+                            widthTemp = elemRender.width;
                         }
                         else
                         {
@@ -599,14 +599,14 @@ namespace UI
 
                             if (changelineto == 0)
                             {
-                                widthTempt = 0;
+                                widthTemp = 0;
                                 line++;
-                                elemRender.pos = new Vector2(widthTempt, -line);
-                                widthTempt = elemRender.width;
+                                elemRender.pos = new Vector2(widthTemp, -line);
+                                widthTemp = elemRender.width;
                             }
                             else
                             {
-                                widthTempt = 0;
+                                widthTemp = 0;
                                 line++;
                                 isModify = true;
                                 // Elements changelineto+1..i are written straight into the list
@@ -615,8 +615,8 @@ namespace UI
                                 for (int j = changelineto + 1; j <= i; ++j)
                                 {
                                     RenderElement tempElem = _elemRenderArr[j];
-                                    tempElem.pos = new Vector2(widthTempt, -line);
-                                    widthTempt += tempElem.width;
+                                    tempElem.pos = new Vector2(widthTemp, -line);
+                                    widthTemp += tempElem.width;
                                     _elemRenderArr[j] = tempElem;
                                 }
                             }
@@ -628,13 +628,13 @@ namespace UI
                         // moved back, and an image wider than rectWidth still overflows.
                         line++;
                         elemRender.pos = new Vector2(0, -line);
-                        widthTempt = elemRender.width;
+                        widthTemp = elemRender.width;
                     }
                 }
                 else
                 {
-                    elemRender.pos = new Vector2(widthTempt, -line);
-                    widthTempt += elemRender.width;
+                    elemRender.pos = new Vector2(widthTemp, -line);
+                    widthTemp += elemRender.width;
                 }
 
                 if (!isModify)
