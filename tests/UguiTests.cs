@@ -137,6 +137,8 @@ tog.onValueChanged = function(on) add('toggle ' .. tostring(on)) end
 tog:BindClickEvent(function(on) add('tclick ' .. tostring(on)) end)
 UI.InputFieldLuaListener.Get(t:Find('input').gameObject).onValueChanged = function(s) add('input ' .. s) end
 UI.DropdownLuaListener.Get(t:Find('dropdown').gameObject).onValueChanged = function(i) add('dropdown ' .. i) end
+UI.ToggleLuaListener.Get(t:Find('passToggle').gameObject).onValueChanged = function(on) add('pass ' .. tostring(on)) end
+UI.ToggleLuaListener.Get(t:Find('pointerToggle').gameObject).onValueChanged = function(on) add('pointer ' .. tostring(on)) end
 -- Asked again (a panel shown again), each listener still sends a change once.
 UI.ToggleLuaListener.Get(t:Find('toggle').gameObject)
 UI.InputFieldLuaListener.Get(t:Find('input').gameObject)
@@ -166,8 +168,12 @@ UI.DropdownLuaListener.Get(t:Find('dropdown').gameObject)");
 		m_B.Tap(view.transform.Find("cover").gameObject);
 		Find<UILib.InputField>(view, "input").text = "abc";
 		Find<UILib.Dropdown>(view, "dropdown").value = 2;
+		// The penetrating covers pass one tap on as one change of the toggle beneath, not two.
+		m_B.Tap(view.transform.Find("passCover").gameObject);
+		m_B.Tap(view.transform.Find("pointerCover").gameObject);
 
-		Assert.Equal("down,up,click,edeselect,begin,drag,end,edown,eclick,escroll,toggle true,tclick true,input abc,dropdown 2", Events());
+		Assert.Equal("down,up,click,edeselect,begin,drag,end,edown,eclick,escroll,toggle true,tclick true,input abc,dropdown 2,"
+			+ "pass true,pointer true", Events());
 		Close("tv");
 	}
 
@@ -208,6 +214,23 @@ return table.concat(rows, '|')");
 		Assert.StartsWith("中文", Array.Find(r, x => x.StartsWith("中")));
 		Assert.All(widths, w => Assert.InRange(w, 1f, 200f));
 		Assert.True(rich.GetComponent<UI.UIRichText>().realRectHeight >= 24 * r.Length);
+		// A shadow colour draws a shadow; text set again reuses the pooled objects with its own
+		// outline and shadow.
+		Func<string, List<UILib.Text>> set = markup =>
+		{
+			m_B.Lua("tv.gameObject.transform:Find('rich'):GetComponent('UIRichText').text = '" + markup + "'");
+			List<UILib.Text> texts = new List<UILib.Text>(rich.GetComponentsInChildren<UILib.Text>()).FindAll(t => t.gameObject.activeInHierarchy);
+			Assert.NotEmpty(texts);
+			return texts;
+		};
+		Assert.All(set("<text txt=\"ab\" oColor=\"#FF0000FF\" sColor=\"#0000FFFF\" sX=\"3\" sY=\"-3\"/>"),
+			t => Assert.Equal(new Vector2(3, -3), t.GetComponent<UILib.Shadow>().effectDistance));
+		Assert.All(set("<text txt=\"ab\" oColor=\"#00FF00FF\" sColor=\"#FF0000FF\" sX=\"2\" sY=\"-2\"/>"), t =>
+		{
+			Assert.Equal(Color.green, t.GetComponent<UI.TextOutline>().OutlineColor);
+			Assert.Equal(Color.red, t.GetComponent<UILib.Shadow>().effectColor);
+			Assert.Equal(new Vector2(2, -2), t.GetComponent<UILib.Shadow>().effectDistance);
+		});
 		Close("tv");
 	}
 
@@ -241,6 +264,9 @@ vl:Init(100)");
 		Assert.Equal(4700f, ((RectTransform)content).anchoredPosition.y);
 		Assert.Equal("94,95,96,97,98,99", shown());
 		Assert.Equal(7, content.childCount);
+		// Emptied, the list has no length left to scroll over.
+		m_B.Lua("vl:Init(0)");
+		Assert.Equal(0f, ((RectTransform)content).sizeDelta.y);
 		Close("tv");
 	}
 

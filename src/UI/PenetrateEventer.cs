@@ -36,9 +36,8 @@ namespace UI
         public void OnPointerClick(PointerEventData data)
         {
             // Submit is forwarded before the click, so elements that react to submit instead of
-            // click, or to both, still respond. With both handlers present, an element underneath
-            // receives two calls.
-            UIUtil.PenetrateEvent<ISubmitHandler>(data, ExecuteEvents.submitHandler, isPenetrateOnce);
+            // click still respond. An element with both handlers gets only the click.
+            UIUtil.PenetrateEvent<ISubmitHandler>(data, UIUtil.PenetrateSubmit, isPenetrateOnce);
             UIUtil.PenetrateEvent<IPointerClickHandler>(data, ExecuteEvents.pointerClickHandler, isPenetrateOnce);
         }
 

@@ -29,9 +29,8 @@ namespace UI
 
         public void OnPointerClick(PointerEventData data)
         {
-            // Submit is sent first and click second, so an element handling both receives two
-            // calls for a single tap.
-            UIUtil.PenetrateEvent<ISubmitHandler>(data, ExecuteEvents.submitHandler, isPenetrateOnce);
+            // Submit is sent first and click second; an element handling both gets only the click.
+            UIUtil.PenetrateEvent<ISubmitHandler>(data, UIUtil.PenetrateSubmit, isPenetrateOnce);
             UIUtil.PenetrateEvent<IPointerClickHandler>(data, ExecuteEvents.pointerClickHandler, isPenetrateOnce);
         }
     }

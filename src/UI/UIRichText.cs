@@ -363,6 +363,7 @@ namespace UI
                         elemRender.i = eText.i;
                         elemRender.underline = eText.underline;
                         elemRender.outline = eText.outline;
+                        elemRender.shadow = eText.shadow;
                         elemRender.oColor = eText.oColor;
                         elemRender.oWidth = eText.oWidth;
                         elemRender.sColor = eText.sColor;
@@ -927,8 +928,6 @@ namespace UI
 			UILib.TextBoldEffect boldEffect = obj.GetComponent<UILib.TextBoldEffect>();
 			if(elem.b)
 			{
-				// The outline and shadow below are configured only when the component is first
-				// added. A reused pooled object keeps its earlier colour, width and offset.
 				if(boldEffect == null)
 				{
 					boldEffect = obj.AddComponent<UILib.TextBoldEffect>();
@@ -944,12 +943,13 @@ namespace UI
 			TextOutline textOutline = obj.GetComponent<TextOutline>();
 			if(elem.outline)
 			{
+				// Set on every use, so a reused pooled object takes this element's colour and width.
 				if(textOutline == null)
 				{
 					textOutline = obj.AddComponent<TextOutline>();
-					textOutline.OutlineColor = elem.oColor;
-					textOutline.OutlineWidth = elem.oWidth;
 				}
+				textOutline.OutlineColor = elem.oColor;
+				textOutline.OutlineWidth = elem.oWidth;
 			}
 			else if(textOutline)
 			{
@@ -962,9 +962,9 @@ namespace UI
 				if(textShadow == null)
 				{
 					textShadow = obj.AddComponent<UILib.Shadow>();
-					textShadow.effectColor = elem.sColor;
-					textShadow.effectDistance = new Vector2(elem.sX,elem.sY);
 				}
+				textShadow.effectColor = elem.sColor;
+				textShadow.effectDistance = new Vector2(elem.sX,elem.sY);
 			}
 			else if(textShadow)
 			{

@@ -249,6 +249,16 @@ namespace UI
             }
         }
 
+        /// <summary>
+        /// Submit for an element underneath that does not take the click as well, so a Button or a
+        /// Toggle, which handle both, act once for a tap passed on.
+        /// </summary>
+        [LuaInterface.DoNotToLua]
+        public static void PenetrateSubmit(ISubmitHandler handler, BaseEventData data)
+        {
+            if (!(handler is IPointerClickHandler)) handler.OnSubmit(data);
+        }
+
         #endregion
 
         #region UI适配相关

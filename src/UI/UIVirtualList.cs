@@ -176,6 +176,7 @@ namespace UI
         public void Clean()
         {
             dataCount = 0;
+            SetUpdateContentSize();
             content.localPosition = Vector3.zero;
             RemoveAllChild(content.transform);
             scrollRect.onValueChanged.RemoveListener(onValueChanged);
