@@ -142,12 +142,13 @@ public class UI3DLoadManager : Singleton<UI3DLoadManager>
             return;
         }
 
-        // A repeat request for the same model while it is still loading only replaces the callback
-        // that will fire.
+        // A repeat request for the same model while it is still loading replaces the callback that
+        // will fire, and takes back a cancel made by DestroyUI3D.
         if (m_requestIng_res == ui_res)
         {
             DisposeCallback();
             m_LuaCallback = luaCallback;
+            m_LoadingStatus = true;
             return;
         }
         List<string> list;
@@ -261,6 +262,12 @@ public class UI3DLoadManager : Singleton<UI3DLoadManager>
         if (m_LoadingStatus == false)
         {
             m_requestIng_res = string.Empty;
+            LoaderBatch.BatchRefCount--;
+            return;
+        }
+        // A load replaced by a request for another model is dropped; the newer load goes on.
+        if (m_requestIng_res != LoaderBatch.GetBatchName())
+        {
             LoaderBatch.BatchRefCount--;
             return;
         }

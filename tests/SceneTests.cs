@@ -253,17 +253,28 @@ public class SceneTests
 
 		// The start-up shader load read the UI 3D dependency list (AllShaderLoadManagerEx, from
 		// ShaderManager.InitAllShader).
+		// A second model asked for before the first has loaded is the one shown and called back.
 		B.Lua(@"
-			ui3d_root = nil
+			ui3d_root, ui3d_first = nil, nil
+			UI3DLoadManager.GetInstance():LoadUI3D('hero2', function(go) ui3d_first = go end)
 			UI3DLoadManager.GetInstance():LoadUI3D('hero1', function(go) ui3d_root = go end)");
 		Assert.True(Until("ui3d_root ~= nil"));
 		Assert.Equal("hero1", Str("ui3d_root.name"));
+		Assert.Equal(true, B.Lua("return ui3d_first == nil")[0]);
 		Assert.Equal(CommonConst.UI3DLayer, GameObject.Find("hero1/model").layer);
 		// A second request is served from the cache at once.
 		B.Lua(@"
 			ui3d_again = nil
 			UI3DLoadManager.GetInstance():LoadUI3D('hero1', function(go) ui3d_again = go end)");
 		Assert.Equal("hero1", Str("ui3d_again.name"));
+		// A load given up and asked for again still arrives.
+		B.Lua(@"
+			ui3d_late = nil
+			UI3DLoadManager.GetInstance():LoadUI3D('hero2', function(go) end)
+			UI3DLoadManager.GetInstance():DestroyUI3D()
+			UI3DLoadManager.GetInstance():LoadUI3D('hero2', function(go) ui3d_late = go end)");
+		Assert.True(Until("ui3d_late ~= nil"));
+		Assert.Equal("hero2", Str("ui3d_late.name"));
 		B.Lua("UI3DLoadManager.GetInstance():DestroyUI3D()");
 	}
 
