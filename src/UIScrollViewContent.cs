@@ -1567,16 +1567,18 @@ public class UIScrollViewContent : MonoBehaviour
         {
             if (mScrollView.movement == UIScrollView.Movement.Horizontal)
             {
-                // The step only happens when the visible cells span at least one panel length,
-                // meaning the view is not yet at the end.
-                if (mVisibleCellList[mVisibleCellList.Count - 1].position.x - mVisibleCellList[0].position.x < mPanel.width)
+                // The step only happens when the visible cells, edge to edge, span at least one
+                // panel length.
+                if (mVisibleCellList[mVisibleCellList.Count - 1].position.x + mVisibleCellList[mVisibleCellList.Count - 1].width * 0.5f
+                    - (mVisibleCellList[0].position.x - mVisibleCellList[0].width * 0.5f) < mPanel.width)
                 {
                     return;
                 }
             }
             else
             {
-                if (mVisibleCellList[0].position.y - mVisibleCellList[mVisibleCellList.Count - 1].position.y < mPanel.height)
+                if (mVisibleCellList[0].position.y + mVisibleCellList[0].height * 0.5f
+                    - (mVisibleCellList[mVisibleCellList.Count - 1].position.y - mVisibleCellList[mVisibleCellList.Count - 1].height * 0.5f) < mPanel.height)
                 {
                     return;
                 }

@@ -133,6 +133,13 @@ open(101, function(w)
 	after(0.05, function()
 		local n = 0 for _ in pairs(cells) do n = n + 1 end
 		print('list: first ' .. sv:GetFirstCellIndex() .. ', reused ' .. tostring(n < #rows and rows[#rows] >= 50))
+		-- Docking, the next step moves on by one row.
+		sv.autoDock = true
+		sv:MoveTo(49, false)
+		after(0.05, function()
+			sv:ScrollNext()
+			after(0.5, function() print('next: first ' .. sv:GetFirstCellIndex()) end)
+		end)
 	end)
 	print('no parent: ' .. tostring(UIScrollViewContent.CreateScrollView(nil, {x = 300, y = 200}, {x = 300, y = 50}, 1, 1,
 		w:getControl('item_tpl'), function() end, 'lb|UILabel', false)))
@@ -155,6 +162,7 @@ end)");
 		Assert.Contains("played on: true", output);
 		Assert.Contains("gray: Unlit/Transparent Colored_Gray", output);
 		Assert.Contains("list: first 50, reused true", output);
+		Assert.Contains("next: first 50", output);
 		Assert.Contains("no parent: nil", output);
 		Assert.Contains("bar effects: true,false|false,true", output);
 		Assert.Contains("easings: 1.000 1.000 1.000 1.000 0.250", output);
