@@ -356,45 +356,45 @@ public class HttpAccessor : Singleton<HttpAccessor>
         wr.Credentials = CredentialCache.DefaultCredentials;
         wr.AllowWriteStreamBuffering = true;
 
-        var rs = wr.GetRequestStream();
-
-        var formdataTemplate = "Content-Disposition: form-data; name=\"{0}\"\r\n\r\n{1}";
-        foreach (string key in nvc.Keys)
-        {
-            rs.Write(boundarybytes, 0, boundarybytes.Length);
-            var formitem = string.Format(formdataTemplate, key, nvc[key]);
-            var formitembytes = System.Text.Encoding.UTF8.GetBytes(formitem);
-            rs.Write(formitembytes, 0, formitembytes.Length);
-        }
-
-        rs.Write(boundarybytes, 0, boundarybytes.Length);
-
-        var headerTemplate = "Content-Disposition: form-data; name=\"{0}\"; filename=\"{1}\"\r\nContent-Type: {2}\r\n\r\n";
-        var header = string.Format(headerTemplate, paramName, file, contentType);
-        var headerbytes = System.Text.Encoding.UTF8.GetBytes(header);
-        rs.Write(headerbytes, 0, headerbytes.Length);
-
-        var fileStream = new System.IO.FileStream(file, System.IO.FileMode.Open, System.IO.FileAccess.Read);
-        var buffer = new byte[4096];
-        int bytesRead;
-        while ((bytesRead = fileStream.Read(buffer, 0, buffer.Length)) != 0)
-        {
-            rs.Write(buffer, 0, bytesRead);
-        }
-
-        fileStream.Close();
-
-        var trailer = System.Text.Encoding.ASCII.GetBytes("\r\n--" + boundary + "--\r\n");
-        rs.Write(trailer, 0, trailer.Length);
-        rs.Close();
-
         System.Net.HttpWebResponse wresp = null;
         try
         {
+            var rs = wr.GetRequestStream();
+
+            var formdataTemplate = "Content-Disposition: form-data; name=\"{0}\"\r\n\r\n{1}";
+            foreach (string key in nvc.Keys)
+            {
+                rs.Write(boundarybytes, 0, boundarybytes.Length);
+                var formitem = string.Format(formdataTemplate, key, nvc[key]);
+                var formitembytes = System.Text.Encoding.UTF8.GetBytes(formitem);
+                rs.Write(formitembytes, 0, formitembytes.Length);
+            }
+
+            rs.Write(boundarybytes, 0, boundarybytes.Length);
+
+            var headerTemplate = "Content-Disposition: form-data; name=\"{0}\"; filename=\"{1}\"\r\nContent-Type: {2}\r\n\r\n";
+            var header = string.Format(headerTemplate, paramName, file, contentType);
+            var headerbytes = System.Text.Encoding.UTF8.GetBytes(header);
+            rs.Write(headerbytes, 0, headerbytes.Length);
+
+            var fileStream = new System.IO.FileStream(file, System.IO.FileMode.Open, System.IO.FileAccess.Read);
+            var buffer = new byte[4096];
+            int bytesRead;
+            while ((bytesRead = fileStream.Read(buffer, 0, buffer.Length)) != 0)
+            {
+                rs.Write(buffer, 0, bytesRead);
+            }
+
+            fileStream.Close();
+
+            var trailer = System.Text.Encoding.ASCII.GetBytes("\r\n--" + boundary + "--\r\n");
+            rs.Write(trailer, 0, trailer.Length);
+            rs.Close();
+
             wresp = (HttpWebResponse) wr.GetResponse();
 
-            // A result is queued only for a 200 response with a callback; any other status or an
-            // exception gives no callback.
+            // A result is queued for a 200 response with a callback; a failure is queued with its
+            // Error below.
             if (wresp.StatusCode == HttpStatusCode.OK && callback != null)
             {
                 var requestData = new HttpRequestData { Callback = callback };
@@ -414,6 +414,11 @@ public class HttpAccessor : Singleton<HttpAccessor>
         catch (Exception ex)
         {
             QLog.LogWarning("Error uploading file :{0}", ex.ToString());
+            if (callback != null)
+            {
+                var requestData = new HttpRequestData { Callback = callback };
+                AddToFinishQueue(new HttpRequestResult { Id = GetRequestId(), Url = url, Error = ex.Message, Request = requestData, Callback = callback });
+            }
             if (wresp != null)
             {
                 wresp.Close();

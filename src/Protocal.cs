@@ -628,6 +628,9 @@ public class Protocal {
             g_cur_write_length += len;
             return 1;
         }
+        // A string too long for its field leaves the field blank, so the fields after it stay in
+        // place.
+        g_cur_write_length += len;
         return 0;
     }
 
@@ -747,6 +750,8 @@ public class Protocal {
             g_cur_write_length += len;
             return 1;
         }
+        // As above: the field is left blank and the cursor still passes it.
+        g_cur_write_length += len;
         return 0;
     }
 

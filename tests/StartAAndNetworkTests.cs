@@ -248,11 +248,12 @@ public class StartAAndNetworkTests
 		File.WriteAllText(upload, "uploaded by HttpManager");
 		Lua["SERVER"] = m_Server.Url;
 		Lua["UPLOAD_FILE"] = upload;
+		Lua["NO_SERVER"] = "http://127.0.0.1:" + StandInServer.FreePort();
 		Application.logMessageReceived += OnLog;
 		try
 		{
 			Lua.DoString(@"
-			http_get, http_post, http_upload, upload_file = nil, nil, nil, nil
+			http_get, http_post, http_upload, upload_file, upload_failed = nil, nil, nil, nil, nil
 			local g = HttpManager.New()
 			g:SetConnectTimeOut(10)
 			g:SetUrl(SERVER .. '/echo')
@@ -274,6 +275,13 @@ public class StartAAndNetworkTests
 			u:SetContentType('text/plain')
 			u:SetCallBackFunc(function(code, text) http_upload = code .. ':' .. text end)
 			u:StartToUploadFile()
+			local d = HttpManager.New()
+			d:SetConnectTimeOut(10)
+			d:SetUrl(NO_SERVER .. '/upload')
+			d:SetUpLoadPath('file', UPLOAD_FILE)
+			d:SetContentType('text/plain')
+			d:SetCallBackFunc(function(code, text) upload_failed = code end)
+			d:StartToUploadFile()
 			local f = UploadFile.New()
 			f:SetParams('user', 'tester')
 			f:SetUploadFileParam('head', 'upload_test.txt', 'text/plain')
@@ -286,7 +294,8 @@ public class StartAAndNetworkTests
 		{
 			Application.logMessageReceived -= OnLog;
 		}
-		Assert.True(Until(() => Lua["http_get"] != null && Lua["http_post"] != null && Lua["http_upload"] != null && Lua["upload_file"] != null && Lua["upload_file2"] != null));
+		Assert.True(Until(() => Lua["http_get"] != null && Lua["http_post"] != null && Lua["http_upload"] != null && Lua["upload_file"] != null && Lua["upload_file2"] != null
+			&& Lua["upload_failed"] != null));
 		Assert.StartsWith("1:echo:", (string)Lua["http_get"]);
 		Assert.Contains("a=b", (string)Lua["http_get"]);
 		Assert.Equal("1:ok", (string)Lua["http_post"]);
@@ -294,6 +303,8 @@ public class StartAAndNetworkTests
 		Assert.Contains("uploaded by HttpManager", Posted("_upload.txt"));
 		// The server's reply, not the file, comes back to the upload's callback.
 		Assert.Equal("1:ok", (string)Lua["http_upload"]);
+		// An upload that gets no answer tells its callback so.
+		Assert.Equal(-1, Convert.ToInt32(Lua["upload_failed"]));
 		Assert.Equal(true, Lua["upload_file"]);
 		Assert.Contains("name=\"user\"", Posted("_upload_head.txt"));
 		Assert.Contains("uploaded by HttpManager", Posted("_upload_head.txt"));
@@ -414,6 +425,15 @@ public class StartAAndNetworkTests
 		Assert.Equal(new byte[] { 1, 2, 3, 4, 5 }, File.ReadAllBytes(Path.Combine(Util.GetWritablePath("recv"), (string)r[1])));
 		Assert.Equal("abc", r[2]);
 		Assert.Equal((ushort)65535, r[3]);
+		// A string longer than its field leaves the field blank and the fields after it in place,
+		// from both of Lua's writers.
+		Protocal.WriteBegin(78);
+		Lua.DoString("Protocal.WriteFmt('s2H', 'abc', 7) Protocal.WriteFMT('s2H', 'abc', 8)", "too long");
+		Array.Copy(Protocal.g_write_msg, Protocal.g_read_msg, Protocal.g_cur_write_length);
+		Protocal.g_read_msg_length = 4;
+		r = Protocal.ReadFmt("s2Hs2H");
+		Assert.Equal((ushort)7, r[1]);
+		Assert.Equal((ushort)8, r[3]);
 	}
 
 	[Fact]
