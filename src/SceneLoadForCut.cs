@@ -212,11 +212,12 @@ public class SceneLoadForCut : Singleton<SceneLoadForCut>
 
         mSceneMatTexInfoDic.Clear();
 
-        // The versioned copy of the material table is read first; if parsing it throws, the copy
-        // in StreamingAssets is parsed instead.
-        string sceneDataInfoJs = System.Text.Encoding.UTF8.GetString(Singleton<ResService>.Instance.ReadFileWithVersion("/misc/" + ClientInfo.GetOsType() + "/SceneMatInfo.txt"));
+        // The versioned copy of the material table is read first; if reading or parsing it throws,
+        // the copy in StreamingAssets is parsed instead.
+        string sceneDataInfoJs;
         try
         {
+            sceneDataInfoJs = System.Text.Encoding.UTF8.GetString(Singleton<ResService>.Instance.ReadFileWithVersion("/misc/" + ClientInfo.GetOsType() + "/SceneMatInfo.txt"));
             mSceneMatTexInfoDic = JsonMapper.ToObject<Dictionary<string, Dictionary<string, Dictionary<string, string>>>>(sceneDataInfoJs);
         }
         catch (Exception ex)

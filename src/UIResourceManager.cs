@@ -625,11 +625,11 @@ public class UIResourceManager : MonoBehaviour
         mUIPanelConfigData = null;
         string jsonStr = string.Empty;
         StatHelper.Instance().BeginTimer("Read PanelSetting File");
-        // If the versioned file cannot be parsed, the copy in StreamingAssets is read instead. A
-        // failure there is not caught.
-        jsonStr = Encoding.UTF8.GetString(Singleton<ResService>.Instance.ReadFileWithVersion("/misc/" + ClientInfo.GetOsType() + "/PanelSetting.txt"));
+        // If the versioned file cannot be read or parsed, the copy in StreamingAssets is read
+        // instead. A failure there is not caught.
         try
         {
+            jsonStr = Encoding.UTF8.GetString(Singleton<ResService>.Instance.ReadFileWithVersion("/misc/" + ClientInfo.GetOsType() + "/PanelSetting.txt"));
             var mJsData = JsonMapper.ToObject(jsonStr);
             InitSetting(mJsData);
         }

@@ -34,12 +34,13 @@ public class UISceneLoadManager : Singleton<UISceneLoadManager>
         mSceneMatTexInfoDic.Clear();
         CommonConst.StringBuffer.Length = 0;
         CommonConst.StringBuffer.AppendFormat("/misc/{0}/SceneMatInfo.txt", ClientInfo.GetOsType());
-        string mJsonString = System.Text.Encoding.UTF8.GetString(Singleton<ResService>.Instance.ReadFileWithVersion(CommonConst.StringBuffer.ToString()));
+        string mJsonString;
 
         try
         {
             // If the versioned file is unreadable or not valid JSON, the copy shipped in streaming
             // assets is parsed instead; a failure there is not caught.
+            mJsonString = System.Text.Encoding.UTF8.GetString(Singleton<ResService>.Instance.ReadFileWithVersion(CommonConst.StringBuffer.ToString()));
             mSceneMatTexInfoDic = JsonMapper.ToObject<Dictionary<string, Dictionary<string, Dictionary<string, string>>>>(mJsonString);
         }
         catch (Exception exp)
